@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace EvroTec.Hurt.Model.Api.Part
+{
+    public class DynamicClientFilterApi
+    {
+        public List<long> ClientCategoryIds { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using EvroTec.Translator.Model.Contract.Enum;
+
+namespace EvroTec.Translator.Model.Contract.Dto
+{
+    public class TranslatedPhraseDto
+    {
+        public string Phrase { get; set; }
+        public Language Language { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Core.Contracts.Filters
+{
+    public interface IFilterDocumentHashDb
+    {
+        IFilterDocumentHashDb ByDocumentIds(params long[] documentIds);
+    }
+}

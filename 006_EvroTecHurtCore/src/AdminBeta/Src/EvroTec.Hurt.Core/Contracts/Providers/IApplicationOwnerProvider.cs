@@ -1,0 +1,9 @@
+using EvroTec.Hurt.Model;
+
+namespace EvroTec.Hurt.Core.Contracts.Providers
+{
+    public interface IApplicationOwnerProvider
+    {
+        WlascicielPlatformy GenerateOwnerInfo(int languageId = 0);
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Enums.Order;
+
+namespace EvroTec.Hurt.Core.Contracts.Filters.EmployeeSalesTarget
+{
+  public interface IFilterEmployeeSalesTargetDetailsDb
+  {
+    IFilterEmployeeSalesTargetDetailsDb ByDocumentTypes(params RodzajDokumentu[] types);
+    IFilterEmployeeSalesTargetDetailsDb ByClientIds(params long[] ids);
+    IFilterEmployeeSalesTargetDetailsDb ByProductIds(params long[] ids);
+    IFilterEmployeeSalesTargetDetailsDb ByProductFeatureIds(params long[] ids);
+    IFilterEmployeeSalesTargetDetailsDb ByStatusIds(params long[] ids);
+    IFilterEmployeeSalesTargetDetailsDb ByDocumentPaid();
+    IFilterEmployeeSalesTargetDetailsDb ByCurrencyIds(params long[] ids);
+    IFilterEmployeeSalesTargetDetailsDb ByDocumentDate(DateTime date, ComparerEnum comparer);
+  }
+}

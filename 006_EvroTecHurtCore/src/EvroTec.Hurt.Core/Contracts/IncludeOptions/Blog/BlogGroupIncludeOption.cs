@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Core.Contracts.IncludeOptions.Blog
+{
+    public class BlogGroupIncludeOption
+    {
+        public bool BlogCategories { get; set; }
+    }
+}

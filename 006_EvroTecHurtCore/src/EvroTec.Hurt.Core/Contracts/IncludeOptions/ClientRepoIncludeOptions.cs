@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Core.Contracts.IncludeOptions
+{
+    public class ClientRepoIncludeOptions
+    {
+        public bool Categories { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Core.Contracts.IncludeOptions.Document
+{
+    public class DocumentHistoryParameterIncludeOption
+    {
+        public bool Status { get; set; }
+    }
+}

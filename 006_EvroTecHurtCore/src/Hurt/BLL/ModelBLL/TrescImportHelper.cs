@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Core.ModelBLL
+{
+    class TrescImportHelper : TresciImport
+    {
+        public string Szerokosc { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using EvroTec.Hurt.Model.Enums;
+
+namespace EvroTec.Hurt.Core.Contracts.Repositories
+{
+    public interface IClientProductRelatedRepo
+    {
+        long[] GetProducts(long clientId, Relation relation);
+
+        void Add(long clientId, long productId, Relation relation);
+
+        void Remove(long clientId, long productId, Relation relation);
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Core.Contracts.Providers;
+
+public interface IEvrotecPayLimitProvider
+{
+    bool CheckIfClientIsBlockedEvrotecPay(string nipClient);
+}

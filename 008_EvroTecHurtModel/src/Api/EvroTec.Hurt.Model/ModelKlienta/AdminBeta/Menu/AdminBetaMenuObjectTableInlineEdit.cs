@@ -1,0 +1,14 @@
+using EvroTec.Hurt.Model.AtrybutyKlas;
+using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
+using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
+
+namespace EvroTec.Hurt.Model.AdminBeta.Menu
+{
+    public class AdminBetaMenuObjectTableInlineEditModel : AdminBetaObjectTableInlineEditModelBase
+    {
+        [FriendlyName("Nazwa")]
+        [WymuszonyTypEdytora(TypEdytora.PoleTekstowe)]
+        public string Name { get; set; }        
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Model.Enums.AkcjeKoszyka
+{
+	public enum BasketRuleVariable
+	{
+		WeightUsed = 1,
+	}
+}

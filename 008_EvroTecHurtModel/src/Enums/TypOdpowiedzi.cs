@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+	public enum TypOdpowiedzi
+	{
+		json = 10,
+        csv = 50
+	}
+}

@@ -1,0 +1,11 @@
+namespace EvroTec.Hurt.Model.Contracts.DTOs
+{
+    public class CurrencyDto
+    {
+        public long Id { get; set; }
+        public string NameERP { get; set; }
+        public string NameB2B { get; set; }
+        public string AccountNumber { get; set; }
+        public decimal? ExchangeRate { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum AkcjaMigracjiDanych
+    {
+        Import = 1,
+        Eksport = 10
+    }
+}

@@ -1,0 +1,10 @@
+using EvroTec.Hurt.Model.AtrybutyKlas;
+
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum CechyJakie
+    {
+        [FriendlyName("Którakolwiek")] Ktorakolwiek = 0,
+        [FriendlyName("Żadna")] Zadna = 1
+    }
+}

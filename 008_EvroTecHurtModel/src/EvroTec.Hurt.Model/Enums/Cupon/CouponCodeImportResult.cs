@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums.Coupon
+{
+    public enum CouponCodeImportResult
+    {
+        ImportSuccess,
+        WrongFileContentType
+    }
+}

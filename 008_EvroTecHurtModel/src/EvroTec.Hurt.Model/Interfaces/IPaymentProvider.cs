@@ -1,0 +1,9 @@
+using EvroTec.Hurt.Model.Enums;
+
+namespace EvroTec.Hurt.Model.Interfaces
+{
+    public interface IPaymentProvider
+    {
+        ProviderPlatnosciOnline Provider { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using EvroTec.Hurt.Model.Web;
+
+namespace EvroTec.Hurt.Model.Interfaces
+{
+    public interface IWykonajModulZKomunikatami
+    {
+        KomunikatyLog WykonajIZwrocKomunikaty();
+    }
+}

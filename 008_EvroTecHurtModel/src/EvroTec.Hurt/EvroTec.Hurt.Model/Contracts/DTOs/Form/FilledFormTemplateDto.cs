@@ -1,0 +1,28 @@
+using System;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
+
+namespace EvroTec.Hurt.Model.Contracts.DTOs.Form;
+
+public class FilledFormTemplateDto
+{
+    public long Id { get; set; }
+    public bool Archive { get; set; }
+    public string Title { get; set; }
+    public DateTime CreatedOn { get; set; }
+    public DateTime? ResponseDate { get; set; }
+    
+    public long FormTemplateId { get; set; }
+    
+    public long AuthorId { get; set; }
+
+    public long? AssignedEmployeeId { get; set; }
+
+    public long CurrentStatusId { get; set; }
+
+    public bool IsRequestedByAssignedEmployee { get; set; }
+
+    public bool Resolved { get; set; }
+
+    public ClientLightDto Author { get; set; }
+    public ClientLightDto AssignedEmployee { get; set; }
+}

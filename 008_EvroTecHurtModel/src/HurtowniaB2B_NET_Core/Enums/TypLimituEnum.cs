@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+	public enum TypLimituEnum
+	{
+		Ilościowy = 1,
+		Kwotowy = 2
+	}
+}

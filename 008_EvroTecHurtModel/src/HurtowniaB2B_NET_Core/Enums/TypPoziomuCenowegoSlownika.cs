@@ -1,0 +1,13 @@
+using EvroTec.Hurt.Model.AtrybutyKlas;
+
+namespace EvroTec.Hurt.Model.Enums
+{
+	public enum TypPoziomuCenowegoSlownika
+	{
+		[FriendlyName("Cena klienta przed rabatem")]
+		CenaKlientaPrzedRabatem = 999998,
+
+		[FriendlyName("Cena klienta po rabacie")]
+		CenaKlientaPoRabacie = 999999,
+	}
+}

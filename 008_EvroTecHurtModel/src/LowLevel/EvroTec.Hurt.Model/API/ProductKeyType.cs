@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Model.Api
+{
+    public enum ApiProductKeyType
+    {
+        Id,
+        Sku,
+        Ean
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums.AdminBeta.ActionLink
+{
+    public enum LinkTarget
+    {
+        CurrentWindow,
+        NewWindow,
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvroTec.Hurt.Model.Enums.AdminBeta.FileExplorer
+{
+    public enum AdminBetaFileExplorerEntryType
+    {
+        Directory,
+        TextFile,
+        Image,
+        Video,
+        Music,
+        Archive,
+    }
+}

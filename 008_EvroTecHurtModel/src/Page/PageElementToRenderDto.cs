@@ -1,0 +1,11 @@
+using EvroTec.Hurt.Model.Info;
+
+namespace EvroTec.Hurt.Model.Page
+{
+    public class PageElementToRenderDto
+    {
+        public long Id { get; set; }
+
+        public PageRowToRenderDto[] Rows { get; set; }
+    }
+}

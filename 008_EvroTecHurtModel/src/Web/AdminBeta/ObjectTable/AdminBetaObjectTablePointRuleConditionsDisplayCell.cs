@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable
+{
+    public class AdminBetaObjectTablePointRuleConditionsDisplayCell
+    {
+        public AdminBetaObjectTablePointRuleConditionItem[] Conditions { get; set; }
+    }
+}
