@@ -2,7 +2,7 @@ using System;
 
 namespace EvroTec.Hurt.Api.SdkModel.Sync.ClassAttribute
 {
-    public class UstawianeZParsowErpAttribute : Attribute
+    public class UstawianeZParsowErpAttribute : System.Attribute
     {
         public bool Wymagany { get; set; }
 

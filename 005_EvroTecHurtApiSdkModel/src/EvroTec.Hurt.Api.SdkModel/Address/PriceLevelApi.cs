@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Api.SdkModel.Address
+{
+    public class PriceLevelApi
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Api.SdkModel.Client
+{
+    public class ClientRegistrationApi
+    {
+        public long Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Api.SdkModel.Client
+{
+    public class SubAccountApi
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Api.SdkModel.SdkEnum
+{
+    public enum OpiekunowiePrzedstawiciele
+    {
+    }
+}

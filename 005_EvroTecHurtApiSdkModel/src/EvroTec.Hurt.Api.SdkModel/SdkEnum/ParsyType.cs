@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Api.SdkModel.SdkEnum
+{
+    public enum ParsyType
+    {
+        KlientParser,
+        TowarParser
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Api.SdkModel.SdkEnum
+{
+    public enum RabatTyp
+    {
+        Prosty
+    }
+}

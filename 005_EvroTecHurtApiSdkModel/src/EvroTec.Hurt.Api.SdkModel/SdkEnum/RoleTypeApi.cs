@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Api.SdkModel.SdkEnum
+{
+    public enum RoleTypeApi
+    {
+        Klient,
+        Pracownik
+    }
+}
