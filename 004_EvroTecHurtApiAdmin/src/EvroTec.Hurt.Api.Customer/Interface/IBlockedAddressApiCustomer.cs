@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Api.Customer.Interface
+{
+    public interface IBlockedAddressApiCustomer
+    {
+    }
+}
