@@ -1,0 +1,34 @@
+namespace RateWSSample.RateWebReference {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1064.2")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.ups.com/XMLSchema/XOLTWS/Rate/v1.1")]
+    public class ShipperType {
+        
+        private string shipperNumberField;
+        
+        private AddressType addressField;
+
+        /// <remarks/>
+        public string ShipperNumber {
+            get {
+                return this.shipperNumberField;
+            }
+            set {
+                this.shipperNumberField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public AddressType Address {
+            get {
+                return this.addressField;
+            }
+            set {
+                this.addressField = value;
+            }
+        }
+    }
+}
