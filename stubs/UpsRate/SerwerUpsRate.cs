@@ -1,7 +1,8 @@
 // Stand-in for the UPS Rate web service (SOAP 1.1 ProcessRate of XOLTWS Rate v1.1), which can't be had here.
 // An HttpListener on 127.0.0.1 that parses the RateRequest it is sent and answers a RateResponse whose total
 // charges come from the packages (weight, declared value), the shipment's COD and the tariff read at start;
-// it answers a SOAP fault with UPS's error detail for an unknown service, no package or a too heavy package.
+// it answers a SOAP fault with UPS's error detail for an unknown service, no package, a too heavy package or a request
+// it can't read (10001).
 using System;
 using System.Globalization;
 using System.IO;
@@ -54,7 +55,7 @@ namespace UpsRate
                         odpowiedz = Wycen(XDocument.Parse(reader.ReadToEnd()));
                     }
                 }
-                catch (BladUps ex)
+                catch (Exception ex)
                 {
                     status = 500;
                     odpowiedz = Koperta(new XElement(Soap + "Fault",
@@ -64,7 +65,7 @@ namespace UpsRate
                             new XElement(Err + "ErrorDetail",
                                 new XElement(Err + "Severity", "Hard"),
                                 new XElement(Err + "PrimaryErrorCode",
-                                    new XElement(Err + "Code", ex.Kod),
+                                    new XElement(Err + "Code", (ex as BladUps)?.Kod ?? "10001"),
                                     new XElement(Err + "Description", ex.Message)))))));
                 }
                 var bajty = Encoding.UTF8.GetBytes(odpowiedz);
