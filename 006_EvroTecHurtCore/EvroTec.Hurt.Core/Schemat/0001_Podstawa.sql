@@ -1,0 +1,36 @@
+-- Schemat podstawowy: tabele, od których startują zadania platformy (SQLite, tabele w bazie podłączonej jako dbo).
+-- Kolejne tabele dochodzą w kolejnych plikach ([wersja]_[opis].sql), wykonywanych przez SqlScriptUpdater.
+
+-- Parametry bazy (wersje schematu i skryptów C#); Id = wartość enuma ParametryBazy.
+-- DbParamsHandler zakłada ją sam przed odczytem wersji, stąd IF NOT EXISTS.
+CREATE TABLE IF NOT EXISTS dbo.ParametryBazy
+(
+    Id INTEGER PRIMARY KEY,
+    Wartosc TEXT
+);
+
+-- Zadania: reguły koszyka i punktowe z warunkami, moduły platformy, akcje na produktach klienta (ZadaniaDostep).
+-- TypZadania: nazwa wartości enuma TypZadania; TypWlasciwy, ParentTyp: nazwa typu modułu;
+-- ParametryDynamiczne (w tym Aktywne, OstatnieUruchomienieStart/Koniec) i PowodBlokady: JSV.
+CREATE TABLE dbo.Zadanie
+(
+    Id INTEGER PRIMARY KEY,
+    TypZadania TEXT,
+    TypWlasciwy TEXT,
+    ParentId INT,
+    ParentTyp TEXT,
+    Nazwa TEXT,
+    ParametryDynamiczne TEXT,
+    PowodBlokady TEXT,
+    ModulKolejnosc INT NOT NULL DEFAULT 0,
+    Komentarz TEXT,
+    Usuniete BIT NOT NULL DEFAULT 0
+);
+
+-- Ustawienia platformy czytane przez ConfigCreator: Symbol = nazwa (FriendlyName) pola konfiguracji, Wartosc = JSV.
+CREATE TABLE dbo.Ustawienie
+(
+    Id TEXT PRIMARY KEY,
+    Symbol TEXT,
+    Wartosc TEXT
+);
