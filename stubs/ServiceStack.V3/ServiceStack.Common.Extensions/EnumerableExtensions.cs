@@ -1,0 +1,27 @@
+// Stands in for ServiceStack v3's ServiceStack.Common.Extensions.EnumerableExtensions (only the members the callers use).
+using System;
+using System.Collections.Generic;
+
+namespace ServiceStack.Common.Extensions
+{
+    public static class EnumerableExtensions
+    {
+        public static bool IsEmpty<T>(this ICollection<T> collection)
+        {
+            return collection.Count == 0;
+        }
+
+        public static bool IsEmpty<T>(this T[] collection)
+        {
+            return collection.Length == 0;
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> values, Action<T> action)
+        {
+            foreach (var value in values)
+            {
+                action(value);
+            }
+        }
+    }
+}
