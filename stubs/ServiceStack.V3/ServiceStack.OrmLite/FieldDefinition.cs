@@ -18,11 +18,6 @@ namespace ServiceStack.OrmLite
             get { return OrmLiteUtils.Quote(ColumnName); }
         }
 
-        public object GetDbValue(object obj)
-        {
-            return OrmLiteUtils.ToDbValue(Property.GetValue(obj, null));
-        }
-
         public void SetFromDb(object obj, object dbValue)
         {
             Property.SetValue(obj, OrmLiteUtils.ConvertTo(dbValue, Property.PropertyType), null);

@@ -33,10 +33,6 @@ namespace ServiceStack.OrmLite
             PrimaryKey = Fields.FirstOrDefault(f => f.IsPrimaryKey)
                 ?? Fields.FirstOrDefault(f => string.Equals(f.Property.Name, "Id", StringComparison.OrdinalIgnoreCase))
                 ?? Fields.FirstOrDefault();
-            if (PrimaryKey != null)
-            {
-                PrimaryKey.IsPrimaryKey = true;
-            }
         }
 
         public string TableName { get; private set; }
