@@ -1,13 +1,10 @@
 using System.Collections.Generic;
-using EvroTec.Hurt.Logs;
 using EvroTec.Hurt.Model.AtrybutyKlas;
-using EvroTec.Hurt.Model.Constants;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Liquid.Interfaces;
 using Newtonsoft.Json;
 using EvroTec.Hurt.Model.LiquidModels.Web.BasketItem;
 using EvroTec.Hurt.Model.LiquidModels.Web.OrderBasket;
-using EvroTec.Hurt.Model.RegexBasedSolutions;
 
 namespace EvroTec.Hurt.Model.LiquidModels.Web.Basket
 {

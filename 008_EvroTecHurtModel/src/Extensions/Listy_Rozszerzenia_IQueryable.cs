@@ -1,5 +1,4 @@
 using EvroTec.Hurt.Model.AtrybutyKlas;
-using EvroTec.Hurt.Model.Contracts.Core;
 using ServiceStack.OrmLite;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using EvroTec.Hurt.Model.Info;
-using EvroTec.Hurt.Model.Info.Contenity;
-using EvroTec.Hurt.Model.Info.Webinary;
 using System;
 
 namespace EvroTec.Hurt.Model.Page

@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Api.SdkModel.Trading;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using System;
 using EvroTec.Hurt.Model.Contracts.DTOs.Document;
-using EvroTec.Hurt.Model.Extensions.Moduly;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Resources;
 
 namespace EvroTec.Hurt.Model.Moduly
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Resources;
 
 namespace EvroTec.Hurt.Model.Moduly.RegulyPunktowe
 {

@@ -2,7 +2,6 @@ using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Enums;
-using EvroTec.Hurt.Model.Files;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 
 namespace EvroTec.Hurt.Model.AdminBeta.ClientRegistration

@@ -8,7 +8,7 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs.Log
         public int Id { get; set; }
         public DateTime Date { get; set; }
         public string Module { get; set; }
-        public Api.SdkModel.SdkEnum.LogLevel LogLevel { get; set; }
+        public EvroTec.Hurt.Api.SdkModel.SdkEnum.LogLevel LogLevel { get; set; }
         public string Description { get; set; }
         public string Exception { get; set; }
         public string StackTrace { get; set; }

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
-using EvroTec.Hurt.Model.Contracts.DTOs.Configuracions;
 using EvroTec.Hurt.Model.Contracts.DTOs.Document;
 using EvroTec.Hurt.Model.Contracts.DTOs.ERP;
 using System;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
-using EvroTec.Hurt.Model.Contracts.DTOs.Job;
 
 namespace EvroTec.Hurt.Model.Contracts.DTOs.Order
 {

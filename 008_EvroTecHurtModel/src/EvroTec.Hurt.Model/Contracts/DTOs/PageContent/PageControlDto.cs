@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
-using EvroTec.Hurt.Model.Contracts.Scripts;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces;
 

@@ -1,7 +1,5 @@
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
 using EvroTec.Hurt.Model.Contracts.DTOs.Price;
-using EvroTec.Hurt.Model.Contracts.DTOs.Product.Feature;
-using EvroTec.Hurt.Model.Contracts.DTOs.User.UserGroup;
 using EvroTec.Hurt.Model.Contracts.DTOs.Visibility;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Enums;

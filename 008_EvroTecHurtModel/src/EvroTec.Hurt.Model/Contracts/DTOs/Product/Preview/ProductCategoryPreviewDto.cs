@@ -1,11 +1,4 @@
-using EvroTec.Hurt.Model.Contracts.DTOs.Dictionary;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
-using EvroTec.Hurt.Model.Contracts.DTOs.Localization;
-using EvroTec.Hurt.Model.Contracts.DTOs.Product.Feature;
-using EvroTec.Hurt.Model.Contracts.DTOs.Product.Filters;
-using EvroTec.Hurt.Model.Contracts.DTOs.Product.ProductComment;
-using EvroTec.Hurt.Model.Contracts.DTOs.Product.ProductFilters;
-using EvroTec.Hurt.Model.Contracts.DTOs.User;
 using EvroTec.Hurt.Model.Contracts.DTOs.Visibility;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces;

@@ -1,6 +1,6 @@
 using EvroTec.Hurt.Liquid.Interfaces;
 
-namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquid
+namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquidFake
 {
     public class BasicIndividualizationLiquid : ILiquidModel
     {

@@ -1,8 +1,7 @@
-using ServiceStack.Common.Utils;
 using ServiceStack.DesignPatterns.Model;
 using EvroTec.Hurt.Liquid.Interfaces;
 
-namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquid
+namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquidFake
 {
     public class BasketItemModelLiquid : ILiquidModel
     {

@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Model.Contracts.DTOs.Contractor;
 using EvroTec.Hurt.Model.Contracts.DTOs.Document;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
 

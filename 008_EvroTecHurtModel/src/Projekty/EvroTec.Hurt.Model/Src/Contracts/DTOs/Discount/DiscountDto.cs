@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Api.SdkModel;
+using SdkEnum = EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using System;
 
 namespace EvroTec.Hurt.Model.Contracts.DTOs.Discount

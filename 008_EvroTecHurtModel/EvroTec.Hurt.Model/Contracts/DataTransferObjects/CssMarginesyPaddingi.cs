@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.DataTransferObjects
+{
+    public class CssMarginesyPaddingi
+    {
+    }
+}

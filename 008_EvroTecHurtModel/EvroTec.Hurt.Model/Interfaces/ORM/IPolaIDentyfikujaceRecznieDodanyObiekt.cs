@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Model.Interfaces.ORM
+{
+    public interface IPolaIDentyfikujaceRecznieDodanyObiekt
+    {
+        bool RecznieDodany();
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Interfaces.Sync
+{
+    public interface IAPIWywolania
+    {
+    }
+}

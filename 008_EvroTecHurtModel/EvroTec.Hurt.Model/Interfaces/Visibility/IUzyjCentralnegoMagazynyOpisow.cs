@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Interfaces.Visibility
+{
+    public interface IUzyjCentralnegoMagazynyOpisow
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.LiquidModels.Web.OrderBasket
+{
+    public class ItemLiquid
+    {
+    }
+}

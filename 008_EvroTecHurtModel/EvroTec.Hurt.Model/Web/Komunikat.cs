@@ -1,0 +1,25 @@
+using EvroTec.Hurt.Model.Enums;
+
+namespace EvroTec.Hurt.Model.Web
+{
+    /// <summary> Komunikat dla klienta; Wiadomosc może zawierać miejsca {0}, {1}... na Parametry. </summary>
+    public class Komunikat
+    {
+        public Komunikat(string wiadomosc, KomunikatRodzaj rodzaj, params object[] parametry)
+        {
+            Wiadomosc = wiadomosc;
+            Rodzaj = rodzaj;
+            Parametry = parametry;
+        }
+
+        public string Wiadomosc { get; set; }
+
+        public KomunikatRodzaj Rodzaj { get; set; }
+
+        public KomunikatAutor Autor { get; set; }
+
+        public PokazywanieKomunikatu Pozycja { get; set; }
+
+        public object[] Parametry { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Web.Koszyk.ElementyListyPozycji
+{
+    public interface IElementListaPozycjiMetka
+    {
+    }
+}
