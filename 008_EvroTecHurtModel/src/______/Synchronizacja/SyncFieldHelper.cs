@@ -1,5 +1,5 @@
 using EvroTec.Hurt.Api.SdkModel.Sync.Connector;
-using static EvroTec.Hurt.Api.SdkModel.SdkEnum;
+using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Model.Synchronizacja

@@ -1,4 +1,4 @@
-namespace EvroTec.Hurt.Model.Interfaces.Visibility
+namespace EvroTec.Hurt.Model.Contracts.DTOs.Visibility
 {
     public interface IObiektWidocznyDlaOkreslonychKlientow
     {
