@@ -65,7 +65,7 @@ namespace EvroTec.Hurt.Model
         [GrupaAtttribute(Grupa: "Ustawienia globalne", KolejnoscWGrupie: 9999999, PodGrupa: "Wygląd")]
         [FriendlyName("Predefiniowane klasy CSS - Bootstrap")]
         [Admin.WidoczneListaAdmin(Edycja: true, Tworzenie: true, Lista: true, DoFiltrowania: true, WidoczneWDetails: true)]
-        [Admin.PobieranieSlownikaAttribute(Typ: "EvroTec.Hurt.Core.Helper.SlownikKlassCss,EvroTec.Hurt.Core")]
+        [Admin.PobieranieSlownika(Typ: "EvroTec.Hurt.Core.Helper.SlownikKlassCss,EvroTec.Hurt.Core")]
         [Niewymagane]
         public string[] DodatkoweKlasyCss { get; set; }
 

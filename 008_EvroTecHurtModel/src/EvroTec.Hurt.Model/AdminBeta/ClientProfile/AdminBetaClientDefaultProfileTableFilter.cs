@@ -1,4 +1,6 @@
 using EvroTec.Hurt.Model.AtrybutyKlas;
+using EvroTec.Hurt.Model.AtrybutyKlas.AdminBeta;
+using Admin = EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 using System;

@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.AtrybutyKlas;
+using Admin = EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 

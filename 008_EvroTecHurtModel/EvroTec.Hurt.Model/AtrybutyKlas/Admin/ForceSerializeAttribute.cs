@@ -1,0 +1,11 @@
+using System;
+
+namespace EvroTec.Hurt.Model.AtrybutyKlas.Admin
+{
+    /// <summary>
+    /// Pole serializowane, mimo że nie jest zapisywane w bazie
+    /// </summary>
+    public class ForceSerializeAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace EvroTec.Hurt.Model.AtrybutyKlas
+{
+    /// <summary>
+    /// Moduł standardowy platformy, zakładany automatycznie
+    /// </summary>
+    public class ModulStandardowy : Attribute
+    {
+    }
+}

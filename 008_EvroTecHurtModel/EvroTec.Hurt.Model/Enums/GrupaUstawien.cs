@@ -1,0 +1,10 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    /// <summary>
+    /// Grupa ustawień
+    /// </summary>
+    public enum GrupaUstawien
+    {
+        Adres
+    }
+}
