@@ -2,14 +2,14 @@ using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model.Web
 {
-    /// <summary> Komunikat dla klienta; Wiadomosc może zawierać miejsca {0}, {1}... na Parametry. </summary>
+    /// <summary> Komunikat dla klienta; Wiadomosc może zawierać miejsca {0}, {1}... na Parametry (null, gdy ich brak). </summary>
     public class Komunikat
     {
         public Komunikat(string wiadomosc, KomunikatRodzaj rodzaj, params object[] parametry)
         {
             Wiadomosc = wiadomosc;
             Rodzaj = rodzaj;
-            Parametry = parametry;
+            Parametry = parametry != null && parametry.Length > 0 ? parametry : null;
         }
 
         public string Wiadomosc { get; set; }
