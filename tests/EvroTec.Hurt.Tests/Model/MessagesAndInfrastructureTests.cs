@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Web.Http.Dependencies;
 using EvroTec.Hurt.Model;
@@ -31,7 +32,7 @@ namespace EvroTec.Hurt.Tests.Model
             log.Danger("d");
             log.Info("i");
             log.Success("s");
-            Assert.Equal(new[] { KomunikatRodzaj.warning, KomunikatRodzaj.danger, KomunikatRodzaj.info, KomunikatRodzaj.success }, log.ConvertAll(x => x.Rodzaj));
+            Assert.Equal(new[] { KomunikatRodzaj.warning, KomunikatRodzaj.danger, KomunikatRodzaj.info, KomunikatRodzaj.success }, log.Select(x => x.Rodzaj).ToArray());
             Assert.Equal("Produkt 5: brak", new Komunikat("Produkt {0}: {1}", KomunikatRodzaj.info, 5, "brak").SformatowanaWiadomosc());
             Assert.Equal("bez {0}", new Komunikat("bez {0}", KomunikatRodzaj.info).SformatowanaWiadomosc());
         }

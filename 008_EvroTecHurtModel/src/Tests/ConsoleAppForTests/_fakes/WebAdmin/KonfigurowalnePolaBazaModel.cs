@@ -1,7 +1,7 @@
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.LiquidModels.Web;
-using EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquidFake;
+using EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquid;
 using System.Collections.Generic;
 
 

@@ -1,6 +1,6 @@
 using EvroTec.Hurt.Liquid.Interfaces;
 
-namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquidFake
+namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquid
 {
     public class BasicIndividualizationLiquid : ILiquidModel
     {

@@ -1,7 +1,8 @@
+using ServiceStack.Common.Utils;
 using ServiceStack.DesignPatterns.Model;
 using EvroTec.Hurt.Liquid.Interfaces;
 
-namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquidFake
+namespace EvroTec.Hurt.Model.LiquidModels.Web.BasketItemModelLiquid
 {
     public class BasketItemModelLiquid : ILiquidModel
     {
