@@ -17,7 +17,7 @@ namespace EvroTec.Hurt.Model.AdminBeta.Coupon.Code
         public string? ClientName { get; set; }
 
         [FriendlyName("Kategoria klienta")]
-        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(ClientCategoryId))]
+        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(AdminBetaCouponCodeTableFilter.ClientCategoryId))]
         public string? ClientCategoryName { get; set; }
 
         [FriendlyName("Data rozpoczęcia")]

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using EvroTec.Hurt.Model.Web.AdminBeta.ActionLink;
+using EvroTec.Hurt.Model.Enums.AdminBeta.ActionLink;
 
 namespace EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable.ActionLinks
 {

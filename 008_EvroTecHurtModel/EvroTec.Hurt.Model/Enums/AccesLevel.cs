@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum AccesLevel
+    {
+        Zalogowani,
+        Niezalogowani,
+        Registered
+    }
+}

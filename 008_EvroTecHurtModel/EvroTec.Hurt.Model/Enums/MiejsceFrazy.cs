@@ -1,0 +1,11 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum MiejsceFrazy
+    {
+        Sklep,
+        Formularz,
+        DocumentsListOnlyTemplate,
+        WsadToolBll,
+        TylkoRegula
+    }
+}

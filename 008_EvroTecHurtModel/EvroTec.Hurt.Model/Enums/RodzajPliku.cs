@@ -1,0 +1,10 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum RodzajPliku
+    {
+        PUBLICZNE,
+        ZALACZNIK_ETYKIETA,
+        Mrt,
+        SzablonMRT
+    }
+}

@@ -1,0 +1,13 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum RoleType
+    {
+        Klient,
+        Pracownik,
+        Administrator,
+        SuperAdministrator,
+        Admin,
+        Roler,
+        Default
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum TypAdresu
+    {
+        Zamiennik,
+        Jednorazowy
+    }
+}

@@ -1,0 +1,12 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum TypPozycjiZamowienia
+    {
+        PozycjaStandardowa,
+        Produkt,
+        Kupon,
+        Punkty,
+        Wartosc,
+        Transport
+    }
+}

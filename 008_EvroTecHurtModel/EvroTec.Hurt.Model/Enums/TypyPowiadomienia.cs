@@ -1,0 +1,10 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum TypyPowiadomienia
+    {
+        Klient,
+        Opiekun,
+        DrugiOpiekunAdministracyjny,
+        Przedstawiciel
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Model.Info
+{
+    public enum SposobGrupowania
+    {
+        ListaElementowPolaczonaMvcAccordion
+    }
+}
