@@ -37,7 +37,5 @@ namespace EvroTec.Hurt.Model.AdminBeta.Coupon.Code
         public bool IsUsed { get; set; }
 
         public long? ClientId { get; set; }
-
-        public long? ClientCategoryId { get; set; }
     }
 }
