@@ -1,9 +1,7 @@
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.Contracts.DTOs.SynchronizationModule;
-using EvroTec.Hurt.Model.Interfaces.SyncModuly;
 using EvroTec.Hurt.Model.Moduly;
-using EvroTec.Hurt.Model.Synchronization.Modules;
 using EvroTec.Hurt.UnityDependencyResolver;
 using System;
 using System.Collections.Generic;

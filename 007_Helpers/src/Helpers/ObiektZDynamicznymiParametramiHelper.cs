@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Moduly;
-using EvroTec.Hurt.Model.Synchronization.Modules;
 using System;
 using System.Collections;
 using System.Collections.Generic;
