@@ -26,9 +26,9 @@ namespace EvroTec.Hurt.Helpers
 
             if (product.Nazwa.Length > _maxProductNameLength)
             {
-                throw new TooLongValidationException(objectId: $"{product.Id}",
-                                                         parameterName: nameof(Produkt.Nazwa),
-                                                        message: $"Lenght of property is: {product.Nazwa.Length}. Max allowed length is: {_maxProductNameLength}.");
+                throw new TooLongValidationException(contextId: $"{product.Id}",
+                                                         contextIdName: nameof(Produkt.Nazwa),
+                                                        description: $"Lenght of property is: {product.Nazwa.Length}. Max allowed length is: {_maxProductNameLength}.");
             }
         }
     }
