@@ -28,12 +28,7 @@ namespace EvroTec.Hurt.Helpers.ClientProfile
 
         public static string Serialize(TypUstawieniaKlienta typ, object wartosc)
         {
-            if (!ClientProfileTypesTypes.TryGetValue(typ, out var typWartosci))
-            {
-                typWartosci = wartosc?.GetType() ?? typeof(object);
-            }
-
-            return JsonSerializer.Serialize(wartosc, typWartosci, JsonSerializerOptions);
+            return JsonSerializer.Serialize(wartosc, ClientProfileTypesTypes[typ], JsonSerializerOptions);
         }
 
         public static bool TryGetValueByType(TypUstawieniaKlienta typ, string wartosc, UserProfileValueSerializer serializer, out object wynik)
