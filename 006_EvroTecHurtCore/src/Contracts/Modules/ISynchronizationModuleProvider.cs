@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using EvroTec.Hurt.Api.SdkModel.Sync;
 using EvroTec.Hurt.Api.SdkModel.Synchronization.Modules;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
-using EvroTec.Hurt.Core.Modules;
-using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Model.Contracts.DTOs.SynchronizationModule;
 
 namespace EvroTec.Hurt.Core.Contracts.Modules
 {
@@ -30,7 +29,7 @@ namespace EvroTec.Hurt.Core.Contracts.Modules
     /// <summary>
     /// Updates module LastSyncStart &amp; LastSyncEnd on run
     /// </summary>
-    void UpdateSynchronizationModuleRunTimes(ApiSynchronizationRunInfoDto[] payload);
+    void UpdateSynchronizationModuleRunTimes(SynchronizationModuleRunInfoDto[] payload);
 
     void UpdateSynchronizationModule(SynchronizationModuleDto module);
 

@@ -40,19 +40,19 @@ namespace EvroTec.Hurt.Core.Contracts.Providers
 
     void AddAddress(AddressDto address);
 
-    void DeleteClientAddressesSync(List<ClientAddressDto> clientAddressToDelete);
+    void DeleteClientAddressesSync(List<ClientAddressApi> clientAddressToDelete);
 
-    void AddClientAddressesSync(ClientAddressDto[] clientAddresses);
+    void AddClientAddressesSync(ClientAddressApi[] clientAddresses);
 
-    ClientAddressDto[] GetClientAddressesSync();
+    ClientAddressApi[] GetClientAddressesSync();
 
-    ClientAddressDto[] GetClientAddresses(Action<EvroTec.Hurt.Core.Contracts.Filters.IFilterClientAddressDb> filter);
+    ClientAddressApi[] GetClientAddresses(Action<EvroTec.Hurt.Core.Contracts.Filters.IFilterClientAddressDb> filter);
 
-    BlockedAddressDto[] GetBlockedAddresses();
+    BlockedAddressApi[] GetBlockedAddresses();
 
-    void AddBlockedAddresses(BlockedAddressDto[] blockedAddresses);
+    void AddBlockedAddresses(BlockedAddressApi[] blockedAddresses);
 
-    void DeleteBlockedAddresses(BlockedAddressDto[] blockedAddresses);
+    void DeleteBlockedAddresses(BlockedAddressApi[] blockedAddresses);
 
     void AddAddressesToDbAndClient(IKlient client, List<AddressDto> addressesDto);
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
-using EvroTec.Hurt.Core.Contracts.Attributes.Authorization;
 using EvroTec.Hurt.Core.Contracts.Attributes.Patch;
 using EvroTec.Hurt.Core.Contracts.Filters;
 using EvroTec.Hurt.Core.Contracts.IncludeOptions;

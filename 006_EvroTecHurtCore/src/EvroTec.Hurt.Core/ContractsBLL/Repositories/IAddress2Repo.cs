@@ -18,14 +18,14 @@ namespace EvroTec.Hurt.Core.Contracts.Repositories
         void AddAddresses(AddressDto[] addresses);
         void UpdateAddresses(AddressDto[] addresses);
         void ReplaceAdresB2BWithErp(long addressIdB2B, AddressDto addressERP);
-        void AddClientAddress(params ClientAddressDto[] clientAddresses);
+        void AddClientAddress(params ClientAddressApi[] clientAddresses);
         void ReplaceClientDefaultAndMainAddress(long addressId, long? newAddressId);
-        void DeleteClientAddress(params ClientAddressDto[] clientsAddressesToDelete);
-        ClientAddressDto[] GetClientAddress();
-        ClientAddressDto[] GetClientAddress(Action<IFilterClientAddressDb> filters, out string explainedQuery);
-        BlockedAddressDto[] GetBlockedAddresses();
-        void AddBlockedAddresses(params BlockedAddressDto[] blockedAddresses);
-        void DeleteBlockedAddresses(params BlockedAddressDto[] blockedAddresses);
+        void DeleteClientAddress(params ClientAddressApi[] clientsAddressesToDelete);
+        ClientAddressApi[] GetClientAddress();
+        ClientAddressApi[] GetClientAddress(Action<IFilterClientAddressDb> filters, out string explainedQuery);
+        BlockedAddressApi[] GetBlockedAddresses();
+        void AddBlockedAddresses(params BlockedAddressApi[] blockedAddresses);
+        void DeleteBlockedAddresses(params BlockedAddressApi[] blockedAddresses);
         void CheckAndUpdateClientAddress(long addressId, long clientId, bool isOneTimeAddress);
     }
 }

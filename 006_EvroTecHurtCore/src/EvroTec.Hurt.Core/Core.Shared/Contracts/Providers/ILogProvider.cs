@@ -1,4 +1,4 @@
-using EvroTec.Hurt.Api.SdkModel.Sync.Log;
+using EvroTec.Hurt.Api.SdkModel.Synchronization.Logs;
 using EvroTec.Hurt.Model.Contracts.DTOs.Log;
 using EvroTec.Hurt.Model.Contracts.DTOs.Logs;
 
@@ -8,7 +8,7 @@ namespace EvroTec.Hurt.Core.Contracts.Providers
     public interface ILogProvider
     {
         void ClearOldLogs(int amountOfLogsToKeep);
-        void AddSyncLogs(SyncLog[] syncLogs, long clientId);
+        void AddSyncLogs(SyncLogApi[] syncLogs, long clientId);
 
         LogDto[] GetLogsForAdminPreview(DistinctLogDto distinctLog);
     }

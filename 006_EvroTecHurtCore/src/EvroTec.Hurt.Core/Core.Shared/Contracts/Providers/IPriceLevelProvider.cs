@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Api.SdkModel.Address;
+using EvroTec.Hurt.Model.Contracts.DTOs.Price;
 using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Core.Contracts.Providers

@@ -1,8 +1,6 @@
 using EvroTec.Hurt.Core.Contracts.Attributes.Patch;
 using EvroTec.Hurt.Core.Contracts.Filters;
 using EvroTec.Hurt.Core.Contracts.IncludeOptions;
-using EvroTec.Hurt.Core.Contracts.IncludeOptions.Client;
-using EvroTec.Hurt.Core.Contracts.SortOptions.Client;
 using EvroTec.Hurt.Model.AdminBeta.Client;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 using System;

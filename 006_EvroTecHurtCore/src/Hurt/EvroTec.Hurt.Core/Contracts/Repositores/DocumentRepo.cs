@@ -8,6 +8,7 @@ using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces;
 using System;
 using System.Collections.Generic;
+using EFIncludeOptions = EvroTec.Hurt.Model.Enums.EFIncludeOptions;
 
 namespace EvroTec.Hurt.Core.Contracts.Repositories
 {

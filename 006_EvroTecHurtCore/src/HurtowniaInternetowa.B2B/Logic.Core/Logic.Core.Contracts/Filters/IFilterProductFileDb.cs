@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Core.Model;
 using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Core.Contracts.Filters

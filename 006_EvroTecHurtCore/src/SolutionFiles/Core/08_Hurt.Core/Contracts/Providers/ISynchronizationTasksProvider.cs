@@ -1,7 +1,7 @@
 namespace EvroTec.Hurt.Core.Contracts.Providers;
-using EvroTec.Hurt.Api.SdkModel.Sync;
+using EvroTec.Hurt.Model.Contracts.DTOs;
 
 public interface ISynchronizationTasksProvider
 {
-    void UpdateSynchronizationTaskRunTimes(ApiSynchronizationRunInfoDto[] apiSynchronizationTaskDtos);
+    void UpdateSynchronizationTaskRunTimes(SynchronizationTaskRunInfoDto[] apiSynchronizationTaskDtos);
 }

@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Core.Servisy;
 using EvroTec.Hurt.Model.AdminBeta.Attribute;
 using EvroTec.Hurt.Model.Contracts.DTOs.Attribute;
 using EvroTec.Hurt.Model.ViewModels.Attribute;

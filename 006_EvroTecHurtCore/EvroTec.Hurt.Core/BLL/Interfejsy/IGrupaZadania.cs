@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core.BLL.Interfejsy
+{
+    /// <summary>
+    /// Grupa zadań (reguł, akcji) uruchamianych na koszyku lub zamówieniu.
+    /// </summary>
+    public interface IGrupaZadania
+    {
+    }
+}

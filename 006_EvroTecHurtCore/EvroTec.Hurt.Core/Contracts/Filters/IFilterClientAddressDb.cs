@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core.Contracts.Filters
+{
+    /// <summary>
+    /// Filtr zapytania powiązań klient-adres.
+    /// </summary>
+    public interface IFilterClientAddressDb
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core
+{
+    /// <summary>
+    /// Klient platformy w warstwie logiki.
+    /// </summary>
+    public class Klient : Model.Klient
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Produkt z bazy, wspólny dla wszystkich klientów.
+    /// </summary>
+    public interface IProduktBazowy
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core.ModelBLL
+{
+    /// <summary>
+    /// Pozycja koszyka.
+    /// </summary>
+    public class KoszykPozycje
+    {
+    }
+}

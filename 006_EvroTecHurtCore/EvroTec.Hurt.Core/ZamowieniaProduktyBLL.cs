@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core
+{
+    /// <summary>
+    /// Pozycja zamówienia w warstwie logiki.
+    /// </summary>
+    public class ZamowieniaProduktyBLL
+    {
+    }
+}
