@@ -1,9 +1,11 @@
+using EvroTec.Hurt.Model.Interfaces;
+
 namespace EvroTec.Hurt.Core
 {
     /// <summary>
     /// Klient platformy w warstwie logiki.
     /// </summary>
-    public class Klient : Model.Klient
+    public class Klient : Model.Klient, IKlient
     {
     }
 }

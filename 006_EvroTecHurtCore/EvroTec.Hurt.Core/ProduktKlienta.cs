@@ -1,5 +1,6 @@
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
 
 namespace EvroTec.Hurt.Core
 {
@@ -8,5 +9,6 @@ namespace EvroTec.Hurt.Core
     /// </summary>
     public class ProduktKlienta : ProduktBazowy, IProduktKlienta
     {
+        public IndividualizationDto[] IndiwidualizacjeProduktu { get; set; }
     }
 }

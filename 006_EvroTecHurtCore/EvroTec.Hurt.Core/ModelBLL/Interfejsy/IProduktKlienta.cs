@@ -1,3 +1,5 @@
+using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IProduktKlienta
     {
+        IndividualizationDto[] IndiwidualizacjeProduktu { get; }
     }
 }

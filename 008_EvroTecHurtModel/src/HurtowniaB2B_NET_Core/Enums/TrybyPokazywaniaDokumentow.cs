@@ -8,6 +8,8 @@ namespace EvroTec.Hurt.Model.Enums
 		TrybPlatnosci,
 
 		[FriendlyName("Tryb Przeglądania", "Pokazuje wszystkie dokumenty, od najnowszego")]
-		TrybPrzegladania=10
+		TrybPrzegladania=10,
+
+		NiePokazuj
 	}
 }

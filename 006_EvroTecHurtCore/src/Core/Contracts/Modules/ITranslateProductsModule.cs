@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Model.Contracts.DTOs.Module;
 using EvroTec.Hurt.Model.Contracts.DTOs.Product;
 using System.Collections.Generic;
 

@@ -29,6 +29,7 @@ namespace EvroTec.Hurt.Model.Enums.Individualization
     public enum IndividualizationWay
     {
         Group = 1,
-        Individual = 10
+        Individual = 10,
+        OnOrders
     }
 }

@@ -1,5 +1,4 @@
 using EvroTec.Hurt.Model.AdminBeta.BasketRule;
-using EvroTec.Hurt.Model.Contracts.AdminModel.BasketRule;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using EvroTec.Hurt.Model.Enums;
-using EvroTec.Hurt.Model.Enums.Order;
 
 namespace EvroTec.Hurt.Core.Contracts.Filters.EmployeeSalesTarget
 {

@@ -1,6 +1,5 @@
 using EvroTec.Hurt.Model.Contracts.DTOs.CustomUserNotification;
 using EvroTec.Hurt.Model.Contracts.DTOs.Site;
-using EvroTec.Hurt.Model.Enums.CustomUserNotification;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.Contracts.Providers.CustomUserNotification

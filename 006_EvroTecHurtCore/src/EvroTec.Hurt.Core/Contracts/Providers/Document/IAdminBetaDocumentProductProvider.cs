@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.AdminBeta.Documents.DocumentProduct;
+using EvroTec.Hurt.Model.AdminBeta.Order.OrderProduct;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 

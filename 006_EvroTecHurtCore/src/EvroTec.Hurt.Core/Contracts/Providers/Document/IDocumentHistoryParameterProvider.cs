@@ -13,7 +13,7 @@ namespace EvroTec.Hurt.Core.Contracts.Providers.Document
         Dictionary<long, long> GetDocumentIdVsLastStatusId(bool documentsFromSyncOnly = true);
         DocumentHistoryParameterDto[] GetDocumentHistoryParameterByStatusIds(params long[] statusIds);
         DocumentHistoryParameterDto[] GetDocumentStatusesHistoryForCurrentClient(IKlient client, int languageId, long documentId);
-        Dictionary<long, DocumentHistoryParameterDto[]> GetDocumentIdsVsDocumentsNotesHistories(IKlient client, int languageId, Dictionary<long, ZamowienieDokumentyERP[]> orderIdsVsDocumentsOrders, Dictionary<long, OrderDto> orderIdsVsOrders, params long[] documentIds);
-        Dictionary<long, DocumentStatusDto> GetDocumentIdsVsLastVisibleStatuses(IKlient client, int languageId, Dictionary<long, ZamowienieDokumentyERP[]> orderIdsVsDocumentsOrders, Dictionary<long, OrderDto> orderIdsVsOrders, params long[] documentIds);
+        Dictionary<long, DocumentHistoryParameterDto[]> GetDocumentIdsVsDocumentsNotesHistories(IKlient client, int languageId, Dictionary<long, OrderDocumentApi[]> orderIdsVsDocumentsOrders, Dictionary<long, OrderDto> orderIdsVsOrders, params long[] documentIds);
+        Dictionary<long, DocumentStatusDto> GetDocumentIdsVsLastVisibleStatuses(IKlient client, int languageId, Dictionary<long, OrderDocumentApi[]> orderIdsVsDocumentsOrders, Dictionary<long, OrderDto> orderIdsVsOrders, params long[] documentIds);
     }
 }

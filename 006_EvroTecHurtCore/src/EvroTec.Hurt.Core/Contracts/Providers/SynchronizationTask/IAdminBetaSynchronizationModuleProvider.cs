@@ -3,6 +3,7 @@ using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using EvroTec.Hurt.Model.AdminBeta.SynchronizationTask.Module;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
+using EvroTec.Hurt.Model.Contracts.DTOs.SynchronizationModule;
 using EvroTec.Hurt.Model.Web.AdminBeta.ObjectTable;
 using System;
 

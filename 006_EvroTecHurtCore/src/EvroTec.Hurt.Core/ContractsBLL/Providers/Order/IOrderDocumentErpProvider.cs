@@ -5,9 +5,9 @@ namespace EvroTec.Hurt.Core.Contracts.Providers.Order
 
     public interface IOrderDocumentErpProvider
     {
-        ZamowienieDokumentyERP GetOrderDocumentByOrderId(long orderId);
-        void AddOrderDocument(ZamowienieDokumentyERP orderDocument);
-        Dictionary<long, ZamowienieDokumentyERP[]> GetOrderIdsVsDocumentsOrdersByOrderIds(long[] orderIds);
-        Dictionary<long, ZamowienieDokumentyERP[]> GetDocumentIdsVsDocumentsOrdersByDocumentIds(long[] documentIds);
+        OrderDocumentApi GetOrderDocumentByOrderId(long orderId);
+        void AddOrderDocument(OrderDocumentApi orderDocument);
+        Dictionary<long, OrderDocumentApi[]> GetOrderIdsVsDocumentsOrdersByOrderIds(long[] orderIds);
+        Dictionary<long, OrderDocumentApi[]> GetDocumentIdsVsDocumentsOrdersByDocumentIds(long[] documentIds);
     }
 }

@@ -3,6 +3,7 @@ using EvroTec.Hurt.Core.Contracts.Filters;
 using EvroTec.Hurt.Core.Contracts.IncludeOptions.File;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
+using EvroTec.Hurt.Model.Contracts.DTOs.Product;
 using System;
 
 namespace EvroTec.Hurt.Core.Contracts.Providers

@@ -1,6 +1,5 @@
 using EvroTec.Hurt.Model.AdminBeta.Attribute;
 using EvroTec.Hurt.Model.Contracts.DTOs.Attribute;
-using EvroTec.Hurt.Model.ViewModels.Attribute;
 using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Core.Contracts.Providers.Attribute

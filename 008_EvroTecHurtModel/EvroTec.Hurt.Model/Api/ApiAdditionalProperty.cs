@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Api
+{
+    public class ApiAdditionalProperty
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace EvroTec.Hurt.Model.AtrybutyKlas.Admin
+{
+    public class AllowedFilesAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.AdminBeta
+{
+    public class CouponProductAdmin
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.AdminModel.Dictionary
+{
+    public class AdminBetaDictionaryStringVsString
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.AdminModel.PlatformModule
+{
+    public class AdminBetaPlatformModule
+    {
+    }
+}

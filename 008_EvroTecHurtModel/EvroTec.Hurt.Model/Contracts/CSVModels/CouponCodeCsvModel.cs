@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.CSVModels
+{
+    public class CouponCodeCsvModel
+    {
+    }
+}

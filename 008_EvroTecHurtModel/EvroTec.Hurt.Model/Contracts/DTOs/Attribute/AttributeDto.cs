@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.DTOs.Attribute
+{
+    public class AttributeDto
+    {
+    }
+}

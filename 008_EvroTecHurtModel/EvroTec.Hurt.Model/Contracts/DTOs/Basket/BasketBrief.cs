@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Contracts.DTOs.Basket
+{
+    public class BasketBrief
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.DaneObiektuAdmina
+{
+    public class PoleObiektu_OpisZWartoscia
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum PoleFormularzaRejestracyjnego
+    {
+        NipWyszukiwarka
+    }
+}

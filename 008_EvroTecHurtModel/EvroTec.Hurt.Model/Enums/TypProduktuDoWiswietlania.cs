@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum TypProduktuDoWiswietlania
+    {
+        ProduktPodstawowy,
+        Zamiennik,
+        WoryginalnyIjegoZamiennik
+    }
+}

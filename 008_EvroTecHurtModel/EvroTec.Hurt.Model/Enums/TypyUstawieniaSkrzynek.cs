@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    public enum TypyUstawieniaSkrzynek
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Interfaces
+{
+    public interface IConfigBLL
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model
+{
+    public class Rejestracja
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Web.AdminBeta.FileExplorer
+{
+    public class AdminBetaFileExplorerEntry
+    {
+    }
+}

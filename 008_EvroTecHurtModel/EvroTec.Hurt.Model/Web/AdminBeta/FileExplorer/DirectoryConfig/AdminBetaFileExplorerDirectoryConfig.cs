@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Web.AdminBeta.FileExplorer.DirectoryConfig
+{
+    public class AdminBetaFileExplorerDirectoryConfig
+    {
+    }
+}

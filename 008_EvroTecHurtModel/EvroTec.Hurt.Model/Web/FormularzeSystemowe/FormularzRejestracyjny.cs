@@ -1,0 +1,6 @@
+namespace EvroTec.Hurt.Model.Web.FormularzeSystemowe
+{
+    public class FormularzRejestracyjny
+    {
+    }
+}
