@@ -1,3 +1,6 @@
+using EvroTec.Hurt.Core.BLL;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+
 namespace EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy
 {
     /// <summary>
@@ -5,5 +8,16 @@ namespace EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy
     /// </summary>
     public abstract class ModulStworzonyNaPodstawieZadania
     {
+        /// <summary> Zadanie, z którego zbudowano moduł. </summary>
+        public Zadanie ZadanieBazowe { get; set; }
+
+        /// <summary> Id zadania, z którego zbudowano moduł. </summary>
+        public long Id => ZadanieBazowe?.Id ?? 0;
+
+        /// <summary> Parametr dynamiczny Aktywne: tylko aktywne moduły są uruchamiane. </summary>
+        public bool Aktywne { get; set; }
+
+        /// <summary> Usługi platformy z kontenera programu. </summary>
+        protected IEvrotecBllCalosc Calosc => BllBaza<EvrotecBllCalosc>.PobierzInstancje;
     }
 }

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using ServiceStack.DataAnnotations;
+using ServiceStack.OrmLite;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.DostepDane
+{
+    /// <summary>
+    /// IDaneDostep na otwartym połączeniu (SQLite z tabelami w bazie dbo) przez rozszerzenia OrmLite.
+    /// Tabele czytane są tak, jak są zapisane: klient, język, obiekt nadrzędny i helper nie zmieniają wyniku.
+    /// Zapis (Aktualizuj*) dodaje wiersz, którego klucza nie ma w tabeli, a istniejący aktualizuje.
+    /// </summary>
+    public class DaneDostep : IDaneDostep
+    {
+        public DaneDostep(IDbConnection polaczenie)
+        {
+            DbORM = polaczenie;
+        }
+
+        public IDbConnection DbORM { get; }
+
+        public IList<T> Pobierz<T>(IKlient zadajacy = null, Expression<Func<T, bool>> warunek = null, object obiektNadrzedny = null, IEvrotecHelper helper = null)
+        {
+            return warunek == null ? DbORM.Select<T>() : DbORM.Select(warunek);
+        }
+
+        public IList<T> Pobierz<T>(int jezykId, IKlient zadajacy, Expression<Func<T, bool>> warunek = null, Expression<Func<T, object>> sortowanie = null, int numerStrony = 1, int rozmiarStrony = int.MaxValue)
+        {
+            IEnumerable<T> wynik = Pobierz(zadajacy, warunek);
+            if (sortowanie != null)
+            {
+                wynik = wynik.OrderBy(sortowanie.Compile());
+            }
+            long pominac = (Math.Max(numerStrony, 1) - 1L) * rozmiarStrony;
+            return wynik.Skip((int)Math.Min(pominac, int.MaxValue)).Take(rozmiarStrony).ToList();
+        }
+
+        public T PobierzPojedynczy<T>(object id, IKlient zadajacy = null, IEvrotecHelper helper = null)
+        {
+            if (id == null)
+            {
+                return default;
+            }
+            var sql = $"SELECT * FROM {Cytuj(NazwaTabeli(typeof(T)))} WHERE {Cytuj(NazwaKolumny(Klucz(typeof(T))))} = @id";
+            return DbORM.SqlList<T>(sql, new { id }).FirstOrDefault();
+        }
+
+        public T PobierzPojedynczy<T>(object id, int jezykId, IKlient zadajacy)
+        {
+            return PobierzPojedynczy<T>(id, zadajacy);
+        }
+
+        public T PobierzPojedynczy<T>(Expression<Func<T, bool>> warunek, IKlient zadajacy = null, IEvrotecHelper helper = null)
+        {
+            return DbORM.FirstOrDefault(warunek);
+        }
+
+        public List<T> PobierzWgSql<T>(string sql, object parametry = null)
+        {
+            return DbORM.SqlList<T>(sql, parametry);
+        }
+
+        public T PobierzWgSqlSkalar<T>(string sql, object parametry = null)
+        {
+            return DbORM.SqlScalar<T>(sql, parametry);
+        }
+
+        public void AktualizujPojedynczy<T>(T obiekt, IKlient zadajacy = null)
+        {
+            DbORM.Save(obiekt);
+        }
+
+        public void AktualizujListe<T>(IEnumerable<T> obiekty, IKlient zadajacy = null)
+        {
+            DbORM.SaveAll(obiekty);
+        }
+
+        /// <summary> Zapisuje obiekty; nowym wierszom z kluczem [AutoIncrement] wpisuje klucz nadany przez bazę. </summary>
+        public void SaveAll_UzupelnijKlucze<T>(IEnumerable<T> obiekty)
+        {
+            DbORM.SaveAll(obiekty);
+        }
+
+        public void UsunPojedynczy<T>(object id)
+        {
+            DbORM.DeleteById<T>(id);
+        }
+
+        public void UsunWybrane<T, TKlucz>(Expression<Func<T, bool>> warunek)
+        {
+            DbORM.Delete(warunek);
+        }
+
+        public void Usun<T, TKlucz>(IEnumerable<TKlucz> idObiektow)
+        {
+            DbORM.DeleteByIds<T>(idObiektow.ToList());
+        }
+
+        /// <summary> Nowy, niezapisany obiekt danego typu (np. wiersz importu, który nie ma jeszcze odpowiednika w bazie). </summary>
+        public object StworzPusty(Type typ, IKlient zadajacy, int jezykId)
+        {
+            return Activator.CreateInstance(typ);
+        }
+
+        private static string NazwaTabeli(Type typ)
+        {
+            var alias = typ.GetCustomAttributes(typeof(AliasAttribute), true).OfType<AliasAttribute>().FirstOrDefault();
+            return alias != null ? alias.Name : typ.Name;
+        }
+
+        /// <summary> Klucz jak w OrmLite: pole z [PrimaryKey], inaczej Id. </summary>
+        private static PropertyInfo Klucz(Type typ)
+        {
+            var pola = typ.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            return pola.FirstOrDefault(x => x.IsDefined(typeof(PrimaryKeyAttribute), true))
+                ?? pola.FirstOrDefault(x => string.Equals(x.Name, "Id", StringComparison.OrdinalIgnoreCase))
+                ?? throw new InvalidOperationException($"Typ {typ.Name} nie ma klucza (pola z [PrimaryKey] ani Id).");
+        }
+
+        private static string NazwaKolumny(PropertyInfo pole)
+        {
+            var alias = pole.GetCustomAttributes(typeof(AliasAttribute), true).OfType<AliasAttribute>().FirstOrDefault();
+            return alias != null ? alias.Name : pole.Name;
+        }
+
+        private static string Cytuj(string nazwa)
+        {
+            return "\"" + nazwa.Replace("\"", "\"\"") + "\"";
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using EvroTec.Hurt.Core.Parametry;
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Koszyki klientów (KoszykiDostep) - to, czego używa obsługa koszyków przez API.
+    /// </summary>
+    public interface IKoszykiDostep
+    {
+        KoszykBll GetBasket(IKlient client, long basketId, IKlient staff = null);
+
+        DodatkowePolaKoszykaPogrupowane[] PobierzDodatkowPolaKoszyka(IKoszykiBLL koszyk, IKlient zadajacy, bool czyDoladowacPolaSystemowe = false);
+
+        OdpowiedzKoszyk SprawdzIDodajProduktDoKoszyka(ParametryDodawaniaProduktuDoKoszyka[] produktyDoDodania, KoszykBll koszyk, IKlient klient, int jezykId);
+    }
+}

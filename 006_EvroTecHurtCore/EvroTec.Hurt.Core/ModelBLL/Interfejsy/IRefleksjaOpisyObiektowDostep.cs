@@ -1,0 +1,13 @@
+using System;
+
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Opisy pól obiektów (modułów) odczytane przez refleksję.
+    /// </summary>
+    public interface IRefleksjaOpisyObiektowDostep
+    {
+        /// <summary> Pola typu z wartościami, które ma nowy obiekt tego typu (np. parametry dynamiczne nowego zadania). </summary>
+        PolaZWartosciamiDomyslnymi PobierzPolaZWartosciamiDomyslnymi(Type typ, bool tylkoEdytowalne);
+    }
+}

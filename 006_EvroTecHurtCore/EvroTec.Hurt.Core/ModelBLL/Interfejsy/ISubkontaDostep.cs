@@ -1,0 +1,18 @@
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Subkonta: akceptacja koszyków i limity.
+    /// </summary>
+    public interface ISubkontaDostep
+    {
+        bool WyslijKoszykDoAkceptacji(KoszykBll koszyk, IKlient aktualnyKlient);
+
+        void UsunAkceptacjeKoszyka(long idKoszyka);
+
+        void WyczyscCacheLimityKlienta(long idKlienta, IKlient aktualnyKlient, IKlient aktualnyPrzedstawiciel);
+
+        bool MoznaFinalizowacKoszykPrzezLimity(IKoszykiBLL koszyki, IKlient zadajacy);
+    }
+}
