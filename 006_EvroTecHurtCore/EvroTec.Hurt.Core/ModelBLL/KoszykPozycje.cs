@@ -3,7 +3,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// <summary>
     /// Pozycja koszyka.
     /// </summary>
-    public class KoszykPozycje
+    public class KoszykPozycje : Interfejsy.IKoszykPozycja
     {
     }
 }

@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Pozycja koszyka.
+    /// </summary>
+    public interface IKoszykPozycja
+    {
+    }
+}
