@@ -5,5 +5,9 @@ namespace EvroTec.Hurt.Core.Maile.Interfejsy
     /// </summary>
     public interface ISzablonMailaBaza
     {
+        /// <summary> Identyfikator szablonu (nazwa typu szablonu). </summary>
+        string Id { get; }
+
+        bool IsActive { get; }
     }
 }

@@ -1,3 +1,4 @@
+using log4net;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 
@@ -19,5 +20,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy
 
         /// <summary> Usługi platformy z kontenera programu. </summary>
         protected IEvrotecBllCalosc Calosc => BllBaza<EvrotecBllCalosc>.PobierzInstancje;
+
+        /// <summary> Log platformy (Calosc.Log). </summary>
+        protected ILog Log => Calosc.Log;
     }
 }

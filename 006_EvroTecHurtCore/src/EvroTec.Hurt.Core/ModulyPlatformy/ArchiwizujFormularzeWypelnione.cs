@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Core.BLL.InstallerTasks;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;

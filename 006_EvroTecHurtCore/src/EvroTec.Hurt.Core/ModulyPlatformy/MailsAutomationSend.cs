@@ -1,6 +1,5 @@
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
 using EvroTec.Hurt.Core.Contracts.Providers;
-using EvroTec.Hurt.Core.Maile.Szablony;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.Enums;
