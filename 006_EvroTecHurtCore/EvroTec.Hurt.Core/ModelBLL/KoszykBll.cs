@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Dependency;
+using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -7,5 +11,22 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// </summary>
     public class KoszykBll : IKoszykiBLL
     {
+        public long KlientId { get; set; }
+
+        public List<KoszykPozycje> BasketItems { get; set; } = new List<KoszykPozycje>();
+
+        public HashSet<long> IdRegulKtoreZostalyUruchomione { get; set; } = new HashSet<long>();
+
+        public bool MoznaFinalizowacKoszyk { get; set; }
+
+        /// <summary> Żądający, gdy to właściciel koszyka; inaczej właściciel pobrany przez IClientManager. </summary>
+        public IKlient Klient(IKlient zadajacy)
+        {
+            if (zadajacy != null && zadajacy.Id == KlientId)
+            {
+                return zadajacy;
+            }
+            return Resolver.Resolve<IClientManager>().Pobierz(KlientId, zadajacy);
+        }
     }
 }

@@ -5,5 +5,6 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// </summary>
     public class KoszykPozycje : Interfejsy.IKoszykPozycja
     {
+        public long Id { get; set; }
     }
 }

@@ -2,5 +2,7 @@ namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IConfigBLL
     {
+        /// <summary> Id języka domyślnego platformy. </summary>
+        int JezykIDDomyslny { get; }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Interfaces;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IKoszykiBLL
     {
+        List<KoszykPozycje> BasketItems { get; }
+
+        /// <summary> Id reguł koszyka uruchomionych w bieżącym przeliczeniu koszyka. </summary>
+        HashSet<long> IdRegulKtoreZostalyUruchomione { get; }
+
+        bool MoznaFinalizowacKoszyk { get; set; }
+
+        /// <summary> Klient, do którego należy koszyk, widziany przez żądającego. </summary>
+        IKlient Klient(IKlient zadajacy);
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace EvroTec.Hurt.Core.ModelBLL
+namespace EvroTec.Hurt.Core.DostepDane.DaneObiektu
 {
     /// <summary>
     /// Pola obiektu (nazwa pola - wartość domyślna), z których powstają parametry dynamiczne nowego zadania.

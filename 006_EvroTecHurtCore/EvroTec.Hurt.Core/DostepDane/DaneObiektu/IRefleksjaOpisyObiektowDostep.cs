@@ -1,6 +1,6 @@
 using System;
 
-namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+namespace EvroTec.Hurt.Core.DostepDane.DaneObiektu
 {
     /// <summary>
     /// Opisy pól obiektów (modułów) odczytane przez refleksję.

@@ -1,4 +1,4 @@
-namespace EvroTec.Hurt.Core.BLL.Interfejsy
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
     /// Grupa zadań (reguł, akcji) uruchamianych na koszyku lub zamówieniu.
