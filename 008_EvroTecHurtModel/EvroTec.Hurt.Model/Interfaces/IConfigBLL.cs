@@ -4,5 +4,8 @@ namespace EvroTec.Hurt.Model.Interfaces
     {
         /// <summary> Id języka domyślnego platformy. </summary>
         int JezykIDDomyslny { get; }
+
+        /// <summary> Do ilu miejsc po przecinku pokazywać rabat klienta. </summary>
+        int RabatZaokraglacDoIluMiejsc { get; }
     }
 }

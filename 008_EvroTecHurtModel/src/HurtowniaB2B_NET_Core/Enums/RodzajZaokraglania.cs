@@ -8,6 +8,7 @@ namespace EvroTec.Hurt.Model.Enums
 		ZaokraglanieWDol =1,
 		[FriendlyName("Zaokrąglenie w góre")]
 		ZaokraglanieWGore = 5,
+		Math_Round_AwayFromZero = ZaokraglanieWGore,
 		[FriendlyName("Bez zaokrąglenia")]
 		BezZaokraglania = 10
 	}
