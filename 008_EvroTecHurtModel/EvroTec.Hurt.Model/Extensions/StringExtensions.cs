@@ -31,6 +31,13 @@ namespace EvroTec.Hurt.Model.Extensions
             return tekst?.Replace(",", ".");
         }
 
+        /// <summary> Zamienia separator dziesiętny ('.' lub ',') na separator bieżącej kultury, aby liczbę dało się sparsować. </summary>
+        public static string PodmienSeparator(this string tekst)
+        {
+            var separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            return tekst?.Replace(",", separator).Replace(".", separator);
+        }
+
         public static string ZamienBackslashNaSlash(this string tekst)
         {
             return tekst?.Replace("\\", "/");

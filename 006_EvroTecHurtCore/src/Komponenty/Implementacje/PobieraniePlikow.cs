@@ -1,6 +1,6 @@
 using log4net;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy;
-using EvroTec.Hurt.Helpers.Tools;
+using static EvroTec.Hurt.Helpers.Tools;
 using System.Net;
 using System.Reflection;
 using System.Text;
