@@ -1,5 +1,6 @@
 // Stands in for ServiceStack v3's ServiceStack.Common.Extensions.EnumerableExtensions (only the members the callers use).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace ServiceStack.Common.Extensions
@@ -14,6 +15,16 @@ namespace ServiceStack.Common.Extensions
         public static bool IsEmpty<T>(this T[] collection)
         {
             return collection.Length == 0;
+        }
+
+        public static object First(this IEnumerable items)
+        {
+            foreach (var item in items)
+            {
+                return item;
+            }
+
+            return null;
         }
 
         public static void ForEach<T>(this IEnumerable<T> values, Action<T> action)
