@@ -7,5 +7,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// </summary>
     public class ProduktBazowy : IProduktBazowy
     {
+        /// <summary> Id produktu bazowego (wiersza tabeli Produkt), wspólne dla produktów klientów </summary>
+        public long bazoweID { get; set; }
     }
 }

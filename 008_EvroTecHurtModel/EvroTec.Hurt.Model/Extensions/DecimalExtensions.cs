@@ -12,5 +12,11 @@ namespace EvroTec.Hurt.Model.Extensions
 
             return $"{wartosc.Value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)} {nazwaWaluty}".Trim();
         }
+
+        /// <summary> Liczba z podaną liczbą miejsc po separatorze bieżącej kultury, np. 15.68 i 4 miejsca: "15.6800". </summary>
+        public static string DoStringZIlosciaMiejscPoSeparatorze(this decimal wartosc, int liczbaMiejsc)
+        {
+            return wartosc.ToString("F" + liczbaMiejsc);
+        }
     }
 }

@@ -18,16 +18,23 @@ namespace EvroTec.Hurt.Model.Enums
 	{
 		[FriendlyName("Info")]
 		info = 0,
+		Informacja = info, Informacyjny = info, Information = info, Tekst = info,
 
 		[FriendlyName("Błędy (danger)")]
 		danger = 1,
+		Blad = danger, Danger = danger, Error = danger,
 
 		[FriendlyName("Uwagi (warning)")]
 		warning = 2,
+		Ostrzezenie = warning, Warning = warning, Alert = warning,
 
 		[FriendlyName("Sukces")]
 		success = 3,
+		Powodzenie = success, Success = success, Sukces = success,
 
-		modal = 5
+		Exception = 4,
+
+		modal = 5,
+		Modal = modal, Popup = modal
 	}
 }

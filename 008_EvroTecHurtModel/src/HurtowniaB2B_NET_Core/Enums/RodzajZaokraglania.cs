@@ -9,6 +9,7 @@ namespace EvroTec.Hurt.Model.Enums
 		[FriendlyName("Zaokrąglenie w góre")]
 		ZaokraglanieWGore = 5,
 		[FriendlyName("Bez zaokrąglenia")]
-		BezZaokraglania = 10
+		BezZaokraglania = 10,
+		Math_Round_AwayFromZero = 15
 	}
 }
