@@ -1,9 +1,12 @@
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+
 namespace EvroTec.Hurt.Core
 {
     /// <summary>
     /// Pozycja zamówienia w warstwie logiki.
     /// </summary>
-    public class ZamowieniaProduktyBLL
+    public class ZamowieniaProduktyBLL : IPozycjaDokumentuBll
     {
+        public long DokumentId { get; set; }
     }
 }

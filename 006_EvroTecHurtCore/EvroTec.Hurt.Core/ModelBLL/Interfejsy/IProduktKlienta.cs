@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
@@ -8,5 +10,17 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     public interface IProduktKlienta
     {
         IndividualizationDto[] IndiwidualizacjeProduktu { get; }
+
+        long Id { get; }
+
+        IList<JednostkaProduktu> Jednostki { get; }
+
+        JednostkaProduktu JednostkaPodstawowa { get; }
+
+        decimal IloscMinimalna { get; }
+
+        bool WymaganeOz { get; }
+
+        decimal? OpZbiorczeIloscWOpakowaniu { get; }
     }
 }

@@ -13,7 +13,7 @@ public class BasketProductQuantityCheckService : IBasketProductQuantityCheckServ
         if (!produkt.Jednostki.Any())
         {
             throw new ExceptionKoszykiDostep(
-                $"Błąd w klasie {nameof(KoszykiDostep)} podczas sprawdzania ilości produktu. Produkt od Id {produkt.Id} nie posiada żadnej jednostki");
+                $"Błąd w klasie KoszykiDostep podczas sprawdzania ilości produktu. Produkt od Id {produkt.Id} nie posiada żadnej jednostki");
         }
 
         var jednPodstawowa = produkt.Jednostki.FirstOrDefault(x => x.Id == jednostka) ??
@@ -59,7 +59,7 @@ public class BasketProductQuantityCheckService : IBasketProductQuantityCheckServ
             produktKlienta.OpZbiorczeIloscWOpakowaniu.Value == 0)
         {
             throw new ExceptionKoszykiDostep(
-                $"Błąd w klasie {nameof(KoszykiDostep)} podczas obliczania ilości dla opakowania zbiorczego produktu: pole 'OpZbiorczeIloscWOpakowaniu' nie może mieć pustej wartości lub 0");
+                $"Błąd w klasie KoszykiDostep podczas obliczania ilości dla opakowania zbiorczego produktu: pole 'OpZbiorczeIloscWOpakowaniu' nie może mieć pustej wartości lub 0");
         }
 
         var wynik = Math.Round(ilosc * jednostkaProduktu.Przelicznik, 4);
