@@ -1,3 +1,6 @@
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Interfaces;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IEvrotecHelper
     {
+        LanguageDto AktualnyJezyk { get; }
+
+        IKlient AktualnyKlient { get; }
     }
 }
