@@ -9,9 +9,8 @@ namespace EvroTec.Hurt.Model
         public string Email { get; set; }
 
         public bool Aktywny { get; set; }
-
         public long? KlientNadrzednyId { get; set; }
-
         public DateTime? DataOstatniegoLogowania { get; set; }
+        public int JezykId { get; set; }
     }
 }

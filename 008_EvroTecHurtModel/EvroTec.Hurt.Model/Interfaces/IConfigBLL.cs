@@ -8,8 +8,8 @@ namespace EvroTec.Hurt.Model.Interfaces
         int JezykIDDomyslny { get; }
 
         Dictionary<int, LanguageDto> JezykiWSystemie { get; }
-
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
+        /// <summary> Id języka domyślnego platformy. </summary>
     }
 }
