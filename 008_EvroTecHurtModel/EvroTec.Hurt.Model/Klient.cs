@@ -6,11 +6,14 @@ namespace EvroTec.Hurt.Model
     {
         public long Id { get; set; }
 
+        public int JezykId { get; set; }
+
         public string Email { get; set; }
 
         public bool Aktywny { get; set; }
+
         public long? KlientNadrzednyId { get; set; }
+
         public DateTime? DataOstatniegoLogowania { get; set; }
-        public int JezykId { get; set; }
     }
 }

@@ -5,11 +5,12 @@ namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IConfigBLL
     {
+        /// <summary> Id języka domyślnego platformy. </summary>
         int JezykIDDomyslny { get; }
 
         Dictionary<int, LanguageDto> JezykiWSystemie { get; }
+
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
-        /// <summary> Id języka domyślnego platformy. </summary>
     }
 }
