@@ -1,4 +1,7 @@
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Core
 {
@@ -7,5 +10,14 @@ namespace EvroTec.Hurt.Core
     /// </summary>
     public class Klient : Model.Klient, IKlient
     {
+        public IKlient KlientNadrzedny { get; set; }
+
+        public ILimityKlienta Limity { get; set; }
+
+        /// <summary> Główne konto nadrzędne subkonta (dla konta bez subkont: ono samo). </summary>
+        public IKlient Subkonta_GlowneKontoNadrzedne()
+        {
+            return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);
+        }
     }
 }

@@ -15,5 +15,19 @@ namespace EvroTec.Hurt.Model
         public long? KlientNadrzednyId { get; set; }
 
         public DateTime? DataOstatniegoLogowania { get; set; }
+
+        public long Subkonta_GlowneKontoNadrzedneId { get; set; }
+
+        public int? Subkonto_SzablonLimitowId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiId { get; set; }
+
+        public int[] Subkonto_MiejsceKosztowId { get; set; }
+
+        public int? Subkonto_SubkontoGrupaId { get; set; }
+
+        public bool Subkonto_AdministratorSubkont { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace EvroTec.Hurt.Model
 {
     public class SzablonAkceptacji
     {
+        public int Id { get; set; }
     }
 }

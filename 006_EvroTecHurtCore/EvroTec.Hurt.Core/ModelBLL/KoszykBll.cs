@@ -3,6 +3,7 @@ using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -11,7 +12,13 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// </summary>
     public class KoszykBll : IKoszykiBLL
     {
+        public long Id { get; set; }
+
         public long KlientId { get; set; }
+
+        public WartoscLiczbowa TotalNetValue { get; set; }
+
+        public WartoscLiczbowa TotalGrossValue { get; set; }
 
         public List<KoszykPozycje> BasketItems { get; set; } = new List<KoszykPozycje>();
 

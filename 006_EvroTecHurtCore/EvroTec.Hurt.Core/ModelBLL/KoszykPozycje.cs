@@ -6,5 +6,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
     public class KoszykPozycje : Interfejsy.IKoszykPozycja
     {
         public long Id { get; set; }
+
+        public long ProduktId { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model.Interfaces
 {
@@ -12,5 +13,7 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
+
+        HashSet<Licencje> Licenses { get; }
     }
 }

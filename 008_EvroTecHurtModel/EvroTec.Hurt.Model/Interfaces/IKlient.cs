@@ -1,3 +1,5 @@
+using EvroTec.Hurt.Model.Interfaces.Modele;
+
 namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IKlient
@@ -5,5 +7,25 @@ namespace EvroTec.Hurt.Model.Interfaces
         long Id { get; }
 
         int JezykId { get; }
+
+        long? KlientNadrzednyId { get; }
+
+        IKlient KlientNadrzedny { get; }
+
+        long Subkonta_GlowneKontoNadrzedneId { get; }
+
+        IKlient Subkonta_GlowneKontoNadrzedne();
+
+        int? Subkonto_SzablonLimitowId { get; }
+
+        int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; }
+
+        int? Subkonto_SzablonAkceptacjiId { get; }
+
+        int[] Subkonto_MiejsceKosztowId { get; }
+
+        int? Subkonto_SubkontoGrupaId { get; }
+
+        ILimityKlienta Limity { get; set; }
     }
 }

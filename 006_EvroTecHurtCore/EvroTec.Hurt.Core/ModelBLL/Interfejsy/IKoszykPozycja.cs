@@ -5,5 +5,6 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IKoszykPozycja
     {
+        long ProduktId { get; }
     }
 }

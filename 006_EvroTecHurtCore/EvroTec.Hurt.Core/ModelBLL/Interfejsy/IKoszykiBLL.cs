@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
@@ -9,6 +10,12 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     public interface IKoszykiBLL
     {
         List<KoszykPozycje> BasketItems { get; }
+
+        long KlientId { get; }
+
+        WartoscLiczbowa TotalNetValue { get; }
+
+        WartoscLiczbowa TotalGrossValue { get; }
 
         /// <summary> Id reguł koszyka uruchomionych w bieżącym przeliczeniu koszyka. </summary>
         HashSet<long> IdRegulKtoreZostalyUruchomione { get; }

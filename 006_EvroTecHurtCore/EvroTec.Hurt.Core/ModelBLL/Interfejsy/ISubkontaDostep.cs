@@ -14,5 +14,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         void WyczyscCacheLimityKlienta(long idKlienta, IKlient aktualnyKlient, IKlient aktualnyPrzedstawiciel);
 
         bool MoznaFinalizowacKoszykPrzezLimity(IKoszykiBLL koszyki, IKlient zadajacy);
+
+        IKlient PobierzGlowneKontoNadrzedne(IKlient klient);
     }
 }

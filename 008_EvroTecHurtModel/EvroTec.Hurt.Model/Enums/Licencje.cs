@@ -1,0 +1,11 @@
+namespace EvroTec.Hurt.Model.Enums
+{
+    /// <summary>
+    /// Licencjonowane funkcje platformy
+    /// </summary>
+    public enum Licencje
+    {
+        KoszykiAkceptacja,
+        SzablonyLimitow
+    }
+}
