@@ -17,7 +17,7 @@ namespace EvroTec.Hurt.Model.AdminBeta.Coupon.Code
         public string? ClientName { get; set; }
 
         [FriendlyName("Kategoria klienta")]
-        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(ClientCategoryId))]
+        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(AdminBetaCouponCodeTableFilter.ClientCategoryId))]
         public string? ClientCategoryName { get; set; }
 
         [FriendlyName("Data rozpoczęcia")]
@@ -37,7 +37,5 @@ namespace EvroTec.Hurt.Model.AdminBeta.Coupon.Code
         public bool IsUsed { get; set; }
 
         public long? ClientId { get; set; }
-
-        public long? ClientCategoryId { get; set; }
     }
 }
