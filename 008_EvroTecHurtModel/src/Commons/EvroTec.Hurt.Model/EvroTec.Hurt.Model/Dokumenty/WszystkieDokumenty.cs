@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ServiceStack.DataAnnotations;
-using ServiceStack.ServiceHost;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 
