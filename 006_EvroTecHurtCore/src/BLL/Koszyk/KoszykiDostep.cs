@@ -9,7 +9,6 @@ using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
 using EvroTec.Hurt.Model.Web;
 using System;
 using System.Collections.Generic;

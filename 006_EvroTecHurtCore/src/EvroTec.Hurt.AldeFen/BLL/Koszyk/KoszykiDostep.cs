@@ -5,22 +5,16 @@ using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Core.BLL.Enums.LinieFormularzaWartosci;
 using EvroTec.Hurt.Core.BLL.Exceptions;
-using EvroTec.Hurt.Core.BLL.Extensions;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka;
-using EvroTec.Hurt.Core.BLL.Outputs.KoszykOutputs;
 using EvroTec.Hurt.Core.BLL.ZadaniaDlaZamowienia;
-using EvroTec.Hurt.Core.Contracts.AkcjeKoszyka;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
-using EvroTec.Hurt.Core.Contracts.Services.ZadaniaGrup;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Exceptions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
-using ObjectExt = EvroTec.Hurt.Model.Extensions.ObjectExt;
 
 
 namespace EvroTec.Hurt.Core.BLL.Koszyk

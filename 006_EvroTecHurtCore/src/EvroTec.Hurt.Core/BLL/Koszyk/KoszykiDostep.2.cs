@@ -1,6 +1,5 @@
 namespace EvroTec.Hurt.Core.BLL.Koszyk
 {
-  using Castle.Core.Internal;
   using EvroTec.Hurt.Core.BLL.Exceptions;
   using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
   using EvroTec.Hurt.Core.BLL.Web;
@@ -14,7 +13,6 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
   using EvroTec.Hurt.Model.Extensions;
   using EvroTec.Hurt.Model.Helpers;
   using EvroTec.Hurt.Model.Interfaces;
-  using EvroTec.Hurt.Model.Interfaces.Modele;
   using System;
   using System.Collections.Generic;
   using System.Linq;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using ServiceStack;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka.PolaSystemowe;
-using EvroTec.Hurt.Core.ComplexProperties.ProduktBazowy;
 using EvroTec.Hurt.Core.Contracts.Builders;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy.Dokumenty;
-using EvroTec.Hurt.Core.Komponenty.Koszyk;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Parametry;
@@ -16,12 +14,7 @@ using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
-using EvroTec.Hurt.Model.Klasy_POCO;
-using EvroTec.Hurt.Model.Partners;
-using EvroTec.Hurt.Model48.Dostep_do_Danych;
 using EvroTec.Hurt.Core.Contracts.Filters;
-using ObjectExt = EvroTec.Hurt.Model.Extensions.ObjectExt;
 
 namespace EvroTec.Hurt.Core.BLL.Koszyk
 {

@@ -10,7 +10,6 @@ using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
-using EvroTec.Hurt.Core.ModelBLL.Paginacja.Filtry;
 using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.DostepDane;
@@ -21,7 +20,6 @@ using EvroTec.Hurt.Model.Contracts.DTOs.File;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.JednostkaZmiennosci;
 using EvroTec.Hurt.Model.Web;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 

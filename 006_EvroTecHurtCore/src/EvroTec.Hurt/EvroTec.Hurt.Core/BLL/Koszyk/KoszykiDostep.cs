@@ -9,13 +9,8 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
     using EvroTec.Hurt.Core.BLL.Exceptions;
     using EvroTec.Hurt.Core.BLL.Interfejsy;
     using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka;
-    using EvroTec.Hurt.Core.BLL.Konfigurator;
-    using EvroTec.Hurt.Core.BLL.Kypek;
-    using EvroTec.Hurt.Core.BLL.Reguly;
-    using EvroTec.Hurt.Core.BLL.RegulyKoszyka.Definicje;
     using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
     using EvroTec.Hurt.Core.BLL.ZadaniaDlaZamowienia;
-    using EvroTec.Hurt.Core.BLL.ZadaniaDlaZamowienia.DefinicjeZadan;
     using EvroTec.Hurt.Core.Contracts;
     using EvroTec.Hurt.Core.Contracts.Attributes.Patch;
     using EvroTec.Hurt.Core.Contracts.Builders;
@@ -28,23 +23,17 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
     using EvroTec.Hurt.Core.Contracts.Wrappers;
     using EvroTec.Hurt.Core.DostepDane;
     using EvroTec.Hurt.Core.FunkcjonalnosciModulowe;
-    using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Definicje;
     using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
     using EvroTec.Hurt.Core.Helper;
     using EvroTec.Hurt.Core.Komponenty.Interfejsy.Dokumenty;
-    using EvroTec.Hurt.Core.Komponenty.Interfejsy.LicznikKsiegowaZdarzen;
     using EvroTec.Hurt.Core.ModelBLL;
     using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
-    using EvroTec.Hurt.Core.ModelBLL.Statystyki;
     using EvroTec.Hurt.Model;
     using EvroTec.Hurt.Model.Enums;
     using EvroTec.Hurt.Model.Exceptions;
     using EvroTec.Hurt.Model.Extensions;
     using EvroTec.Hurt.Model.Interfaces;
-    using EvroTec.Hurt.Model.Interfaces.Modele;
-    using EvroTec.Hurt.Model.Log.Models;
     using EvroTec.Hurt.Model.Web;
-    using ZadaniaDlaZamowienia.DefinicjeZadan;
 
     /// <summary>
     /// Klasa z metodami pracujacymi na koszyku

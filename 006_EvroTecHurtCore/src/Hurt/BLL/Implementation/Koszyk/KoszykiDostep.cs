@@ -1,33 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
-using EvroTec.Hurt.Api.SdkModel.Shared;
-using EvroTec.Hurt.Core.BLL.Diagnostics;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka.PolaSystemowe;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
-using EvroTec.Hurt.Core.BLL.Services;
 using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Parametry;
 using EvroTec.Hurt.Model;
-using EvroTec.Hurt.Model.Dictionaries;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
 using EvroTec.Hurt.Model.Web;
 using ServiceStack.Text;
-using EvroTec.Hurt.Api.SdkModel.Converters.Extensions;
-using EvroTec.Hurt.Core.BLL.Converters.Extensions;
-using EvroTec.Hurt.Core.BLL.Diagnostics.Metrics;
-using EvroTec.Hurt.Core.BLL.Zadania;
 using EvroTec.Hurt.Core.Contracts.Builders;
 using EvroTec.Hurt.Core.Contracts.Providers;
-using EvroTec.Hurt.Extensions;
-using EvroTec.Hurt.Helpers.EvrotecBllCalculate;
 using IndividualizationDto = EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction.IndividualizationDto;
 
 namespace EvroTec.Hurt.Core.BLL.Koszyk

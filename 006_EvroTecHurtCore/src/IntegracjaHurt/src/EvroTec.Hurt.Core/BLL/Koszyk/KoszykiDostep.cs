@@ -7,26 +7,17 @@ using EvroTec.Hurt.Core.Contracts.BusinessLogic;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Visualizers;
 using EvroTec.Hurt.Core.DostepDane;
-using EvroTec.Hurt.Core.Enumeratory;
-using EvroTec.Hurt.Core.Executor;
-using EvroTec.Hurt.Core.Extensions;
 using EvroTec.Hurt.Core.Helper;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Parametry;
-using EvroTec.Hurt.Core.ParametrySearch;
-using EvroTec.Hurt.Core.Zasoby;
-using EvroTec.Hurt.Core.Zasoby.Transkrypcja;
 using EvroTec.Hurt.Helpers;
 using EvroTec.Hurt.Model;
-using EvroTec.Hurt.Model.Config;
 using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
-using EvroTec.Hurt.Model.Core.Parametry;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Enums.Individualization;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
 using ServiceStack.OrmLite;
 
 namespace EvroTec.Hurt.Core.BLL.Koszyk
