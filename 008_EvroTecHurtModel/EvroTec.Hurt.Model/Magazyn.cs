@@ -2,5 +2,10 @@ namespace EvroTec.Hurt.Model
 {
     public class Magazyn
     {
+        public int Id { get; set; }
+
+        public string Symbol { get; set; }
+
+        public string Nazwa { get; set; }
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model.Interfaces
 {
@@ -11,5 +13,12 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
+
+        Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
+
+        /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
+        Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
+
+        List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using EvroTec.Hurt.Model.AtrybutyKlas;
+using FastMember;
 
 namespace EvroTec.Hurt.Model.Helpers.Refleksja
 {
@@ -24,6 +26,27 @@ namespace EvroTec.Hurt.Model.Helpers.Refleksja
         public static bool Inherits(Type typ, Type typBazowy)
         {
             return typBazowy.IsAssignableFrom(typ);
+        }
+
+        /// <summary> Nazwa wartości enuma z FriendlyName; gdy jej brak, nazwa wartości. </summary>
+        public static string PobierzLadnaWartoscEnuma(object wartosc, Type typEnuma)
+        {
+            var nazwa = Enum.GetName(typEnuma, wartosc) ?? wartosc.ToString();
+            var pole = typEnuma.GetField(nazwa);
+            var przyjaznaNazwa = pole?.GetCustomAttribute<FriendlyNameAttribute>(false)?.FriendlyName;
+            return string.IsNullOrEmpty(przyjaznaNazwa) ? nazwa : przyjaznaNazwa;
+        }
+
+        /// <summary> Szybki dostęp (FastMember) do propertisów typu. </summary>
+        public static TypeAccessor PobierzRefleksja(Type typ)
+        {
+            return TypeAccessor.Create(typ);
+        }
+
+        /// <summary> Publiczne propertisy typu (także odziedziczone) wg nazwy. </summary>
+        public static Dictionary<string, PropertyInfo> Properties(Type typ)
+        {
+            return typ.PropertiesPobierzWszystkie();
         }
 
         /// <summary> Typy zestawu; gdy części typów nie da się załadować, zwraca te, które się załadowały. </summary>

@@ -9,5 +9,11 @@ namespace EvroTec.Hurt.Model.Enums
 
 		[FriendlyName("Cena klienta po rabacie")]
 		CenaKlientaPoRabacie = 999999,
+
+		[FriendlyName("Stan magazynowy - dane główne")]
+		StanMagazynowy_DaneGlowne = 999996,
+
+		[FriendlyName("Stan magazynowy - magazyn szczegółowy")]
+		StanMagazynowy_MagazynSzczegolowy = 999997,
 	}
 }

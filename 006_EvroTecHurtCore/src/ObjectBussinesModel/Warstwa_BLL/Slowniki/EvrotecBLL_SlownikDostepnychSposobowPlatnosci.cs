@@ -4,6 +4,7 @@ using System.Linq;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Slowniki;
+using Refleksja = EvroTec.Hurt.Model.Helpers.Refleksja;
 
 namespace EvroTec.Hurt.Core.Helper;
 
