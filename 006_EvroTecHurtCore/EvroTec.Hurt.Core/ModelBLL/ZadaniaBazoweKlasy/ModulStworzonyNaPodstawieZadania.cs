@@ -11,8 +11,14 @@ namespace EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy
         /// <summary> Zadanie, z którego zbudowano moduł. </summary>
         public Zadanie ZadanieBazowe { get; set; }
 
-        /// <summary> Id zadania, z którego zbudowano moduł. </summary>
-        public long Id => ZadanieBazowe?.Id ?? 0;
+        private long id;
+
+        /// <summary> Id zadania, z którego zbudowano moduł (ustawione wcześniej niż zadanie - zapamiętane). </summary>
+        public long Id
+        {
+            get { return ZadanieBazowe?.Id ?? id; }
+            set { id = value; }
+        }
 
         /// <summary> Parametr dynamiczny Aktywne: tylko aktywne moduły są uruchamiane. </summary>
         public bool Aktywne { get; set; }

@@ -3,6 +3,8 @@ using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
 using EvroTec.Hurt.Helpers;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Extensions;
+using EvroTec.Hurt.Model.Contracts.DTOs.SynchronizationModule;
+using ServiceStack.Text;
 using System;
 using System.Collections.Generic;
 
@@ -59,7 +61,7 @@ namespace EvroTec.Hurt.Core.Helper.ModuleHelpers
 				Id = modulefromDb.Id,
 				TypWlasciwy = modulefromDb.ModuleType,
 				Usuniete = modulefromDb.Deleted,
-				PowodBlokady = modulefromDb.BlockedReasons,
+				PowodBlokady = TypeSerializer.DeserializeFromString<List<PowodBlokady>>(modulefromDb.BlockedReasons),
 				TypZadania = TypZadania.ObslugaModulowSynchronizacji
 			};
 
