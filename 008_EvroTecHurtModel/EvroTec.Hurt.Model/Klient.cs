@@ -8,6 +8,8 @@ namespace EvroTec.Hurt.Model
     {
         public long Id { get; set; }
 
+        public int JezykId { get; set; }
+
         public string Email { get; set; }
 
         public bool Aktywny { get; set; }
