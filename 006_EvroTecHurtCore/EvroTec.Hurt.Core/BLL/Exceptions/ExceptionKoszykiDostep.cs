@@ -3,11 +3,11 @@ using System;
 namespace EvroTec.Hurt.Core.BLL.Exceptions
 {
     /// <summary>
-    /// Błąd logiki koszyków (KoszykiDostep).
+    /// Błąd obsługi koszyka
     /// </summary>
     public class ExceptionKoszykiDostep : Exception
     {
-        public ExceptionKoszykiDostep(string wiadomosc) : base(wiadomosc)
+        public ExceptionKoszykiDostep(string message) : base(message)
         {
         }
     }
