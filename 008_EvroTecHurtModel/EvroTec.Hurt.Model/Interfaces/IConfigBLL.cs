@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Enums;
@@ -15,5 +16,12 @@ namespace EvroTec.Hurt.Model.Interfaces
         int RabatZaokraglacDoIluMiejsc { get; }
 
         HashSet<Licencje> Licenses { get; }
+
+        Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
+
+        /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
+        Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
+
+        List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
     }
 }
