@@ -8,8 +8,8 @@ namespace EvroTec.Hurt.Model.Enums
 		ZaokraglanieWDol =1,
 		[FriendlyName("Zaokrąglenie w góre")]
 		ZaokraglanieWGore = 5,
+		Math_Round_AwayFromZero = ZaokraglanieWGore,
 		[FriendlyName("Bez zaokrąglenia")]
-		BezZaokraglania = 10,
-		Math_Round_AwayFromZero = 15
+		BezZaokraglania = 10
 	}
 }
