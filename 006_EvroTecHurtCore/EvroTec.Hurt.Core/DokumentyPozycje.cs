@@ -1,4 +1,6 @@
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.ModelBLL;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core
 {
@@ -8,5 +10,15 @@ namespace EvroTec.Hurt.Core
     public class DokumentyPozycje : IPozycjaDokumentuBll
     {
         public long DokumentId { get; set; }
+
+        public long ProduktId { get; set; }
+
+        public long ProduktIdBazowy { get; set; }
+
+        public WartoscLiczbowa PozycjaDokumentuIlosc { get; set; }
+
+        public long? JednostkaMiary { get; set; }
+
+        public ProduktBazowy ProduktBazowy { get; set; }
     }
 }

@@ -1,6 +1,10 @@
+using System.Collections.Generic;
+using System.Linq;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
+using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core
 {
@@ -9,6 +13,34 @@ namespace EvroTec.Hurt.Core
     /// </summary>
     public class ProduktKlienta : ProduktBazowy, IProduktKlienta
     {
+        public ProduktKlienta()
+        {
+        }
+
+        /// <summary> Produkt bazowy dla klienta: dane produktu przepisane z produktu bazowego. </summary>
+        public ProduktKlienta(ProduktBazowy produkt, IKlient klient)
+        {
+            foreach (var wlasciwosc in typeof(ProduktBazowy).GetProperties().Where(x => x.CanRead && x.CanWrite && x.GetIndexParameters().Length == 0))
+            {
+                wlasciwosc.SetValue(this, wlasciwosc.GetValue(produkt));
+            }
+            Klient = klient;
+        }
+
         public IndividualizationDto[] IndiwidualizacjeProduktu { get; set; }
+
+        public IKlient Klient { get; set; }
+
+        public FlatCeny FlatCeny { get; set; }
+
+        /// <summary> Id cech produktu (także cech klienta: ulubione, oczekiwanie na dostępność). </summary>
+        public HashSet<long> IdCechPRoduktu { get; set; } = new HashSet<long>();
+
+        /// <summary> Łączny stan produktu w magazynach widocznych dla klienta. </summary>
+        public decimal IloscLaczna { get; set; }
+
+        public bool JestWUlubionych { get; set; }
+
+        public ParametryDodawaniaDoKoszyka ParametryDodawaniaDoKoszyka { get; set; }
     }
 }

@@ -1,4 +1,9 @@
+using System;
+using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core
 {
@@ -7,6 +12,51 @@ namespace EvroTec.Hurt.Core
     /// </summary>
     public class ZamowieniaProduktyBLL : IPozycjaDokumentuBll
     {
+        public ZamowieniaProduktyBLL()
+        {
+        }
+
+        /// <summary> Pozycja zamówienia z pozycji koszyka: cena netto to cena wymuszona (przez przedstawiciela albo moduł) albo cena klienta po rabacie dodatkowym. </summary>
+        public ZamowieniaProduktyBLL(Zamowienie zamowienie, KoszykPozycje pozycja)
+        {
+            DokumentId = zamowienie?.Id ?? 0;
+            ProduktId = pozycja.ProduktId;
+            ProduktIdBazowy = pozycja.ProduktBazowyId;
+            JednostkaMiary = pozycja.JednostkaId;
+            Opis = pozycja.Opis;
+            DataDodaniaProduktu = pozycja.DataDodania;
+
+            var cenaNetto = pozycja.WymuszonaCenaNettoPrzedstawiciel
+                ?? pozycja.WymuszonaCenaNettoModul
+                ?? (pozycja.Produkt?.FlatCeny?.CenaNettoDokladna ?? 0) * (100 - pozycja.RabatDodatkowy) / 100;
+            var vat = pozycja.Produkt?.Vat ?? 0;
+            var waluta = pozycja.Produkt?.FlatCeny?.CenaNetto?.Waluta;
+
+            PozycjaDokumentuIlosc = new WartoscLiczbowa(pozycja.Ilosc, null);
+            PozycjaDokumentuWartoscNetto = new WartoscLiczbowa(Math.Round(cenaNetto * pozycja.Ilosc, 2, MidpointRounding.AwayFromZero), waluta);
+            PozycjaDokumentuWartoscBrutto = new WartoscLiczbowa(Math.Round(cenaNetto * pozycja.Ilosc * (100 + vat) / 100, 2, MidpointRounding.AwayFromZero), waluta);
+        }
+
         public long DokumentId { get; set; }
+
+        public long ProduktId { get; set; }
+
+        public long ProduktIdBazowy { get; set; }
+
+        public ProduktBazowy ProduktBazowy { get; set; }
+
+        public long? JednostkaMiary { get; set; }
+
+        public string Opis { get; set; }
+
+        public DateTime DataDodaniaProduktu { get; set; }
+
+        public TypPozycjiZamowienia TypPozycji { get; set; }
+
+        public WartoscLiczbowa PozycjaDokumentuIlosc { get; set; }
+
+        public WartoscLiczbowa PozycjaDokumentuWartoscNetto { get; set; }
+
+        public WartoscLiczbowa PozycjaDokumentuWartoscBrutto { get; set; }
     }
 }

@@ -3,10 +3,8 @@ using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model
 {
-    public class HistoriaDokumentu
+    public class HistoriaDokumentu : DokumentBazowy
     {
-        public long Id { get; set; }
-
         public long KlientId { get; set; }
 
         public long? OdbiorcaId { get; set; }

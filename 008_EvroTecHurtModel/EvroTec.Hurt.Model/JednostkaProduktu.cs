@@ -20,5 +20,7 @@ namespace EvroTec.Hurt.Model
         {
             return Math.Round(ilosc, Zaokraglenie, MidpointRounding.AwayFromZero);
         }
+
+        public string Nazwa { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace EvroTec.Hurt.Model
         public string Symbol { get; set; }
 
         public string Nazwa { get; set; }
+
+        /// <summary> Magazyn, z którego domyślnie realizowane są zamówienia. </summary>
+        public bool MagazynRealizujacy { get; set; }
     }
 }

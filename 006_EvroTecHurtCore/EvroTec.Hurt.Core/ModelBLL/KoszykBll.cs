@@ -3,6 +3,15 @@ using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
+using System;
+using System.Linq;
+using EvroTec.Hurt.Api.SdkModel.Address;
+using EvroTec.Hurt.Core.BLL.Web;
+using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Helpers;
+using EvroTec.Hurt.Model.Web;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -27,6 +36,127 @@ namespace EvroTec.Hurt.Core.ModelBLL
                 return zadajacy;
             }
             return Resolver.Resolve<IClientManager>().Pobierz(KlientId, zadajacy);
+        }
+
+        public long Id { get; set; }
+
+        public string Nazwa { get; set; }
+
+        public bool Aktywny { get; set; }
+
+        public bool PokazujNaFroncie { get; set; }
+
+        public DateTime DataModyfikacji { get; set; }
+
+        public string Uwagi { get; set; }
+
+        public long? PlatnoscId { get; set; }
+
+        public long? KosztDostawyId { get; set; }
+
+        public long? AdresId { get; set; }
+
+        public string MagazynRealizujacy { get; set; }
+
+        public string MagazynDlaMm { get; set; }
+
+        public string MiejsceKosztow { get; set; }
+
+        public string CouponCode { get; set; }
+
+        public int? WaybillFileId { get; set; }
+
+        public bool CzyOferta { get; set; }
+
+        public int? OfertaPoziomCenowy { get; set; }
+
+        /// <summary> Narzut (procent) oferty dodawany do ceny bazowej pozycji. </summary>
+        public decimal? OfertaNarzutRabat { get; set; }
+
+        public Dictionary<long, DodatkowePoleKoszyka> DodatkoweParametry { get; set; }
+
+        /// <summary> Dodatkowe parametry koszyka zapisane w bazie (JSON). </summary>
+        public string Parametry
+        {
+            get => DodatkoweParametry == null ? null : JSonHelper.Serialize(DodatkoweParametry);
+            set => DodatkoweParametry = string.IsNullOrEmpty(value) ? null : JSonHelper.Deserialize<Dictionary<long, DodatkowePoleKoszyka>>(value);
+        }
+
+        public Dictionary<string, object> DodatkowePolaErp { get; set; }
+
+        public List<StatusKoszykaHistoria> HistoriaZmianStatusow { get; set; }
+
+        /// <summary> Klienci, którzy mogą zaakceptować koszyk (subkonta). </summary>
+        public List<long> KlienciMogacyAkceptowacKoszyk { get; set; }
+
+        public string NumerZamowienia { get; set; }
+
+        public DateTime? TerminDostawy { get; set; }
+
+        public string KategoriaZamowienia { get; set; }
+
+        public string DefinicjaDokumentuERP { get; set; }
+
+        public string UwagiPoPrzetworzeniuRegulKoszyka { get; set; }
+
+        public AddressDto Adres { get; set; }
+
+        public bool UkryjAdresy { get; set; }
+
+        public ISposobDostawy Delivery { get; set; }
+
+        public bool NieDodawajDostawyDoKoszyka { get; set; }
+
+        public ISposobPlatnosci Payment { get; set; }
+
+        public string PaymentName { get; set; }
+
+        public CurrencyDto BasketCurrency { get; set; }
+
+        public Dictionary<long, decimal> ProductsIdsVsQuantities { get; set; } = new Dictionary<long, decimal>();
+
+        public Komunikat[] Komunikaty { get; set; }
+
+        /// <summary> Zmienne, które reguły koszyka przekazują sobie w jednym przeliczeniu koszyka. </summary>
+        public Dictionary<string, object> TemporaryRulesVariables { get; set; }
+
+        /// <summary> Koszyk jest właśnie modyfikowany (blokada równoległej edycji). </summary>
+        public bool WEdycji { get; set; }
+
+        public IKlient PrzedstawicielKtoryEdytujeKoszykWImieniuKlienta { get; set; }
+
+        public List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek)
+        {
+            return BasketItems.Where(warunek).ToList();
+        }
+
+        public void DodajPozycjeDoKoszyka(IKoszykiDostep koszykiDostep, KoszykPozycje pozycja, IKlient zadajacy)
+        {
+            pozycja.KoszykId = Id;
+            koszykiDostep.AddBasketItem(this, pozycja);
+        }
+
+        public void DodajPozycjeDoKoszyka(KoszykPozycje pozycja, IKlient zadajacy)
+        {
+            DodajPozycjeDoKoszyka(Resolver.Resolve<IKoszykiDostep>(), pozycja, zadajacy);
+        }
+
+        public DodatkowePoleKoszyka PobierzDodatkowyParemetr(long idModulu)
+        {
+            if (DodatkoweParametry != null && DodatkoweParametry.TryGetValue(idModulu, out var pole))
+            {
+                return pole;
+            }
+            return null;
+        }
+
+        public void SetStatus(StatusKoszyka status, long idKlienta)
+        {
+            if (HistoriaZmianStatusow == null)
+            {
+                HistoriaZmianStatusow = new List<StatusKoszykaHistoria>();
+            }
+            HistoriaZmianStatusow.Add(new StatusKoszykaHistoria { KlientId = idKlienta, Staus = status, Data = DateTime.Now });
         }
     }
 }

@@ -15,5 +15,10 @@ namespace EvroTec.Hurt.Core.ModelBLL
         public IList<JednostkaProduktu> Jednostki { get; set; }
 
         public JednostkaProduktu JednostkaPodstawowa { get; set; }
+
+        /// <summary> Ceny produktu wg Id poziomu cenowego. </summary>
+        public Dictionary<int, CenaPoziomu> CenyPoziomy { get; set; }
+
+        public IList<KategoriaProduktu> Kategorie { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using EvroTec.Hurt.Core.BLL.Interfejsy.WarunkiKoszyka;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -24,5 +25,8 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         /// <summary> Działanie reguły na koszyku; false blokuje finalizację koszyka. </summary>
         public abstract bool Wykonaj(IKoszykiBLL koszyk, IKlient zadajacy);
+
+        /// <summary> Grupa, w której reguła jest pokazywana w panelu administracyjnym. </summary>
+        public virtual GrupaRegulyKoszyka GrupaReguly => GrupaRegulyKoszyka.Pozostale;
     }
 }

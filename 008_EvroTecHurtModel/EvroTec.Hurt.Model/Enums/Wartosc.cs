@@ -1,7 +1,12 @@
 namespace EvroTec.Hurt.Model.Enums
 {
-    /// <summary> Warunek naliczenia rabatu dodatkowego (no value of it is used in the code yet). </summary>
+    /// <summary> Warunek naliczenia rabatu dodatkowego: jak nowy rabat ma się mieć do obecnego. </summary>
     public enum Wartosc
     {
+        Rowna,
+        Wieksza,
+        WiekszaLubRowna,
+        Mniejsza,
+        MniejszaLubRowna
     }
 }

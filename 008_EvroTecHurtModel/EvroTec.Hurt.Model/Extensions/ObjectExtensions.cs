@@ -31,5 +31,14 @@ namespace EvroTec.Hurt.Model.Extensions
         {
             return obiekt.KlonujObiekt();
         }
+
+        /// <summary> Rzuca podany wyjątek, gdy obiektu brak. </summary>
+        public static void ExceptionIfNull<T>(this T obiekt, Exception wyjatek) where T : class
+        {
+            if (obiekt == null)
+            {
+                throw wyjatek;
+            }
+        }
     }
 }

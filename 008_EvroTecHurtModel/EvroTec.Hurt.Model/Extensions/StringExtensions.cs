@@ -1,4 +1,5 @@
 using System.Text;
+using System.Xml;
 
 namespace EvroTec.Hurt.Model.Extensions
 {
@@ -41,6 +42,30 @@ namespace EvroTec.Hurt.Model.Extensions
         public static string ZamienBackslashNaSlash(this string tekst)
         {
             return tekst?.Replace("\\", "/");
+        }
+
+        public static bool IsNullOrWhiteSpace(this string tekst)
+        {
+            return string.IsNullOrWhiteSpace(tekst);
+        }
+
+        /// <summary> Usuwa znaki, których nie można zapisać w XML (np. znaki sterujące 0x0B), by tekst dało się przekazać do ERP. </summary>
+        public static string ReplaceHexadecimalSymbols(this string tekst)
+        {
+            if (string.IsNullOrEmpty(tekst))
+            {
+                return tekst;
+            }
+
+            var wynik = new StringBuilder(tekst.Length);
+            foreach (var znak in tekst)
+            {
+                if (XmlConvert.IsXmlChar(znak) || char.IsSurrogate(znak))
+                {
+                    wynik.Append(znak);
+                }
+            }
+            return wynik.ToString();
         }
     }
 }

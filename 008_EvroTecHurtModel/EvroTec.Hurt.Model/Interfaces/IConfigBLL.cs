@@ -21,5 +21,33 @@ namespace EvroTec.Hurt.Model.Interfaces
         Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
+
+        int MaksymalnaIloscPozycjiWKoszyku { get; }
+
+        /// <summary> Jak długo pokazywać komunikaty koszyka. </summary>
+        int CzasWyswietlaniaKoszyka { get; }
+
+        int RoundingPrecisionForCustomerPrices { get; }
+
+        Dictionary<string, Magazyn> SlownikMagazynowPoSymbolu { get; }
+
+        /// <summary> Id sposobów dostawy, dla których można przesłać plik z koszyka. </summary>
+        HashSet<long> AllowedOrderDeliveries { get; }
+
+        bool ZamowieniaTworzRezerwacje { get; }
+
+        bool InfoPrzekroczoneStany { get; }
+
+        bool UkryjJednostkiMiary { get; }
+
+        bool TekstowySposobPokazywaniaPrzyciskuDoKoszyka { get; }
+
+        bool CzyInformowacOZmianieCenyPrzezPrzedstawiciela { get; }
+
+        /// <summary> Cecha oznaczająca produkty ulubione klienta. </summary>
+        Cecha CechaUlubione { get; }
+
+        /// <summary> Cecha oznaczająca produkty, na których dostępność klient czeka. </summary>
+        Cecha CechaOczekiwanieNaDostepnosc { get; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IKlient
@@ -5,5 +7,21 @@ namespace EvroTec.Hurt.Model.Interfaces
         long Id { get; }
 
         int JezykId { get; }
+
+        string Nazwa { get; }
+
+        string Email { get; }
+
+        int? PoziomCenowyId { get; }
+
+        string MagazynDomyslny { get; }
+
+        string[] DostepneMagazyny { get; }
+
+        /// <summary> Główne konto nadrzędne subkonta (dla konta głównego - ono samo). </summary>
+        IKlient Subkonta_GlowneKontoNadrzedne();
+
+        /// <summary> Miejsca kosztów dostępne dla subkonta (Id - nazwa). </summary>
+        Dictionary<int, string> Subkonta_DostepneMiejscaKosztow { get; }
     }
 }

@@ -21,5 +21,8 @@ namespace EvroTec.Hurt.Model.Web
         public PokazywanieKomunikatu Pozycja { get; set; }
 
         public object[] Parametry { get; set; }
+
+        /// <summary> Kolejność pokazywania komunikatu (mniejsza - wcześniej). </summary>
+        public int Priorytet { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace EvroTec.Hurt.Core.Contracts.Filters
     /// </summary>
     public interface IFilterClientAddressDb
     {
+        void ByAddressId(long addressId);
     }
 }

@@ -1,9 +1,17 @@
+using System;
+using EvroTec.Hurt.Core.Contracts.Repositories;
+
 namespace EvroTec.Hurt.Core.Contracts.Wrappers
 {
     /// <summary>
     /// Zestaw repozytoriów na wspólnym połączeniu z bazą.
     /// </summary>
-    public interface IRepoWrapper
+    public interface IRepoWrapper : IDisposable
     {
+        IBasketRepo Basket { get; }
+
+        IBasketItemRepo BasketItem { get; }
+
+        void SaveChanges();
     }
 }

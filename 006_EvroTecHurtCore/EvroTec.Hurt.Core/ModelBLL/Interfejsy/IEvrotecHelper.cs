@@ -11,5 +11,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         LanguageDto AktualnyJezyk { get; }
 
         IKlient AktualnyKlient { get; }
+
+        KoszykBll AktualnyKoszyk { get; }
     }
 }

@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Interfaces;
+using System;
+using EvroTec.Hurt.Api.SdkModel.Address;
+using EvroTec.Hurt.Core.BLL.Web;
+using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Contracts.DTOs;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
@@ -17,5 +22,64 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         /// <summary> Klient, do którego należy koszyk, widziany przez żądającego. </summary>
         IKlient Klient(IKlient zadajacy);
+
+        long Id { get; }
+
+        long KlientId { get; }
+
+        List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek);
+
+        /// <summary> Dodaje pozycję do koszyka (przez logikę koszyków, która przelicza ilości produktów). </summary>
+        void DodajPozycjeDoKoszyka(KoszykPozycje pozycja, IKlient zadajacy);
+
+        /// <summary> Ilości produktów w koszyku wg Id produktu. </summary>
+        Dictionary<long, decimal> ProductsIdsVsQuantities { get; }
+
+        long? AdresId { get; }
+
+        AddressDto Adres { get; set; }
+
+        bool UkryjAdresy { get; }
+
+        long? KosztDostawyId { get; }
+
+        ISposobDostawy Delivery { get; }
+
+        bool NieDodawajDostawyDoKoszyka { get; }
+
+        ISposobPlatnosci Payment { get; }
+
+        string PaymentName { get; }
+
+        CurrencyDto BasketCurrency { get; }
+
+        Dictionary<long, DodatkowePoleKoszyka> DodatkoweParametry { get; set; }
+
+        DodatkowePoleKoszyka PobierzDodatkowyParemetr(long idModulu);
+
+        Dictionary<string, object> DodatkowePolaErp { get; set; }
+
+        List<StatusKoszykaHistoria> HistoriaZmianStatusow { get; }
+
+        string CouponCode { get; }
+
+        string NumerZamowienia { get; }
+
+        string Uwagi { get; }
+
+        /// <summary> Uwagi złożone przez stare reguły koszyka; gdy są, zastępują uwagi koszyka na zamówieniu. </summary>
+        string UwagiPoPrzetworzeniuRegulKoszyka { get; }
+
+        string MiejsceKosztow { get; }
+
+        string MagazynRealizujacy { get; }
+
+        string MagazynDlaMm { get; }
+
+        DateTime? TerminDostawy { get; }
+
+        string KategoriaZamowienia { get; }
+
+        string DefinicjaDokumentuERP { get; }
     }
 }

@@ -1,3 +1,4 @@
+using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Core.Parametry;
 using EvroTec.Hurt.Model.Interfaces;
 
@@ -13,5 +14,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         DodatkowePolaKoszykaPogrupowane[] PobierzDodatkowPolaKoszyka(IKoszykiBLL koszyk, IKlient zadajacy, bool czyDoladowacPolaSystemowe = false);
 
         OdpowiedzKoszyk SprawdzIDodajProduktDoKoszyka(ParametryDodawaniaProduktuDoKoszyka[] produktyDoDodania, KoszykBll koszyk, IKlient klient, int jezykId);
+
+        /// <summary> Dodaje pozycję do koszyka i przelicza ilości produktów w koszyku. </summary>
+        void AddBasketItem(KoszykBll basket, KoszykPozycje basketItem);
     }
 }

@@ -1,3 +1,5 @@
+using EvroTec.Hurt.Model.TypeConverter;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -6,5 +8,15 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     public interface IPozycjaDokumentuBll
     {
         long DokumentId { get; }
+
+        long ProduktId { get; }
+
+        long ProduktIdBazowy { get; }
+
+        WartoscLiczbowa PozycjaDokumentuIlosc { get; }
+
+        long? JednostkaMiary { get; }
+
+        ProduktBazowy ProduktBazowy { get; }
     }
 }

@@ -5,5 +5,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IProduktBazowy
     {
+        long Id { get; }
+
+        decimal IloscMinimalna { get; }
     }
 }

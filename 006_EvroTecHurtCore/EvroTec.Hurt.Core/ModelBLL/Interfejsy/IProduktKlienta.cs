@@ -22,5 +22,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         bool WymaganeOz { get; }
 
         decimal? OpZbiorczeIloscWOpakowaniu { get; }
+
+        bool Widoczny { get; }
     }
 }

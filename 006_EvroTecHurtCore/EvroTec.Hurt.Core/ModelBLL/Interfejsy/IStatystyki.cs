@@ -1,3 +1,6 @@
+using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Interfaces;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IStatystyki
     {
+        void ZdarzenieNoweZamowienie_Finalizacja(Zamowienie zamowienie, IKlient klientKoszyka);
+
+        void ZdarzenieProsbaOInformacjeODostepnosci(IProduktKlienta produkt, IKlient klient, string ipKlienta);
+
+        void ZdarzenieSubkonta_ZamowienieOdrzucone(IKoszykiBLL koszyk, IKlient klientKoszyka, string ipKlienta, IKlient odrzucajacy);
+
+        void ZdarzenieSubkonta_ZamowienieZaakceptowane(Zamowienie zamowienie, IKlient klientKoszyka, IKlient akceptujacy);
     }
 }

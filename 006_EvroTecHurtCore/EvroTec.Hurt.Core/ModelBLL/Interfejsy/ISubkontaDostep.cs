@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.Interfaces;
+using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
@@ -14,5 +15,9 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         void WyczyscCacheLimityKlienta(long idKlienta, IKlient aktualnyKlient, IKlient aktualnyPrzedstawiciel);
 
         bool MoznaFinalizowacKoszykPrzezLimity(IKoszykiBLL koszyki, IKlient zadajacy);
+
+        IKlient PobierzGlowneKontoNadrzedne(IKlient klient);
+
+        Dictionary<int, string> PobierzDostepneMiejscaKosztow(IKlient aktualnyKlient);
     }
 }

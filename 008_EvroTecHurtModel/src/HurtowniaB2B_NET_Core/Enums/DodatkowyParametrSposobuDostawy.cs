@@ -6,5 +6,6 @@ namespace EvroTec.Hurt.Model.Enums
     {
 		Brak = 0,
         InPost = 1,
+        PunktOdbioruQPunkt = 2,
     }
 }

@@ -12,7 +12,8 @@ namespace EvroTec.Hurt.Model.Enums
 		ManagerImportow = 5,
 		Kontrolka = 6,
 		[FriendlyName("Testy konfiguracji")]
-		TestyKonfiguracji = 7
+		TestyKonfiguracji = 7,
+		Reguly_Koszyka = 8
 	}
 	public enum KomunikatRodzaj
 	{

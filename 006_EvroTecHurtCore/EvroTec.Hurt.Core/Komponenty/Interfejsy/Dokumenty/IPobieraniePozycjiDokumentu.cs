@@ -6,7 +6,7 @@ using EvroTec.Hurt.Model.Interfaces;
 namespace EvroTec.Hurt.Core.Komponenty.Interfejsy.Dokumenty
 {
     /// <summary>
-    /// Pobieranie pozycji dokumentu (dokumentu z ERP lub zamówienia)
+    /// Pobiera pozycje dokumentu (zamówienia z platformy albo dokumentu z ERP).
     /// </summary>
     public interface IPobieraniePozycjiDokumentu
     {

@@ -28,8 +28,8 @@ public interface IProductStockVisualizer
   /// <param name="przedstawiciel">Przedstawiciel handlowy klienta, takze administrator.</param>
   /// <param name="idSposobowRozpartywanych">Jeśli pusty to bierzemy wszystkie, jeśli nie to tylko ID, które tu są.</param>
   /// <returns>Słownik sposób klienta - lista - stan w magazynach.</returns>
-  Sl.Dictionary<Set.Enums.PozycjaLista, Sl.Dictionary<long, Set.SposobPokazywaniaStanow>> WszystkieSposobyKlienta(Set.Interfaces.IKlient klient, int? lang,
-              Set.Interfaces.IKlient przedstawiciel, Sl.HashSet<long> idSposobowRozpartywanych = null);
+  Sl.Dictionary<Set.Enums.PozycjaLista, Sl.Dictionary<long, Set.SposobPokazywaniaStanow>> WszystkieSposobyKlienta(Set.Interfaces.IKlient klient, int? lang = null,
+              Set.Interfaces.IKlient przedstawiciel = null, Sl.HashSet<long> idSposobowRozpartywanych = null);
 
   /// <summary>
   /// Z danych podanych wypełnia sposoby pokazywania stanów dla klienta.

@@ -1,5 +1,6 @@
 namespace EvroTec.Hurt.Core.BLL.Koszyk
 {
+  using EvroTec.Hurt.Api.SdkModel.SdkEnum;
   using EvroTec.Hurt.Core.BLL.Exceptions;
   using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
   using EvroTec.Hurt.Core.BLL.Web;
@@ -17,6 +18,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
   using System.Collections.Generic;
   using System.Linq;
   using System.Text.RegularExpressions;
+  using AkcjeKoszyka = EvroTec.Hurt.Model.Enums.AkcjeKoszyka;
 
   public partial class KoszykiDostep : IKoszykiDostep
   {

@@ -391,7 +391,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
             var zakupione = new HashSet<string>();
             foreach (var pozycja in pozycjePunktowe)
             {
-                var wartoscPunktowDlaProduktu = pozycja.Produkt.CenaWPunktach * pozycja.Ilosc;
+                var wartoscPunktowDlaProduktu = (pozycja.Produkt.CenaWPunktach ?? 0) * pozycja.Ilosc;
                 if (wartoscPunktowDlaProduktu != 0M)
                 {
                     wartoscPunktowWszystkichProduktow += wartoscPunktowDlaProduktu;

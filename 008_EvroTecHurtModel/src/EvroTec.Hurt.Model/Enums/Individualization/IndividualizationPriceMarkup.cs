@@ -24,6 +24,9 @@ namespace EvroTec.Hurt.Model.Enums.Individualization
         Products = 40,
         [FriendlyName("Pole z wyborem produktów z cenami klienta")]
         ProductsWithClientPrice = 50,
+        Feature = 60,
+        BaseProductOnList = 70,
+        BaseProductOnListColor = 80,
     }
 
     public enum IndividualizationWay

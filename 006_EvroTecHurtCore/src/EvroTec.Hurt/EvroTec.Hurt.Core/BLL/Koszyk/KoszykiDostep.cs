@@ -29,6 +29,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
     using EvroTec.Hurt.Core.ModelBLL;
     using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
     using EvroTec.Hurt.Model;
+    using EvroTec.Hurt.Model.Contracts.DTOs.Basket;
     using EvroTec.Hurt.Model.Enums;
     using EvroTec.Hurt.Model.Exceptions;
     using EvroTec.Hurt.Model.Extensions;
@@ -126,7 +127,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
         private readonly IClientProvider _clientProvider;
 
 
-        private (Dictionary<string, WczytywaniePozycjiKoszykaOpis> dostepneSposobyWczytywaniaPozycjiKoszyka, HashSet<string> dostepneLiteryRozdzielaczyWczytywaniaPozycjiKoszyka) _dostepneSposobyWczytywaniaPozycjiKoszyka;
+        private (Dictionary<string, WczytywaniePozycjiKoszykaOpis> mapowanieProwiderowNaOpisy, HashSet<string> providerBezPliku) _dostepneSposobyWczytywaniaPozycjiKoszyka;
 
 
         private void WyczyscDodatkoweParametryDlaPozycjiKoszyka(IKoszykPozycja pozycja)

@@ -23,6 +23,8 @@ namespace EvroTec.Hurt.Model.Enums.AkcjeKoszyka
         BierzPodUwageRabatKlienta = 1,
         [FriendlyName("Pomijaj rabat klienta")]
         PomijajRabatKlienta = 10,
+        [FriendlyName("Cena towaru")]
+        CenaTowaru = 20,
     }
 
     public enum MiejsceZKtoregoPobracSymbolKraju
@@ -45,6 +47,12 @@ namespace EvroTec.Hurt.Model.Enums.AkcjeKoszyka
         OdCenyPoRabacie = 1,
         [FriendlyName("Od ceny po rabacie bez gradacji")]
         OdCenyPoRabacieBezGradacji = 2,
+        [FriendlyName("Cena hurtowa")]
+        CenaHurtowa = 10,
+        [FriendlyName("Cena obecna")]
+        CenaObecna = 11,
+        [FriendlyName("Cena bez rabatów, z gradacjami")]
+        CenaBezRabatowZGradacjami = 12,
     }
     public enum SposobSprawdzaniaAkcji
     {

@@ -21,6 +21,8 @@ public interface ITranslationProvider
 
     string Get(string phrase, MiejsceFrazy placeOfThePhrase, params object[] parameters);
 
+    string Get(string phrase, int languageId);
+
     void InsertOrUpdateTranslatedPhrase(string basePhrase, string translation, MiejsceFrazy placeOfThePhrase);
 
     void InsertOrUpdateTranslatedPhrase(string basePhrase, string translation, MiejsceFrazy placeOfThePhrase, int languageId);
