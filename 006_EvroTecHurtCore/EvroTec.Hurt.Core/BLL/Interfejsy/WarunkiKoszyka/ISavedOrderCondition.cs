@@ -4,11 +4,11 @@ using EvroTec.Hurt.Model.Interfaces;
 namespace EvroTec.Hurt.Core.BLL.Interfejsy.WarunkiKoszyka
 {
     /// <summary>
-    /// Warunek zadania uruchamianego po zapisaniu zamówienia.
+    /// Warunek zadania wykonywanego po zapisaniu zamówienia (SavedOrderTask).
     /// </summary>
     public interface ISavedOrderCondition
     {
-        /// <summary> Odwrócenie wyniku warunku. </summary>
+        /// <summary> Warunek działa odwrotnie. </summary>
         bool ReverseCondition { get; }
 
         bool OrderMeetsCondition(Zamowienie order, IKlient user);
