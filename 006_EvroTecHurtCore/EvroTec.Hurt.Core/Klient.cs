@@ -1,7 +1,8 @@
-using EvroTec.Hurt.Model.Interfaces;
 using System.Collections.Generic;
-using EvroTec.Hurt.Core.Dependency;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Dependency;
+using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Core
 {
@@ -10,6 +11,11 @@ namespace EvroTec.Hurt.Core
     /// </summary>
     public class Klient : Model.Klient, IKlient
     {
+        public IKlient KlientNadrzedny { get; set; }
+
+        public ILimityKlienta Limity { get; set; }
+
+        /// <summary> Główne konto nadrzędne subkonta (dla konta bez subkont: ono samo). </summary>
         public IKlient Subkonta_GlowneKontoNadrzedne()
         {
             return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);

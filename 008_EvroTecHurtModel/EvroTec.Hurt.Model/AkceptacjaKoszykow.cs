@@ -13,6 +13,8 @@ namespace EvroTec.Hurt.Model
 
         public long KlientId { get; set; }
 
+        public int SzablonAkceptacjiPoziomyId { get; set; }
+
         /// <summary> Id wyliczane z pary koszyk - klient akceptujący. </summary>
         public long WygenerujIdAkceptacji(long koszykId, long klientId)
         {

@@ -12,6 +12,7 @@ using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Web;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -20,7 +21,13 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// </summary>
     public class KoszykBll : IKoszykiBLL
     {
+        public long Id { get; set; }
+
         public long KlientId { get; set; }
+
+        public WartoscLiczbowa TotalNetValue { get; set; }
+
+        public WartoscLiczbowa TotalGrossValue { get; set; }
 
         public List<KoszykPozycje> BasketItems { get; set; } = new List<KoszykPozycje>();
 
@@ -37,8 +44,6 @@ namespace EvroTec.Hurt.Core.ModelBLL
             }
             return Resolver.Resolve<IClientManager>().Pobierz(KlientId, zadajacy);
         }
-
-        public long Id { get; set; }
 
         public string Nazwa { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
 {
@@ -23,5 +24,23 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Miejsca kosztów dostępne dla subkonta (Id - nazwa). </summary>
         Dictionary<int, string> Subkonta_DostepneMiejscaKosztow { get; }
+
+        long? KlientNadrzednyId { get; }
+
+        IKlient KlientNadrzedny { get; }
+
+        long Subkonta_GlowneKontoNadrzedneId { get; }
+
+        int? Subkonto_SzablonLimitowId { get; }
+
+        int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; }
+
+        int? Subkonto_SzablonAkceptacjiId { get; }
+
+        int[] Subkonto_MiejsceKosztowId { get; }
+
+        int? Subkonto_SubkontoGrupaId { get; }
+
+        ILimityKlienta Limity { get; set; }
     }
 }

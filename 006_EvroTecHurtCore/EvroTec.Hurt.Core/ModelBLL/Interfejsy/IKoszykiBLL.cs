@@ -5,6 +5,7 @@ using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
@@ -15,6 +16,12 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     {
         List<KoszykPozycje> BasketItems { get; }
 
+        long KlientId { get; }
+
+        WartoscLiczbowa TotalNetValue { get; }
+
+        WartoscLiczbowa TotalGrossValue { get; }
+
         /// <summary> Id reguł koszyka uruchomionych w bieżącym przeliczeniu koszyka. </summary>
         HashSet<long> IdRegulKtoreZostalyUruchomione { get; }
 
@@ -24,8 +31,6 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         IKlient Klient(IKlient zadajacy);
 
         long Id { get; }
-
-        long KlientId { get; }
 
         List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek);
 
