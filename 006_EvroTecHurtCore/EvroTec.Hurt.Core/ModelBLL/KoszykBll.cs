@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Dependency;
@@ -18,6 +19,8 @@ namespace EvroTec.Hurt.Core.ModelBLL
         public HashSet<long> IdRegulKtoreZostalyUruchomione { get; set; } = new HashSet<long>();
 
         public bool MoznaFinalizowacKoszyk { get; set; }
+
+        public AddressDto Adres { get; set; }
 
         /// <summary> Żądający, gdy to właściciel koszyka; inaczej właściciel pobrany przez IClientManager. </summary>
         public IKlient Klient(IKlient zadajacy)

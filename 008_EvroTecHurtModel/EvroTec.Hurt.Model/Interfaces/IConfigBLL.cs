@@ -21,5 +21,10 @@ namespace EvroTec.Hurt.Model.Interfaces
         Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
+
+        /// <summary> Login do usługi TNT sprawdzającej adresy </summary>
+        string TNTValidatorNazwaUzytkownika { get; }
+
+        string TNTValidatorHaslo { get; }
     }
 }

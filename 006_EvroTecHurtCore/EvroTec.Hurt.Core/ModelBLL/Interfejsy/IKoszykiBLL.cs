@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
@@ -17,5 +18,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         /// <summary> Klient, do którego należy koszyk, widziany przez żądającego. </summary>
         IKlient Klient(IKlient zadajacy);
+
+        /// <summary> Adres dostawy wybrany w koszyku. </summary>
+        AddressDto Adres { get; }
     }
 }
