@@ -13,6 +13,9 @@ namespace EvroTec.Hurt.Model
 
         public string KodKreskowy { get; set; }
 
+        /// <summary> Dodatkowe kody produktu (np. EAN opakowań) zapisane w jednym tekście </summary>
+        public string DodatkoweKodyString { get; set; }
+
         public bool Widoczny { get; set; }
 
         public decimal? StanMin { get; set; }

@@ -26,5 +26,11 @@ namespace EvroTec.Hurt.Model.Interfaces
         string TNTValidatorNazwaUzytkownika { get; }
 
         string TNTValidatorHaslo { get; }
+
+        /// <summary> Identity wtyczki z własnym liczeniem rabatów (pusty - brak) </summary>
+        string CustomDiscountProvider { get; }
+
+        /// <summary> Identity wtyczki wyliczającej wartość kuponu (pusty - brak) </summary>
+        string CouponValueDiscountProvider { get; }
     }
 }

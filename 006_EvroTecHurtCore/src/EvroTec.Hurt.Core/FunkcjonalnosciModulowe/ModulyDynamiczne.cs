@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using log4net;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
+using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Web;

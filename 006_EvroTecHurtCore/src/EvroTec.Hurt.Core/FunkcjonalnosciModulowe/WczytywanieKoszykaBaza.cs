@@ -5,6 +5,7 @@ using System.Linq;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy.Importy;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Web;
 
