@@ -85,5 +85,7 @@ namespace EvroTec.Hurt.Model
         public decimal? PoleLiczbaPrzecinkowa2 { get; set; }
 
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
+
+        public bool ZgodaNaNewsletter { get; set; }
     }
 }

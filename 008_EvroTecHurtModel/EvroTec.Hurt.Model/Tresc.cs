@@ -5,6 +5,15 @@ namespace EvroTec.Hurt.Model
 {
     public class Tresc
     {
+        public Tresc()
+        {
+        }
+
+        public Tresc(string nazwa)
+        {
+            Nazwa = nazwa;
+        }
+
         public long Id { get; set; }
 
         public string Symbol { get; set; }

@@ -11,5 +11,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         LanguageDto AktualnyJezyk { get; }
 
         IKlient AktualnyKlient { get; }
+
+        /// <summary> Adres IP, z którego przyszło żądanie. </summary>
+        string IpAddress { get; }
     }
 }

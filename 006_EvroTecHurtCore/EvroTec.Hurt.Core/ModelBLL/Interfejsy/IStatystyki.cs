@@ -1,3 +1,5 @@
+using EvroTec.Hurt.Model;
+
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
     /// <summary>
@@ -5,5 +7,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface IStatystyki
     {
+        /// <summary> Adres email zapisał się do newslettera (z adresu IP). </summary>
+        void ZdarzenieZapisDoNewslettera(NewsletterZapisani zapisany, string adresIp);
     }
 }
