@@ -9,6 +9,7 @@ namespace EvroTec.Hurt.Model.Enums
 		Koszyk = 2,
         ImportCSV = 3,
         ImportObiektow = 4,
+        Import = ImportObiektow,
 		ManagerImportow = 5,
 		Kontrolka = 6,
 		[FriendlyName("Testy konfiguracji")]

@@ -4,6 +4,8 @@ namespace EvroTec.Hurt.Model.Enums
 	{
 		ImportPrzedZapisem=1,
 		ImportPoZapisie=10,
-		Eksport=20
+		Eksport=20,
+		PrzedZapisem = ImportPrzedZapisem,
+		PoZapisie = ImportPoZapisie
 	}
 }

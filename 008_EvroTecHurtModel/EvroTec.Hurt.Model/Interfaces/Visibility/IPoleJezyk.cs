@@ -1,6 +1,0 @@
-namespace EvroTec.Hurt.Model.Interfaces.Visibility
-{
-    public interface IPoleJezyk
-    {
-    }
-}
