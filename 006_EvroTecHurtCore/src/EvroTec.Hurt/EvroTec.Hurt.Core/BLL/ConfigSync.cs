@@ -14,6 +14,7 @@ using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Settings;
+using SdkEnum = EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 
 namespace EvroTec.Hurt.Core.BLL
