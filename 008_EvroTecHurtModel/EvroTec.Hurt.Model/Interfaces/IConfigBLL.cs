@@ -15,6 +15,8 @@ namespace EvroTec.Hurt.Model.Interfaces
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
 
+        HashSet<Licencje> Licenses { get; }
+
         Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
 
         /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
