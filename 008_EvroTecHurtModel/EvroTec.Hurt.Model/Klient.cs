@@ -101,5 +101,7 @@ namespace EvroTec.Hurt.Model
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
 
         public string Nazwa { get; set; }
+
+        public bool ZgodaNaNewsletter { get; set; }
     }
 }

@@ -51,5 +51,14 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Cecha oznaczająca produkty, na których dostępność klient czeka. </summary>
         Cecha CechaOczekiwanieNaDostepnosc { get; }
+
+        /// <summary> Login do usługi TNT sprawdzającej adresy </summary>
+        string TNTValidatorNazwaUzytkownika { get; }
+
+        string TNTValidatorHaslo { get; }
+        /// <summary> Identity wtyczki z własnym liczeniem rabatów (pusty - brak) </summary>
+        string CustomDiscountProvider { get; }
+        /// <summary> Identity wtyczki wyliczającej wartość kuponu (pusty - brak) </summary>
+        string CouponValueDiscountProvider { get; }
     }
 }

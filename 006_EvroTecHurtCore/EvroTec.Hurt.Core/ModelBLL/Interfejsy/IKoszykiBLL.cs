@@ -1,7 +1,7 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Model.Interfaces;
 using System;
-using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs;

@@ -15,5 +15,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         void ZdarzenieSubkonta_ZamowienieOdrzucone(IKoszykiBLL koszyk, IKlient klientKoszyka, string ipKlienta, IKlient odrzucajacy);
 
         void ZdarzenieSubkonta_ZamowienieZaakceptowane(Zamowienie zamowienie, IKlient klientKoszyka, IKlient akceptujacy);
+
+        /// <summary> Adres email zapisał się do newslettera (z adresu IP). </summary>
+        void ZdarzenieZapisDoNewslettera(NewsletterZapisani zapisany, string adresIp);
     }
 }
