@@ -24,4 +24,6 @@ public interface IBasketProvider
     void PatchBasket(long basketId, Dictionary<BasketPatchAttribute, object> basketPatchDictionary);
 
     void UpdateBasket(KoszykBll basket, List<KoszykPozycje> items, out List<long> insertedIds, out List<long> updatedIds);
+
+    void DodajDodatkowyParametr(string symbol, string[] wartosci, KoszykBll koszyk, Model.Contracts.DTOs.ClientDto zadajacy);
 }
