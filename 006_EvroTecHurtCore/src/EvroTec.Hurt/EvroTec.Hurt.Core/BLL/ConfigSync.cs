@@ -6,14 +6,11 @@ using FastMember;
 using ServiceStack;
 using EvroTec.Hurt.Api.SdkModel;
 using EvroTec.Hurt.Core.Helper.Slowniki;
-using EvroTec.Hurt.Core.IOC;
-using EvroTec.Hurt.Core.LicenceService;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.AtrybutyKlas;
 using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Enums;
-using EvroTec.Hurt.Model.Settings;
 using SdkEnum = EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 
