@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
@@ -19,5 +20,7 @@ namespace EvroTec.Hurt.Core
         {
             return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);
         }
+
+        public Dictionary<int, string> Subkonta_DostepneMiejscaKosztow => Resolver.Resolve<ISubkontaDostep>().PobierzDostepneMiejscaKosztow(this);
     }
 }

@@ -99,5 +99,9 @@ namespace EvroTec.Hurt.Model
         public decimal? PoleLiczbaPrzecinkowa2 { get; set; }
 
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
+
+        public string Nazwa { get; set; }
+
+        public bool ZgodaNaNewsletter { get; set; }
     }
 }

@@ -11,5 +11,10 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         LanguageDto AktualnyJezyk { get; }
 
         IKlient AktualnyKlient { get; }
+
+        KoszykBll AktualnyKoszyk { get; }
+
+        /// <summary> Adres IP, z którego przyszło żądanie. </summary>
+        string IpAddress { get; }
     }
 }

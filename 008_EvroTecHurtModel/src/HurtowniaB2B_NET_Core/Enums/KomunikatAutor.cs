@@ -9,10 +9,12 @@ namespace EvroTec.Hurt.Model.Enums
 		Koszyk = 2,
         ImportCSV = 3,
         ImportObiektow = 4,
+        Import = ImportObiektow,
 		ManagerImportow = 5,
 		Kontrolka = 6,
 		[FriendlyName("Testy konfiguracji")]
-		TestyKonfiguracji = 7
+		TestyKonfiguracji = 7,
+		Reguly_Koszyka = 8
 	}
 	public enum KomunikatRodzaj
 	{
