@@ -12,9 +12,10 @@ CREATE TABLE IF NOT EXISTS dbo.ParametryBazy
 -- Zadania: reguły koszyka i punktowe z warunkami, moduły platformy, akcje na produktach klienta (ZadaniaDostep).
 -- TypZadania: nazwa wartości enuma TypZadania; TypWlasciwy, ParentTyp: nazwa typu modułu;
 -- ParametryDynamiczne (w tym Aktywne, OstatnieUruchomienieStart/Koniec) i PowodBlokady: JSV.
+-- Id INT (jak int w SQL Server): skrypty aktualizacyjne C# czytają je z czytnika jako Int32.
 CREATE TABLE dbo.Zadanie
 (
-    Id INTEGER PRIMARY KEY,
+    Id INT PRIMARY KEY,
     TypZadania TEXT,
     TypWlasciwy TEXT,
     ParentId INT,

@@ -2,7 +2,6 @@ using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using System.Collections.Generic;
 using System.Linq;
-using EvroTec.Hurt.Core.BLL.Default;
 using System.Data.Common;
 using EvroTec.Hurt.Core.Contracts.Managers;
 

@@ -12,7 +12,6 @@ using System.Globalization;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using EvroTec.Hurt.Model.Contracts.DTOs.ClientProfile;
-using Helpers;
 
 namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 { 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text.Json;
-using Helpers;
 using EvroTec.Hurt.Core.Contracts.Managers;
 
 namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp

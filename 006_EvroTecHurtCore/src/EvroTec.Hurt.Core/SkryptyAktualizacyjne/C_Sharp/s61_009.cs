@@ -1,9 +1,7 @@
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using System.Collections.Generic;
-using EvroTec.Hurt.Core.Tests.TestModel;
-using AngleSharp.Html.Parser;
-using Castle.Components.DictionaryAdapter;
+using EvroTec.Hurt.Core.Contracts.Managers;
 using ServiceStack.Text.Jsv;
 using System;
 using System.Text.Json;

@@ -9,7 +9,6 @@ using System.Data;
 using System.Reflection;
 using ServiceStack.Text.Jsv;
 using EvroTec.Hurt.Api.SdkModel.Address;
-using EvroTec.Hurt.Api.EvrotecApiHelper.ApiVersions.SdkApi;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model.Exceptions;
