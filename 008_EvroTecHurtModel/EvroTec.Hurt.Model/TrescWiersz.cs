@@ -1,6 +1,9 @@
 namespace EvroTec.Hurt.Model
 {
-    public class TrescWiersz
+    /// <summary>
+    /// Wiersz strony (Tresc), rodzic kolumn z kontrolkami (TrescKolumna).
+    /// </summary>
+    public class TrescWiersz : TrescCzescWspolna
     {
     }
 }

@@ -5,12 +5,9 @@ using CaloscBll = EvroTec.Hurt.Core.BLL.BllBaza<EvroTec.Hurt.Core.BLL.EvrotecBll
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using System.Linq.Expressions;
 using EvroTec.Hurt.Model;
-using static EvroTec.Hurt.Model.Helpers.Wrappers.DbWrapperGenerator;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
-using static EvroTec.Hurt.Model.Helpers.Wrappers.RelacyjnaBazaDanychTools;
-using static EvroTec.Hurt.Helpers.Tools.DataBaseRVTools;
 using ServiceStack;
 using ServiceStack.OrmLite;
 using ServiceStack.Text;

@@ -3,7 +3,6 @@ using ServiceStack.Text.Jsv;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Repositories;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
-using EvroTec.Hurt.Model.Context.Helpers;
 using EvroTec.Hurt.Model.Enums;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using EvroTec.Hurt.Core.BLL.Default;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using System.Collections.Generic;

@@ -20,7 +20,6 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
         private readonly IClientManager _clientManager = Resolver.Resolve<IClientManager>();
 
-        private readonly ITresciDostep _pageAccess = Resolver.Resolve<ITresciDostep>();
 
         private readonly string OfferListControlType =
             "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.DocumentsList.OfferListControl";

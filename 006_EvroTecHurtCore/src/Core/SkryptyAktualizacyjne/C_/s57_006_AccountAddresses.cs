@@ -10,19 +10,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ServiceStack.OrmLite;
-using EvroTec.Hurt.Core.Contracts.DTOs;
-using EvroTec.Hurt.Core.Providers;
 using EvroTec.Hurt.Model.Contracts.DTOs;
-using EvroTec.Hurt.Model.Contracts.DTOs.Accounts;
 using EvroTec.Hurt.Model.Contracts.DTOs.Site;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Exceptions;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
-using EvroTec.Hurt.Model.Interfaces.Modele;
-using EvroTec.Hurt.Model.Modele;
-using EvroTec.Hurt.Model.Paginator;
-using EvroTec.Hurt.Model.Validation;
 
 namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 {

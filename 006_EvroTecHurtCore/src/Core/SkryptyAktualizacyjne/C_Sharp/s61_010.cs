@@ -12,7 +12,6 @@ using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Moduly;
 using EvroTec.Hurt.Model.Moduly.RegulyPunktowe;
-using EvroTec.Hurt.Model.Moduly.Wyszukiwanie;
 
 using EvroTec.Hurt.UnityDependencyResolver;
 

@@ -1,12 +1,8 @@
 using Newtonsoft.Json;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
-using EvroTec.Hurt.Core.Contracts.DataAccess.Services;
-using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
-using EvroTec.Hurt.Core.Tlumaczenia.Interfejsy;
-using EvroTec.Hurt.Core.Translations.Interfaces;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Api;
@@ -25,7 +21,6 @@ using EvroTec.Hurt.Api.SdkModel;
 using log4net;
 using EvroTec.Hurt.Api.EvrotecApiHelper;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
-using EvroTec.Hurt.Model.DTOModel;
 using SDM = EvroTec.Hurt.Api.SdkModel;
 
 

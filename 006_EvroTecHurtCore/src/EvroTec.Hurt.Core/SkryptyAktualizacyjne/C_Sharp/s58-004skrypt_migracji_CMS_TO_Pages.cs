@@ -17,7 +17,6 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
         private readonly IDaneDostep _dataAccess = Resolver.Resolve<IDaneDostep>();
         private readonly IClientManager _clientManager = Resolver.Resolve<IClientManager>();
-        private readonly ITresciDostep _pageAccess = Resolver.Resolve<ITresciDostep>();
 
         #endregion Pola
 

@@ -8,14 +8,12 @@ using System.Collections.Generic;
 using EvroTec.Hurt.Helpers;
 using System.Data;
 using System.Data.SqlClient;
-using EvroTec.Hurt.Api.SdkModel.Enums;
 using EvroTec.Hurt.Model.Extensions;
 using ServiceStack.OrmLite;
 using System.Linq;
 using System.Text;
 
 using System.Text.Json;
-using EvroTec.Hurt.Helpers.Extensions;
 using System.Web.Http.Filters;
 using ServiceStack;
 

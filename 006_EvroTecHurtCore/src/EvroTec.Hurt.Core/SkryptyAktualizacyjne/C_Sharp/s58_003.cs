@@ -1,4 +1,3 @@
-using Bogus;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using ServiceStack;
@@ -8,6 +7,7 @@ using EvroTec.Hurt.Api.SdkModel.Synchronization.Modules;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model.Extensions;
+using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,14 +1,11 @@
 using EvroTec.Hurt.Core;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
-using EvroTec.Hurt.Core.BLL.SkryptyAktualizacyjne;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
-using EvroTec.Hurt.Model.FormularzeModele;
 using EvroTec.Hurt.Model.Helpers;
-using EvroTec.Hurt.Model.HelperzyModeli;
 using System;
 using System.Collections.Generic;
 using System.Linq;

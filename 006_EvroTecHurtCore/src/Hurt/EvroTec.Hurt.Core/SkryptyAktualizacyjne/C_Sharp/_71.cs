@@ -15,7 +15,6 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
     {
         readonly IDaneDostep _dataAccess = Model48.Dependency.Resolver.Resolve<IDaneDostep>();
         readonly IClientManager _clientManager = Model48.Dependency.Resolver.Resolve<IClientManager>();
-        readonly ITresciDostep _pageAccess = Model48.Dependency.Resolver.Resolve<ITresciDostep>();
         readonly string DocumentsControlType = "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.Dokumenty.Dokumenty";
         readonly string OrderListControlType = "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.DocumentsList.OrderListControl,EvroTec.Hurt.Web.Site2";
         readonly string InvoiceListControlType = "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.DocumentsList.InvoiceListControl,EvroTec.Hurt.Web.Site2";

@@ -15,7 +15,6 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
     {
         readonly IDaneDostep _dataAccess = Model48.Dependency.Resolver.Resolve<IDaneDostep>();
         readonly IClientManager _clientManager = Model48.Dependency.Resolver.Resolve<IClientManager>();
-        readonly ITresciDostep _pageAccess = Model48.Dependency.Resolver.Resolve<ITresciDostep>();
         readonly string OldDocumentsSummaryControlType = "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.DokumentyPodsumowanie";
         readonly string NewDocumentsSummaryControlType = "EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.DocumentsList.DocumentsSummaryControl,EvroTec.Hurt.Web.Site2";
         public void Uruchom(IQueryWrapper dbContext)

@@ -6,11 +6,9 @@ using ServiceStack.OrmLite;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka;
-using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Helpers;
-using EvroTec.Hurt.Model.Log;
 using IPoleWlasneKoszyka = EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka.IPoleWlasneKoszyka;
 
 namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
