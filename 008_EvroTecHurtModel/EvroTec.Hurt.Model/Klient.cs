@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model
 {
@@ -13,5 +15,7 @@ namespace EvroTec.Hurt.Model
         public long? KlientNadrzednyId { get; set; }
 
         public DateTime? DataOstatniegoLogowania { get; set; }
+
+        public HashSet<RoleType> Role { get; set; }
     }
 }

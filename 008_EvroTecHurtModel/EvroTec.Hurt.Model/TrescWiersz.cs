@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using ServiceStack.DataAnnotations;
+
 namespace EvroTec.Hurt.Model
 {
     /// <summary>
@@ -5,5 +8,7 @@ namespace EvroTec.Hurt.Model
     /// </summary>
     public class TrescWiersz : TrescCzescWspolna
     {
+        [Ignore]
+        public List<TrescKolumna> Kolumny { get; set; }
     }
 }

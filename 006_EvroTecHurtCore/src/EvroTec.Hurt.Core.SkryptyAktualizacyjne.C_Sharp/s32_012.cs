@@ -24,11 +24,11 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 			{
 				HashSet<string> propertisy = new HashSet<string>
 				{
-					nameof(KontrolkaTresciPlatnosc.SymbolOpisGrupy),
-					nameof(KontrolkaTresciPlatnosciDaneBankowe.PlatnoscDane),
-					nameof(KontrolkaTresciPliki.SymbolStronaPoprzednia),
-					nameof(KontrolkaTresciKategoriaNaglowek.SymbolOpisKategorii),
-					nameof(KontrolkaTresciStronyTresci.SymbolStrony),
+					"SymbolOpisGrupy",
+					"PlatnoscDane",
+					"SymbolStronaPoprzednia",
+					"SymbolOpisKategorii",
+					"SymbolStrony",
 				};
 
 				return propertisy;

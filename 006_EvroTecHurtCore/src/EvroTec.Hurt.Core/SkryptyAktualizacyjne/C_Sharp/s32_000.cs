@@ -41,7 +41,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           flag = true;
         }
         if (flag)
-          Calosc.DostepDane.DbORM.UpdateOnly<Ustawienie>(new Ustawienie()
+          Calosc.DostepDane.DbORM.UpdateOnly(new Ustawienie()
           {
             Wartosc = ustawienie1.Wartosc
           }, p => p.Wartosc, x => x.Id == ustawienie1.Id);

@@ -25,7 +25,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
         trescKolumna.ParametryDynamiczne["BlogKafleUklad"] = bootstrapWidok;
       }
       if (trescKolumnaList.Any())
-        Calosc.DostepDane.AktualizujListe(trescKolumnaList, (IQueryWrapper) null);
+        Calosc.DostepDane.AktualizujListe(trescKolumnaList);
     }
   }
 }

@@ -177,7 +177,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                 query += $"(@ModuleType{i}, @Active{i}, @ModuleOrder{i}, @Deleted{i}, @BlockedReasons{i}, @Comment{i}, @ForceStartOnNextSync{i}, @CanWorkFrom{i}, @CanWorkTo{i}, @LastRunStart{i}, @LastRunEnd{i}, @DynamicParameters{i}),";
             }
-            query = query.TrimEnd(",");
+            query = query.TrimEnd(',');
             using (SqlConnection connection = new SqlConnection(_connectionstring))
             {
                 connection.Open();

@@ -28,7 +28,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 return;
 
             //pobieramy obiekty powiadomień
-            var typyPowiadomien = Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
+            var typyPowiadomien = Model.Helpers.Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
 
             //aktualizuje ustawienia powiadomień wpisując prawidłowe wartości
             foreach (var ustawienie in ustawieniaPowiadomien)

@@ -8,6 +8,7 @@ using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Info;
 using EvroTec.Hurt.Model.Interfaces;
 using ServiceStack.OrmLite;
 

@@ -30,7 +30,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             }
 
 
-            var szablonyMailowe = Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
+            var szablonyMailowe = Model.Helpers.Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
 
 
             //iteruj wszystkie powiadomienia
