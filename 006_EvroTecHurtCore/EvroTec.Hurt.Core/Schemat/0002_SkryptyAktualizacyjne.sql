@@ -18,6 +18,12 @@ CREATE TABLE dbo.TrescKolumna
     ParametryDynamiczne TEXT
 );
 
+-- Kontrolka dodana bez Id dostaje numer wiersza (rowid), jak IDENTITY.
+CREATE TRIGGER dbo.TrescKolumna_Id AFTER INSERT ON TrescKolumna WHEN NEW.Id IS NULL
+BEGIN
+    UPDATE TrescKolumna SET Id = NEW.rowid WHERE rowid = NEW.rowid;
+END;
+
 -- Klienci: dostępne magazyny i koncesje (tablice, kiedyś JSV, teraz JSON).
 CREATE TABLE dbo.Klient
 (

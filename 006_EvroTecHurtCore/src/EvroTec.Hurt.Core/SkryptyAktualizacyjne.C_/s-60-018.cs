@@ -24,7 +24,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 return;
             }
 
-            clientProvider.GenerateSuperAdminAndReturnPassword();
+            clientProvider.GenerateSuperAdminAccount();
         }
     }
 }

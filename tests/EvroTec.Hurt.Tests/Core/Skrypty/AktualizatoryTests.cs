@@ -63,7 +63,12 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
 
                 Assert.True(wersja >= 2);
                 Assert.Equal(wersja, nowa.Db.DbParamsHandler.GetParam<int>(ParametryBazy.Wersja));
-                Assert.Equal(0, nowa.Liczba("SELECT COUNT(*) FROM dbo.Zadanie") + nowa.Liczba("SELECT COUNT(*) FROM dbo.TrescKolumna"));
+                Assert.Equal(0, nowa.Liczba("SELECT COUNT(*) FROM dbo.TrescKolumna"));
+
+                // Zadanie dodane bez Id dostaje je jak z IDENTITY, a czytnik zwraca je jako int (typ, na który rzutują skrypty).
+                nowa.Wykonaj("INSERT INTO dbo.Zadanie (Id, Nazwa) VALUES (5, 'a'); INSERT INTO dbo.Zadanie (Nazwa) VALUES ('b')");
+                Assert.Equal(nowa.Liczba("SELECT last_insert_rowid()"), nowa.Liczba("SELECT Id FROM dbo.Zadanie WHERE Nazwa = 'b'"));
+                nowa.Db.QueryHandler.ExecuteReader("SELECT Id FROM dbo.Zadanie", r => Assert.IsType<int>(r["Id"]));
             }
 
             using (var stara = new BazaTestowa(false))

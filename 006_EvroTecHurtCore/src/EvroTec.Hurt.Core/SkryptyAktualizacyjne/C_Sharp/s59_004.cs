@@ -38,22 +38,22 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     var dataHasBeenUpdated = false;
                     if (calculatePointsFrom.Contains("FakturyNiezaplacone"))
                     {
-                        calculatePointsFrom = calculatePointsFrom.Replace("FakturyNiezaplacone", CalculatePointsFromType.FakturyNiezaplacone.ToString());
+                        calculatePointsFrom = calculatePointsFrom.Replace("FakturyNiezaplacone", CalculatePointsFromType.InvoiceNotPaid.ToString());
                         dataHasBeenUpdated = true;
                     }
                     if (calculatePointsFrom.Contains("FakturyZaplacone"))
                     {
-                        calculatePointsFrom = calculatePointsFrom.Replace("FakturyZaplacone", CalculatePointsFromType.FakturyZaplacone.ToString());
+                        calculatePointsFrom = calculatePointsFrom.Replace("FakturyZaplacone", CalculatePointsFromType.InvoicePaid.ToString());
                         dataHasBeenUpdated = true;
                     }
                     if (calculatePointsFrom.Contains("TylkoZamowieniaB2B"))
                     {
-                        calculatePointsFrom = calculatePointsFrom.Replace("TylkoZamowieniaB2B", CalculatePointsFromType.TylkoZamowieniaB2B.ToString());
+                        calculatePointsFrom = calculatePointsFrom.Replace("TylkoZamowieniaB2B", CalculatePointsFromType.OnlyB2bOrders.ToString());
                         dataHasBeenUpdated = true;
                     }
                     if (calculatePointsFrom.Contains("Zamowienie"))
                     {
-                        calculatePointsFrom = calculatePointsFrom.Replace("Zamowienie", CalculatePointsFromType.Zamowienie.ToString());
+                        calculatePointsFrom = calculatePointsFrom.Replace("Zamowienie", CalculatePointsFromType.Order.ToString());
                         dataHasBeenUpdated = true;
                     }
 
