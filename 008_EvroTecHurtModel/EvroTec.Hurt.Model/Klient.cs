@@ -17,5 +17,7 @@ namespace EvroTec.Hurt.Model
         public DateTime? DataOstatniegoLogowania { get; set; }
 
         public HashSet<RoleType> Role { get; set; }
+
+        public int JezykId { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IConfigBLL
     {
+        /// <summary> Id języka domyślnego platformy. </summary>
         int JezykIDDomyslny { get; }
 
         Dictionary<int, LanguageDto> JezykiWSystemie { get; }

@@ -5,6 +5,10 @@ namespace EvroTec.Hurt.Model.Interfaces
 {
     public interface IKlient
     {
+        long Id { get; }
+
+        int JezykId { get; }
+
         HashSet<RoleType> Role { get; set; }
     }
 }
