@@ -8,6 +8,8 @@ namespace EvroTec.Hurt.Model
     {
         public long Id { get; set; }
 
+        public int JezykId { get; set; }
+
         public string Email { get; set; }
 
         public bool Aktywny { get; set; }
@@ -18,6 +20,18 @@ namespace EvroTec.Hurt.Model
 
         public HashSet<RoleType> Role { get; set; }
 
-        public int JezykId { get; set; }
+        public long Subkonta_GlowneKontoNadrzedneId { get; set; }
+
+        public int? Subkonto_SzablonLimitowId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiId { get; set; }
+
+        public int[] Subkonto_MiejsceKosztowId { get; set; }
+
+        public int? Subkonto_SubkontoGrupaId { get; set; }
+
+        public bool Subkonto_AdministratorSubkont { get; set; }
     }
 }
