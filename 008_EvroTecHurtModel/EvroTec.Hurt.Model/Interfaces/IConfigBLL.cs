@@ -16,6 +16,7 @@ namespace EvroTec.Hurt.Model.Interfaces
         int RabatZaokraglacDoIluMiejsc { get; }
 
         HashSet<Licencje> Licenses { get; }
+
         Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
 
         /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
@@ -27,5 +28,6 @@ namespace EvroTec.Hurt.Model.Interfaces
         string TNTValidatorNazwaUzytkownika { get; }
 
         string TNTValidatorHaslo { get; }
+
     }
 }
