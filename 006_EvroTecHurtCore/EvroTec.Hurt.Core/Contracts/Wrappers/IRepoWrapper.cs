@@ -1,9 +1,15 @@
+using System;
+using EvroTec.Hurt.Core.Contracts.Repositories;
+
 namespace EvroTec.Hurt.Core.Contracts.Wrappers
 {
     /// <summary>
     /// Zestaw repozytoriów na wspólnym połączeniu z bazą.
     /// </summary>
-    public interface IRepoWrapper
+    public interface IRepoWrapper : IDisposable
     {
+        ISettingRepo Setting { get; }
+
+        void SaveChanges();
     }
 }

@@ -2,6 +2,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 {
     using Newtonsoft.Json;
     using EvroTec.Hurt.Core.BLL.Interfejsy;
+    using EvroTec.Hurt.Core.Contracts.Factories;
     using EvroTec.Hurt.Core.Contracts.Managers;
     using EvroTec.Hurt.Core.Contracts.Wrappers;
     using EvroTec.Hurt.Model.Contracts.DTOs.Setting;
