@@ -24,6 +24,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
     {
         private readonly IDaneDostep _dataAccess = Resolver.Resolve<IDaneDostep>();
         private readonly IClientManager _clientManager = Resolver.Resolve<IClientManager>();
+        private readonly ITresciDostep _pageAccess = Resolver.Resolve<ITresciDostep>();
 
         private readonly Dictionary<PageIdentificator, PageIdentificator> OldPageVsNewPage = new Dictionary<PageIdentificator, PageIdentificator>
         {

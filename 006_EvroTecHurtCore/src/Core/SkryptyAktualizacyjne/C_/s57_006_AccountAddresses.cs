@@ -16,6 +16,7 @@ using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Exceptions;
 using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 {

@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;

@@ -5,6 +5,7 @@ using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.Sync;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.Visibility;
 using EvroTec.Hurt.Model.Dependency;

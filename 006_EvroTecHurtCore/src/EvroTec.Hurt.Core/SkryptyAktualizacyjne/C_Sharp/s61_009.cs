@@ -2,6 +2,7 @@ using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using System.Collections.Generic;
 using EvroTec.Hurt.Core.Contracts.Managers;
+using Castle.Components.DictionaryAdapter;
 using ServiceStack.Text.Jsv;
 using System;
 using System.Text.Json;

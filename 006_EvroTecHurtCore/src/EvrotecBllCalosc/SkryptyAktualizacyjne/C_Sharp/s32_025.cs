@@ -1,11 +1,17 @@
 using EvroTec.Hurt.Core;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.BLL.SkryptyAktualizacyjne;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.DbModel;
+using EvroTec.Hurt.Core.Helpery;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Helpers;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.FormularzeModele;
+using EvroTec.Hurt.Model.Formularze;
+using EvroTec.Hurt.Model.HelperzyModeli;
 using System.Collections.Generic;
 using System.Linq;
 using ServiceStack;

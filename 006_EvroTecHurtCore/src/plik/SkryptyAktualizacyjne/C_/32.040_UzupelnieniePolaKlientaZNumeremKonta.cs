@@ -2,8 +2,10 @@ using ServiceStack.OrmLite;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.HurtownieBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.SkryptyAktualizacyjne;
+using EvroTec.Hurt.Core.Web.Database;
 using EvroTec.Hurt.Model;
 using System.Linq;
 

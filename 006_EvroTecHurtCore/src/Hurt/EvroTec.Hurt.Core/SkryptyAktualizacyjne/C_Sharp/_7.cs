@@ -16,6 +16,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
     {
         readonly IDaneDostep _dataAccess = Model48.Dependency.Resolver.Resolve<IDaneDostep>();
         readonly IClientManager _clientManager = Model48.Dependency.Resolver.Resolve<IClientManager>();
+        readonly ITresciDostep _pageAccess = Model48.Dependency.Resolver.Resolve<ITresciDostep>();
         readonly string DocumentExportFormatsControlType = "\"EvroTec.Hurt.Web.Site2.Models.KontrolkiTresci.Dokumenty.DocumentExportFormatsControl,EvroTec.Hurt.Web.Site2\"";
         readonly string ExportFormatsPropName = "ExportFormats";
         readonly Dictionary<PageIdentificator, string> PageIdentyficatorVsConfigSymbol = new Dictionary<PageIdentificator, string>

@@ -8,6 +8,7 @@ using ServiceStack.Text.Jsv;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Maile;
+using EvroTec.Hurt.Core.Model.Repository;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Helpers;
