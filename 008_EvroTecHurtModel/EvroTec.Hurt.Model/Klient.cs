@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 namespace EvroTec.Hurt.Model
@@ -17,6 +18,8 @@ namespace EvroTec.Hurt.Model
         public long? KlientNadrzednyId { get; set; }
 
         public DateTime? DataOstatniegoLogowania { get; set; }
+
+        public HashSet<RoleType> Role { get; set; }
 
         public long Subkonta_GlowneKontoNadrzedneId { get; set; }
 

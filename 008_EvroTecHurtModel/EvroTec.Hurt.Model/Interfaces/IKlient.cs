@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -24,6 +25,7 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Miejsca kosztów dostępne dla subkonta (Id - nazwa). </summary>
         Dictionary<int, string> Subkonta_DostepneMiejscaKosztow { get; }
+        HashSet<RoleType> Role { get; set; }
 
         long? KlientNadrzednyId { get; }
 

@@ -12,6 +12,8 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
 
         IBasketItemRepo BasketItem { get; }
 
+        ISettingRepo Setting { get; }
+
         void SaveChanges();
     }
 }

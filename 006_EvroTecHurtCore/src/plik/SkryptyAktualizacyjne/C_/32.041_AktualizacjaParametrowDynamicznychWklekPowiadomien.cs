@@ -3,10 +3,8 @@ using EvroTec.Hurt.Core.Maile;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
-using EvroTec.Hurt.Core.HurtownieBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.SkryptyAktualizacyjne;
-using EvroTec.Hurt.Core.Web.Database;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Helpers;
 using System.Collections.Generic;
@@ -30,7 +28,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 return;
 
             //pobieramy obiekty powiadomień
-            var typyPowiadomien = Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
+            var typyPowiadomien = Model.Helpers.Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
 
             //aktualizuje ustawienia powiadomień wpisując prawidłowe wartości
             foreach (var ustawienie in ustawieniaPowiadomien)

@@ -8,7 +8,6 @@ using ServiceStack.Text.Jsv;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Maile;
-using EvroTec.Hurt.Core.Model.Repository;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Helpers;
 
@@ -31,7 +30,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             }
 
 
-            var szablonyMailowe = Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
+            var szablonyMailowe = Model.Helpers.Refleksja.PobierzInstancje.PobierzListeKlasDziedziczacychPo(typeof(SzablonMailaBaza)).Where(x => !x.IsAbstract).ToDictionary(x => x.Name, x => x);
 
 
             //iteruj wszystkie powiadomienia
