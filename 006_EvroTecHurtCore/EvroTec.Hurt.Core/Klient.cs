@@ -1,4 +1,8 @@
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Client;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.Modele;
@@ -18,6 +22,13 @@ namespace EvroTec.Hurt.Core
         public IKlient Subkonta_GlowneKontoNadrzedne()
         {
             return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);
+        }
+
+        public CurrencyDto WalutaKlienta => Resolver.Resolve<ICurrencyProvider>().GetSingle(WalutaId);
+
+        public ClientLightDto GetClientLightDto()
+        {
+            return Resolver.Resolve<IClientLightProvider>().GetSingleClient(Id);
         }
     }
 }

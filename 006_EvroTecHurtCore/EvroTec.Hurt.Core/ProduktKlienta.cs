@@ -1,5 +1,6 @@
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
 
 namespace EvroTec.Hurt.Core
@@ -10,5 +11,7 @@ namespace EvroTec.Hurt.Core
     public class ProduktKlienta : ProduktBazowy, IProduktKlienta
     {
         public IndividualizationDto[] IndiwidualizacjeProduktu { get; set; }
+
+        public FlatCeny FlatCeny { get; set; }
     }
 }

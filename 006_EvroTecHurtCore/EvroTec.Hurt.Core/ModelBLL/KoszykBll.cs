@@ -26,6 +26,8 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public bool MoznaFinalizowacKoszyk { get; set; }
 
+        public string Uwagi { get; set; }
+
         /// <summary> Żądający, gdy to właściciel koszyka; inaczej właściciel pobrany przez IClientManager. </summary>
         public IKlient Klient(IKlient zadajacy)
         {

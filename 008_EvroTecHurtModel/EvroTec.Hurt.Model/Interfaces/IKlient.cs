@@ -1,3 +1,5 @@
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -27,5 +29,11 @@ namespace EvroTec.Hurt.Model.Interfaces
         int? Subkonto_SubkontoGrupaId { get; }
 
         ILimityKlienta Limity { get; set; }
+
+        long WalutaId { get; }
+
+        CurrencyDto WalutaKlienta { get; }
+
+        ClientLightDto GetClientLightDto();
     }
 }

@@ -9,6 +9,11 @@ namespace EvroTec.Hurt.Model.TypeConverter
             Waluta = waluta;
         }
 
+        /// <summary> Wartość bez waluty (jednostki). </summary>
+        public WartoscLiczbowa(decimal wartosc) : this(wartosc, null)
+        {
+        }
+
         public decimal Wartosc { get; set; }
 
         public string Waluta { get; set; }

@@ -188,7 +188,7 @@ namespace EvroTec.Hurt.Core
             doc.CurrencyId = client.WalutaId;
             doc.Currency = new CurrencyDto() { Id = client.WalutaId,  NameB2B = client.WalutaKlienta?.NameB2B};
             doc.DocumentStatus = DocumentStatus_Faker.Generate();
-            doc.Payer = client; 
+            doc.Payer = client.GetClientLightDto(); 
             doc.ClientId = client.Id;
             doc.ReceiverId = odbiorcaId ?? client.Id;
             doc.Waybills = DocumentWaybillHistoryBll_Faker.GenerateLazy(13).ToList();

@@ -1,6 +1,7 @@
 using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
+using EvroTec.Hurt.Model.Contracts.DTOs.File;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
@@ -27,6 +28,7 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs
         public long[] CategoryIds { get; set; }
 
         public string Description { get; set; }
+        public FileDto Photo { get; set; }
         public int? IntegerField1 { get; set; }
         public int? IntegerField2 { get; set; }
         public int? IntegerField3 { get; set; }

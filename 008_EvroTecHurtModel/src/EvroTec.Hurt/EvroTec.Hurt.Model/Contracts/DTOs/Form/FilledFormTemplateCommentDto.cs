@@ -11,6 +11,7 @@ public class FilledFormTemplateCommentDto
     public long AuthorId { get; set; }
 
     public long FilledFormTemplateId { get; set; }
+    public FilledFormTemplateDto FilledForm { get; set; }
 
     public bool IsInternalComment { get; set; }
 

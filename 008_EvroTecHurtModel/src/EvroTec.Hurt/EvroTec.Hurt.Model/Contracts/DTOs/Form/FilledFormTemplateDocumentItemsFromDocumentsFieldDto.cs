@@ -16,6 +16,8 @@ public class FilledFormTemplateDocumentItemsFromDocumentsFieldDto : FilledFormTe
 
     public FilledFormTemplateDocumentItemsFromDocumentFieldDocument FilledFormTemplateDocumentItemsFromDocumentFieldDocument { get; set; }
 
+    public FilledFormTemplateDto FilledFormTemplate { get; set; }
+
     public long? DocumentId { get; set; }
     public DocumentDto Document { get; set; }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Model.Contracts.DTOs.Form;
@@ -9,6 +10,7 @@ public class FormTemplateDto
     public string Name { get; set; }
     public string Description { get; set; }
     public string FormTitleFormat { get; set; }
+    public string FormIndexPrefix { get; set; }
     public string AdditionalBccMailAddresses { get; set; }
     public int? ResponseDays { get; set; }
     public string NotificationTextAfterSend { get; set; }
@@ -19,4 +21,6 @@ public class FormTemplateDto
     public int? PageId { get; set; }
 
     public bool HasDocumentField { get; set; }
+
+    public List<FormTemplateFieldDto> Fields { get; set; }
 }

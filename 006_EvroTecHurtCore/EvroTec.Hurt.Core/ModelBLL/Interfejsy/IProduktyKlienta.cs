@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
+{
+    /// <summary>
+    /// Produkty widziane przez klienta.
+    /// </summary>
+    public interface IProduktyKlienta
+    {
+        /// <summary> Id produktów, które klient faktycznie może kupić. </summary>
+        HashSet<long> PobierzIdProduktowRzeczywiscieDostepnychDlaKlienta(IKlient klient);
+
+        Dictionary<long, IProduktKlienta> PobieranieProduktowKlienta_jakoSlownik(IKlient klient, int jezykId);
+
+        /// <summary> Wszystkie produkty klienta w danym języku. </summary>
+        IList<ProduktKlienta> ProduktyKlientaWszystkie(int jezykId, IKlient klient);
+    }
+}

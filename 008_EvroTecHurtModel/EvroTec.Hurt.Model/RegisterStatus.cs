@@ -1,0 +1,9 @@
+namespace EvroTec.Hurt.Model
+{
+    /// <summary>
+    /// Status zgłoszenia rejestracji (kolumna Rejestracja.Status).
+    /// </summary>
+    public enum RegisterStatus
+    {
+    }
+}
