@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Client;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.Modele;
@@ -22,5 +26,12 @@ namespace EvroTec.Hurt.Core
         }
 
         public Dictionary<int, string> Subkonta_DostepneMiejscaKosztow => Resolver.Resolve<ISubkontaDostep>().PobierzDostepneMiejscaKosztow(this);
+
+        public CurrencyDto WalutaKlienta => Resolver.Resolve<ICurrencyProvider>().GetSingle(WalutaId);
+
+        public ClientLightDto GetClientLightDto()
+        {
+            return Resolver.Resolve<IClientLightProvider>().GetSingleClient(Id);
+        }
     }
 }

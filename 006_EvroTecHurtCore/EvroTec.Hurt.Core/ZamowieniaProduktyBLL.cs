@@ -37,6 +37,8 @@ namespace EvroTec.Hurt.Core
             PozycjaDokumentuWartoscBrutto = new WartoscLiczbowa(Math.Round(cenaNetto * pozycja.Ilosc * (100 + vat) / 100, 2, MidpointRounding.AwayFromZero), waluta);
         }
 
+        public long Id { get; set; }
+
         public long DokumentId { get; set; }
 
         public long ProduktId { get; set; }
@@ -44,6 +46,8 @@ namespace EvroTec.Hurt.Core
         public long ProduktIdBazowy { get; set; }
 
         public ProduktBazowy ProduktBazowy { get; set; }
+
+        public string KodProduktu { get; set; }
 
         public long? JednostkaMiary { get; set; }
 
@@ -58,5 +62,15 @@ namespace EvroTec.Hurt.Core
         public WartoscLiczbowa PozycjaDokumentuWartoscNetto { get; set; }
 
         public WartoscLiczbowa PozycjaDokumentuWartoscBrutto { get; set; }
+
+        public decimal Ilosc { get; set; }
+
+        public decimal CenaNetto { get; set; }
+
+        public decimal CenaBrutto { get; set; }
+
+        public decimal Vat { get; set; }
+
+        public string walutaB2b { get; set; }
     }
 }

@@ -20,5 +20,7 @@ namespace EvroTec.Hurt.Model
 
         /// <summary> Poziomy gradacji, według której wyliczono cenę (null, gdy cena nie pochodzi z gradacji). </summary>
         public List<PoziomGradacji> GradacjaUzytaDoLiczeniaCeny_Poziomy { get; set; }
+
+        public WartoscLiczbowa CenaHurtowaBrutto { get; set; }
     }
 }

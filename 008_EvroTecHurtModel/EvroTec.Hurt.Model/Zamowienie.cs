@@ -66,5 +66,10 @@ namespace EvroTec.Hurt.Model
         public long[] IdRegulKtoreZostalyUruchomione { get; set; }
 
         public string CouponCode { get; set; }
+
+        public bool CzyZlozonePrzezPracownika { get; set; }
+
+        /// <summary> Komunikat błędu przetwarzania zamówienia. </summary>
+        public string BladKomunikat { get; set; }
     }
 }

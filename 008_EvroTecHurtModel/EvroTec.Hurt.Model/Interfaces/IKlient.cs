@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Contracts.DTOs;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -44,5 +46,11 @@ namespace EvroTec.Hurt.Model.Interfaces
         int? Subkonto_SubkontoGrupaId { get; }
 
         ILimityKlienta Limity { get; set; }
+
+        long WalutaId { get; }
+
+        CurrencyDto WalutaKlienta { get; }
+
+        ClientLightDto GetClientLightDto();
     }
 }

@@ -12,5 +12,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         HashSet<long> PobierzIdProduktowRzeczywiscieDostepnychDlaKlienta(IKlient klient);
 
         Dictionary<long, IProduktKlienta> PobieranieProduktowKlienta_jakoSlownik(IKlient klient, int jezykId);
+
+        /// <summary> Wszystkie produkty klienta w danym języku. </summary>
+        IList<ProduktKlienta> ProduktyKlientaWszystkie(int jezykId, IKlient klient);
     }
 }
