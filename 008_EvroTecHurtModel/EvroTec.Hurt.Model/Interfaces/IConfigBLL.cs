@@ -8,9 +8,9 @@ namespace EvroTec.Hurt.Model.Interfaces
     public interface IConfigBLL
     {
         /// <summary> Id języka domyślnego platformy. </summary>
-        int JezykIDDomyslny { get; }
+        int JezykIDDomyslny { get; set; }
 
-        Dictionary<int, LanguageDto> JezykiWSystemie { get; }
+        Dictionary<int, LanguageDto> JezykiWSystemie { get; set; }
 
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
@@ -34,5 +34,49 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         /// <summary> Identity wtyczki wyliczającej wartość kuponu (pusty - brak) </summary>
         string CouponValueDiscountProvider { get; }
+
+        /// <summary> Id waluty domyślnej (PLN) </summary>
+        long WalutaIDDomyslna { get; set; }
+
+        string SciezkaFavicon { get; set; }
+
+        Dictionary<long, Jednostka> JednostkiWSystemie { get; set; }
+
+        bool CzyFlatCenyWBazieUzupelniane { get; set; }
+
+        int GrupaKategoriiProduktowProducenckaID { get; set; }
+
+        Dictionary<string, Magazyn> SlownikMagazynowPoSymbolu { get; set; }
+
+        Dictionary<int, Magazyn> SlownikMagazynowPoId { get; set; }
+
+        /// <summary> Dokumenty, z których liczone są gradacje (pusty - gradacje wyłączone) </summary>
+        HashSet<ZCzegoLiczycGradacje> ZCzegoLiczycGradacje { get; }
+
+        bool GradacjeAktywne { get; set; }
+
+        /// <summary> Dane właściciela platformy zbudowane z ustawień wlasciciel_* </summary>
+        WlascicielPlatformy Owner { get; set; }
+
+        string wlasciciel_nip { get; }
+
+        string wlasciciel_nazwa { get; }
+
+        string wlasciciel_email { get; }
+
+        string wlasciciel_telefon { get; }
+
+        string wlasciciel_iln { get; }
+
+        string wlasciciel_adres_ulica { get; }
+
+        string wlasciciel_adres_kod { get; }
+
+        string wlasciciel_adres_miasto { get; }
+
+        /// <summary> Id kraju właściciela (0 - brak) </summary>
+        long WlascicielAdresKraj { get; }
+
+        string Wlasciciel_symbol { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace EvroTec.Hurt.Core.Contracts.Filters
     /// </summary>
     public interface IFilterCurrencyDb
     {
+        /// <summary> Waluty o podanej nazwie w ERP (np. "PLN"). </summary>
+        IFilterCurrencyDb FilterByERPSymbol(string symbol);
     }
 }

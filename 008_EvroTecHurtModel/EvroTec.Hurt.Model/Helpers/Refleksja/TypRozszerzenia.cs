@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using FastMember;
 
 namespace EvroTec.Hurt.Model.Helpers.Refleksja
 {
@@ -19,6 +20,12 @@ namespace EvroTec.Hurt.Model.Helpers.Refleksja
         public static Type GetTypeWithGenericInterfaceOf(this Type typ, Type interfejsGeneryczny)
         {
             return typ.GetInterfaces().FirstOrDefault(x => x.IsGenericType && x.GetGenericTypeDefinition() == interfejsGeneryczny);
+        }
+
+        /// <summary> Szybki dostęp (FastMember) do propertisów typu. </summary>
+        public static TypeAccessor PobierzRefleksjaAkcesor(this Type typ)
+        {
+            return TypeAccessor.Create(typ);
         }
 
         private static int Glebokosc(Type typ)

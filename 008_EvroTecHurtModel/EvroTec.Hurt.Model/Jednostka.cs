@@ -1,0 +1,10 @@
+namespace EvroTec.Hurt.Model
+{
+    /// <summary>
+    /// Jednostka miary (tabela Jednostka).
+    /// </summary>
+    public class Jednostka
+    {
+        public long Id { get; set; }
+    }
+}
