@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Contracts.DTOs.Individualizaction;
@@ -10,5 +11,8 @@ namespace EvroTec.Hurt.Core
     public class ProduktKlienta : ProduktBazowy, IProduktKlienta
     {
         public IndividualizationDto[] IndiwidualizacjeProduktu { get; set; }
+
+        /// <summary> Dopuszczalne wartości indywidualizacji (Id indywidualizacji - wartości, np. Id cech) </summary>
+        public Dictionary<int, string[]> IndividualizationLimit { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Contracts.DTOs.File;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -15,5 +16,22 @@ namespace EvroTec.Hurt.Core.ModelBLL
         public IList<JednostkaProduktu> Jednostki { get; set; }
 
         public JednostkaProduktu JednostkaPodstawowa { get; set; }
+
+        /// <summary> Id cech produktu </summary>
+        public HashSet<long> IdCechPRoduktu { get; set; } = new HashSet<long>();
+
+        /// <summary> Ceny na poziomach cenowych (Id poziomu - cena) </summary>
+        public Dictionary<int, CenaPoziomu> CenyPoziomy { get; set; }
+
+        public List<KategoriaProduktu> Kategorie { get; set; }
+
+        public HashSet<long> KategorieId { get; set; }
+
+        /// <summary> Id produktów - zamienników </summary>
+        public HashSet<long> Zamienniki { get; set; }
+
+        public FileDto ZdjecieGlowne { get; set; }
+
+        public List<FileDto> Zdjecia { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 
 namespace EvroTec.Hurt.Model.Extensions
@@ -41,6 +42,16 @@ namespace EvroTec.Hurt.Model.Extensions
         public static string ZamienBackslashNaSlash(this string tekst)
         {
             return tekst?.Replace("\\", "/");
+        }
+
+        /// <summary> Liczba z tekstu (separator ',' albo '.'); pusty tekst - null. </summary>
+        public static decimal? ToDecimal(this string tekst)
+        {
+            if (string.IsNullOrWhiteSpace(tekst))
+            {
+                return null;
+            }
+            return decimal.Parse(tekst.Trim().Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -78,5 +78,11 @@ namespace EvroTec.Hurt.Model.Interfaces
         long WlascicielAdresKraj { get; }
 
         string Wlasciciel_symbol { get; }
+
+        /// <summary> Nagłówki kolumn CSV produktów wirtualnych Elvorix zamieniane na cechy (oddzielone średnikiem) </summary>
+        string ElvorixCsvHeadersForFeartures { get; }
+
+        /// <summary> Kolumna CSV produktów wirtualnych Elvorix, bez której wiersz jest pomijany </summary>
+        string ElvorixRequiredProductFieldFromCsv { get; }
     }
 }

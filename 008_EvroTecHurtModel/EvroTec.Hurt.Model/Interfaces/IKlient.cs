@@ -27,5 +27,7 @@ namespace EvroTec.Hurt.Model.Interfaces
         int? Subkonto_SubkontoGrupaId { get; }
 
         ILimityKlienta Limity { get; set; }
+
+        long WalutaId { get; }
     }
 }
