@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.Modele;
@@ -18,6 +19,23 @@ namespace EvroTec.Hurt.Core
         public IKlient Subkonta_GlowneKontoNadrzedne()
         {
             return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);
+        }
+
+        public ClientLightDto GetClientLightDto()
+        {
+            return new ClientLightDto
+            {
+                Id = Id,
+                Email = Email,
+                Active = Aktywny,
+                CurrencyId = WalutaId,
+                LanguageId = JezykId,
+                SupervisorId = OpiekunId,
+                SecondSupervisorId = DrugiOpiekunId,
+                RepresentativeId = PrzedstawicielId,
+                ParentClientId = KlientNadrzednyId,
+                SeesThePoints = WidziPunkty ?? false
+            };
         }
     }
 }

@@ -13,7 +13,6 @@ namespace EvroTec.Hurt.Core.ProduktyWirtualne.Providers
     using Model.Contracts.DTOs;
     using Model.Contracts.DTOs.Client;
     using UnityDependencyResolver;
-    using BLL.NarzędziaBLL;
     using BLL.WirtualneProduktyProvidery;
     using Core.ModelBLL;
     using System;

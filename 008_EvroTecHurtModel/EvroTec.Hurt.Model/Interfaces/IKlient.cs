@@ -1,3 +1,4 @@
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -29,5 +30,8 @@ namespace EvroTec.Hurt.Model.Interfaces
         ILimityKlienta Limity { get; set; }
 
         long WalutaId { get; }
+
+        /// <summary> Podstawowe dane klienta dla providerów. </summary>
+        ClientLightDto GetClientLightDto();
     }
 }
