@@ -20,10 +20,10 @@ namespace EvroTec.Hurt.Core.ModelBLL
         /// <summary> Id cech produktu </summary>
         public HashSet<long> IdCechPRoduktu { get; set; } = new HashSet<long>();
 
-        /// <summary> Ceny na poziomach cenowych (Id poziomu - cena) </summary>
+        /// <summary> Ceny produktu wg Id poziomu cenowego. </summary>
         public Dictionary<int, CenaPoziomu> CenyPoziomy { get; set; }
 
-        public List<KategoriaProduktu> Kategorie { get; set; }
+        public IList<KategoriaProduktu> Kategorie { get; set; }
 
         public HashSet<long> KategorieId { get; set; }
 

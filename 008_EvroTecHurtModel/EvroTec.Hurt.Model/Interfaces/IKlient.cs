@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
+using System.Collections.Generic;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -9,13 +10,27 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         int JezykId { get; }
 
+        string Nazwa { get; }
+
+        string Email { get; }
+
+        int? PoziomCenowyId { get; }
+
+        string MagazynDomyslny { get; }
+
+        string[] DostepneMagazyny { get; }
+
+        /// <summary> Główne konto nadrzędne subkonta (dla konta głównego - ono samo). </summary>
+        IKlient Subkonta_GlowneKontoNadrzedne();
+
+        /// <summary> Miejsca kosztów dostępne dla subkonta (Id - nazwa). </summary>
+        Dictionary<int, string> Subkonta_DostepneMiejscaKosztow { get; }
+
         long? KlientNadrzednyId { get; }
 
         IKlient KlientNadrzedny { get; }
 
         long Subkonta_GlowneKontoNadrzedneId { get; }
-
-        IKlient Subkonta_GlowneKontoNadrzedne();
 
         int? Subkonto_SzablonLimitowId { get; }
 

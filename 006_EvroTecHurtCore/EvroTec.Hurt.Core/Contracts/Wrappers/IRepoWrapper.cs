@@ -13,6 +13,8 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
         ICurrencyRepo Currency { get; }
 
         ICountryRepo Country { get; }
+        IBasketRepo Basket { get; }
+        IBasketItemRepo BasketItem { get; }
 
         void SaveChanges();
     }

@@ -12,6 +12,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         IKlient AktualnyKlient { get; }
 
+        KoszykBll AktualnyKoszyk { get; }
+
         /// <summary> Adres IP, z którego przyszło żądanie. </summary>
         string IpAddress { get; }
     }
