@@ -5,5 +5,8 @@ namespace EvroTec.Hurt.Model
         public long Id { get; set; }
 
         public string Nazwa { get; set; }
+
+        /// <summary> Id atrybutu, do którego należy cecha. </summary>
+        public int AtrybutId { get; set; }
     }
 }

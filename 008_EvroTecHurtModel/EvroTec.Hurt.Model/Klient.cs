@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 namespace EvroTec.Hurt.Model
@@ -103,5 +104,10 @@ namespace EvroTec.Hurt.Model
         public string Nazwa { get; set; }
 
         public bool ZgodaNaNewsletter { get; set; }
+
+        /// <summary> Adres główny firmy klienta. </summary>
+        public AddressDto AdresGlownyFirmy { get; set; }
+
+        public List<AddressDto> Adresy { get; set; } = new List<AddressDto>();
     }
 }

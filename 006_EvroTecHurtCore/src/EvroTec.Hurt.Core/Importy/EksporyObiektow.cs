@@ -15,6 +15,8 @@ using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Api.SdkModel.SdkEnum;
+using Refleksja = EvroTec.Hurt.Model.Helpers.Refleksja;
 
 namespace EvroTec.Hurt.Core.Importy
 {
