@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Core.Contracts.Providers;
-using EvroTec.Hurt.Core.Contracts.Providers.Client;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
@@ -25,13 +24,25 @@ namespace EvroTec.Hurt.Core
             return Resolver.Resolve<ISubkontaDostep>().PobierzGlowneKontoNadrzedne(this);
         }
 
+        public ClientLightDto GetClientLightDto()
+        {
+            return new ClientLightDto
+            {
+                Id = Id,
+                Email = Email,
+                Active = Aktywny,
+                CurrencyId = WalutaId,
+                LanguageId = JezykId,
+                SupervisorId = OpiekunId,
+                SecondSupervisorId = DrugiOpiekunId,
+                RepresentativeId = PrzedstawicielId,
+                ParentClientId = KlientNadrzednyId,
+                SeesThePoints = WidziPunkty ?? false
+            };
+        }
+
         public Dictionary<int, string> Subkonta_DostepneMiejscaKosztow => Resolver.Resolve<ISubkontaDostep>().PobierzDostepneMiejscaKosztow(this);
 
         public CurrencyDto WalutaKlienta => Resolver.Resolve<ICurrencyProvider>().GetSingle(WalutaId);
-
-        public ClientLightDto GetClientLightDto()
-        {
-            return Resolver.Resolve<IClientLightProvider>().GetSingleClient(Id);
-        }
     }
 }

@@ -29,6 +29,9 @@ namespace EvroTec.Hurt.Core
 
         public IndividualizationDto[] IndiwidualizacjeProduktu { get; set; }
 
+        /// <summary> Dopuszczalne wartości indywidualizacji (Id indywidualizacji - wartości, np. Id cech) </summary>
+        public Dictionary<int, string[]> IndividualizationLimit { get; set; }
+
         public IKlient Klient { get; set; }
 
         public FlatCeny FlatCeny { get; set; }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Contracts.DTOs.File;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
@@ -16,9 +17,21 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public JednostkaProduktu JednostkaPodstawowa { get; set; }
 
+        /// <summary> Id cech produktu </summary>
+        public HashSet<long> IdCechPRoduktu { get; set; } = new HashSet<long>();
+
         /// <summary> Ceny produktu wg Id poziomu cenowego. </summary>
         public Dictionary<int, CenaPoziomu> CenyPoziomy { get; set; }
 
         public IList<KategoriaProduktu> Kategorie { get; set; }
+
+        public HashSet<long> KategorieId { get; set; }
+
+        /// <summary> Id produktów - zamienników </summary>
+        public HashSet<long> Zamienniki { get; set; }
+
+        public FileDto ZdjecieGlowne { get; set; }
+
+        public List<FileDto> Zdjecia { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Contracts.DTOs;
@@ -51,6 +52,7 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         CurrencyDto WalutaKlienta { get; }
 
+        /// <summary> Podstawowe dane klienta dla providerów. </summary>
         ClientLightDto GetClientLightDto();
     }
 }

@@ -8,8 +8,12 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
     /// </summary>
     public interface IRepoWrapper : IDisposable
     {
-        IBasketRepo Basket { get; }
+        ILanguageRepo Language { get; }
 
+        ICurrencyRepo Currency { get; }
+
+        ICountryRepo Country { get; }
+        IBasketRepo Basket { get; }
         IBasketItemRepo BasketItem { get; }
 
         ISettingRepo Setting { get; }

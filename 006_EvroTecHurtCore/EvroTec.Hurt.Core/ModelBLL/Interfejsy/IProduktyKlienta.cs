@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EvroTec.Hurt.Model.Contracts.DTOs;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
@@ -15,5 +16,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         /// <summary> Wszystkie produkty klienta w danym języku. </summary>
         IList<ProduktKlienta> ProduktyKlientaWszystkie(int jezykId, IKlient klient);
+
+        /// <summary> Uzupełnia jednostki produktu (z przelicznikami) na podstawie jednostek platformy (Id - jednostka). </summary>
+        void UzupelnijJednostkiZPrzelicznikiemDlaProduktu(ProduktKlienta produkt, Dictionary<long, UnitDto> jednostki);
     }
 }
