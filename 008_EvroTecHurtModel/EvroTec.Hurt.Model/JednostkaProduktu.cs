@@ -1,17 +1,25 @@
 using System;
+using EvroTec.Hurt.Model.Contracts.DTOs.Product;
 
 namespace EvroTec.Hurt.Model
 {
     /// <summary>
     /// Jednostka miary produktu: przelicznik na jednostkę podstawową i liczba miejsc po przecinku ilości
+    /// (jednostka z przelicznikiem; Id i Przelicznik to JednostkaId i PrzelicznikIlosc)
     /// </summary>
-    public class JednostkaProduktu
+    public class JednostkaProduktu : UnitWithConvertionDto
     {
-        public long Id { get; set; }
+        public long Id
+        {
+            get => JednostkaId;
+            set => JednostkaId = value;
+        }
 
-        public decimal Przelicznik { get; set; }
-
-        public int Zaokraglenie { get; set; }
+        public decimal Przelicznik
+        {
+            get => PrzelicznikIlosc;
+            set => PrzelicznikIlosc = value;
+        }
 
         /// <summary>
         /// Ilość w tej jednostce zaokrąglona do dopuszczalnej liczby miejsc po przecinku
@@ -20,7 +28,5 @@ namespace EvroTec.Hurt.Model
         {
             return Math.Round(ilosc, Zaokraglenie, MidpointRounding.AwayFromZero);
         }
-
-        public string Nazwa { get; set; }
     }
 }

@@ -109,9 +109,15 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public bool UkryjAdresy { get; set; }
 
+        /// <summary> Sposoby dostawy dostępne dla koszyka (uzupełnia IBasketBuilder.Deliveries). </summary>
+        public List<ISposobDostawy> Deliveries { get; set; }
+
         public ISposobDostawy Delivery { get; set; }
 
         public bool NieDodawajDostawyDoKoszyka { get; set; }
+
+        /// <summary> Sposoby płatności dostępne dla koszyka (uzupełnia IBasketBuilder.Payments). </summary>
+        public List<ISposobPlatnosci> Payments { get; set; }
 
         public ISposobPlatnosci Payment { get; set; }
 

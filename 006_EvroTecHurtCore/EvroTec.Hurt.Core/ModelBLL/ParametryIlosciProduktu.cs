@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
 
 namespace EvroTec.Hurt.Core.ModelBLL

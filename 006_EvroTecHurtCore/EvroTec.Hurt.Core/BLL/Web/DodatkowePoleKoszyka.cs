@@ -36,6 +36,7 @@ namespace EvroTec.Hurt.Core.BLL.Web
             Pozycja = pole.Pozycja;
             Kolejnosc = pole.Kolejnosc;
             Wymagane = pole.Wymagane;
+            WymaganeAPI = pole.WymaganeAPI;
             MultiWybor = pole.MultiWybor;
             DodatkoweParametryKontrolki = pole.DodatkoweParametryKontrolki ?? new Dictionary<string, object>();
             WybraneWartosci = wybraneWartosci;
@@ -59,6 +60,9 @@ namespace EvroTec.Hurt.Core.BLL.Web
         public int Kolejnosc { get; set; }
 
         public bool Wymagane { get; set; }
+
+        /// <summary> Pole musi być podane przy tworzeniu koszyka przez API. </summary>
+        public bool WymaganeAPI { get; set; }
 
         public bool MultiWybor { get; set; }
 

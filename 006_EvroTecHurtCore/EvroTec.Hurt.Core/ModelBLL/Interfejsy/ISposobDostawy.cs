@@ -8,6 +8,9 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface ISposobDostawy
     {
+        /// <summary> Id reguły koszyka (KosztDostawyId koszyka). </summary>
+        long Id { get; }
+
         /// <summary> Id produktu, którym koszt dostawy trafia na zamówienie. </summary>
         long IdProduktu { get; }
 

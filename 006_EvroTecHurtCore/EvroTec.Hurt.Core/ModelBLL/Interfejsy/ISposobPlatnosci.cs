@@ -7,6 +7,9 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
     /// </summary>
     public interface ISposobPlatnosci
     {
+        /// <summary> Id reguły koszyka (PlatnoscId koszyka). </summary>
+        long Id { get; }
+
         /// <summary> Id sposobu płatności w ERP. </summary>
         long? IdPlatnoscErp { get; }
 

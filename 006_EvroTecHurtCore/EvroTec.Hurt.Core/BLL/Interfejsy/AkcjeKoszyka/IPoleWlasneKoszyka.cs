@@ -28,6 +28,9 @@ namespace EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka
 
         bool Wymagane { get; }
 
+        /// <summary> Czy pole musi być podane przy tworzeniu koszyka przez API. </summary>
+        bool WymaganeAPI { get; }
+
         bool MultiWybor { get; }
 
         Dictionary<string, object> DodatkoweParametryKontrolki { get; }

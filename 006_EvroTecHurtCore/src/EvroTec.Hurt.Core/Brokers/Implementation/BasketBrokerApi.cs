@@ -1,7 +1,5 @@
-using Hurt.CMSSeldaro.Plugins.PaperProductProject;
 using ServiceStack.Text;
 using EvroTec.Hurt.Core.BLL.Interfejsy.AkcjeKoszyka;
-using EvroTec.Hurt.Core.BLL.Kontrolki.Koszyk;
 using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Core.Brokers.Interfaces;
 using EvroTec.Hurt.Core.Contracts.Filters.Basket;
@@ -12,7 +10,6 @@ using EvroTec.Hurt.Core.Extensions;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Parametry;
-using EvroTec.Hurt.Core.Parametry.Order;
 using EvroTec.Hurt.Model.Api;
 using EvroTec.Hurt.Model.Api.Part;
 using EvroTec.Hurt.Model.Contracts.DTOs;
@@ -35,12 +32,13 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
         private readonly IBasketItemProvider _basketItemProvider;
         private readonly IBasketProvider _basketProvider;
 
-        public BasketBrokerApi(IDaneDostep dataAccess, IOrderProvider orderProvider, IKoszykiDostep koszykiDostep, IBasketProvider basketProvider)
+        public BasketBrokerApi(IDaneDostep dataAccess, IOrderProvider orderProvider, IKoszykiDostep koszykiDostep, IBasketProvider basketProvider, IBasketItemProvider basketItemProvider)
         {
             this.dataAccess = dataAccess;
             this.orderProvider = orderProvider;
             this.basketProvider = koszykiDostep;
             _basketProvider = basketProvider;
+            _basketItemProvider = basketItemProvider;
         }
 
         public void CheckCustomerOrderNumberIsUnique(List<ApiAdditionalProperty> basketAdditionalProperties, KoszykBll basket, ClientDto client)
@@ -50,7 +48,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
                 return;
             }
 
-            var customerNumberExtraField = basketProvider.PobierzDodatkowPolaKoszyka(basket, client)
+            var customerNumberExtraField = basketProvider.PobierzDodatkowPolaKoszyka(basket, PobierzKlienta(client))
                 .SelectMany(x => x.Pola)
                 .Where(x => !x.Symbol.IsNullOrWhiteSpace() && x.TypPolaKoszyka == SymboleModulowKoszyka.Fsltipowy)
                 .SingleOrDefault();
@@ -74,7 +72,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
 
             var customerNumber = customerNumberProperty.Values.Single();
 
-            if (orderProvider.CheckOrderExists(client, customerNumber))
+            if (orderProvider.CheckOrderExists(PobierzKlienta(client), customerNumber))
             {
                 throw new ImpossibleOperationException(customerNumber, "CustomerOrderNumber", "User already have order with this customer number. Customer number must be unique.");
             }
@@ -95,7 +93,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
 
         public void CheckRequiredAdditionalFields(List<ApiAdditionalProperty> additionalProperties, KoszykBll basket, ClientDto klient)
         {
-            var requiredAdditionalFields = basketProvider.PobierzDodatkowPolaKoszyka(basket, klient)
+            var requiredAdditionalFields = basketProvider.PobierzDodatkowPolaKoszyka(basket, PobierzKlienta(klient))
                 .SelectMany(x => x.Pola)
                 .Where(x => x.WymaganeAPI)
                 .ToList();
@@ -130,7 +128,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
                 var matchingProductCrossList = GetMatchingProduct(productKeyType, basketItemAddition.Key, matchingProductsList);
                 matchingProductCrossList.ExceptionIfNull(new ObjectNotFoundException(basketItemAddition.Key, productKeyType.ToString(), $"Product with given key: {basketItemAddition.Key} ({productKeyType.ToString()}) was not found - check if product exist."));
 
-                var unitId = GetUnitId(basketItemAddition, matchingProductCrossList.Jednostki);
+                var unitId = GetUnitId(basketItemAddition, matchingProductCrossList.Jednostki.ToArray());
 
                 if (unitId == 0)
                 {
@@ -149,7 +147,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
                 productIdsVsKeys[matchingProductCrossList.Id] = basketItemAddition.Key;
             }
 
-            var statements = basketProvider.SprawdzIDodajProduktDoKoszyka(parameters.ToArray(), basket, client, jezykId).Odpowiedzi?
+            var statements = basketProvider.SprawdzIDodajProduktDoKoszyka(parameters.ToArray(), basket, PobierzKlienta(client), jezykId).Odpowiedzi?
                 .Where(x => x.Typ != KomunikatRodzaj.Exception.ToString())
                 .Select(x => new BasketProductStatementApi { Message = x.Tekst, Type = x.Typ }).ToList() ?? new List<BasketProductStatementApi>();
 
@@ -158,7 +156,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
                 throw new ImpossibleOperationException("true", "ErrorOnProductWarning", "With this option error is returned cause of products warnings. You can change this option in request. Statements: " + statements.ToJson());
             }
 
-            basket = basketProvider.GetBasket(client, basket.Id);
+            basket = basketProvider.GetBasket(PobierzKlienta(client), basket.Id);
 
             foreach (var productToAdd in parameters)
             {
@@ -224,7 +222,7 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
 
             foreach (var basketItemKey in basketItemsKeys)
             {
-                System.Func<Model.Contracts.DTOs.Basket.BasketItemDto, bool> productPredicate = null;
+                System.Func<KoszykPozycje, bool> productPredicate = null;
 
                 switch (productKeyType)
                 {
@@ -232,10 +230,10 @@ namespace EvroTec.Hurt.Core.Brokers.Implementation
                         productPredicate = x => x.ProduktBazowyId == long.Parse(basketItemKey);
                         break;
                     case ApiProductKeyType.Barcode:
-                        productPredicate = x => x.Produkt().KodKreskowy == basketItemKey;
+                        productPredicate = x => x.Produkt.KodKreskowy == basketItemKey;
                         break;
                     case ApiProductKeyType.Kod:
-                        productPredicate = x => x.Produkt().Kod == basketItemKey;
+                        productPredicate = x => x.Produkt.Kod == basketItemKey;
                         break;
                 }
 

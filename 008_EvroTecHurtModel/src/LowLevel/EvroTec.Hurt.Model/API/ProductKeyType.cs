@@ -4,6 +4,8 @@ namespace EvroTec.Hurt.Model.Api
     {
         Id,
         Sku,
-        Ean
+        Ean,
+        Barcode,
+        Kod
     }
 }

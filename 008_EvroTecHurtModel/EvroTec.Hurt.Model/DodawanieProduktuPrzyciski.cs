@@ -1,4 +1,4 @@
-namespace EvroTec.Hurt.Core.ModelBLL
+namespace EvroTec.Hurt.Model
 {
     /// <summary>
     /// Parametry przycisku dodawania produktu do koszyka.
