@@ -1,0 +1,43 @@
+using System.Data.Common;
+using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.Contracts.Updaters;
+using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.Updaters;
+using EvroTec.Hurt.Core.Wrappers;
+using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
+using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
+using log4net;
+using ServiceStack.OrmLite;
+using Unity;
+using Unity.Lifetime;
+
+namespace EvroTec.Hurt.Start
+{
+    /// <summary>
+    /// Kontener Unity z implementacjami projektu dla interfejsów, które rozwiązują uruchamiane zadania.
+    /// </summary>
+    public static class KontenerPlatformy
+    {
+        public static IUnityContainer Zbuduj(UstawieniaStartu ustawienia)
+        {
+            var kontener = new UnityContainer();
+
+            kontener.RegisterInstance(ustawienia);
+            kontener.RegisterFactory<ILog>(c => LogManager.GetLogger("EvroTec.Hurt"), new ContainerControlledLifetimeManager());
+
+            // Baza: SQLite z tabelami w bazie podłączonej jako dbo.
+            kontener.RegisterInstance<IDbConnectionFactory>(new OrmLiteConnectionFactory(ustawienia.ConnectionString));
+
+            // Aktualizacja bazy: jedno połączenie na zakres (kontener podrzędny), zamykane razem z nim.
+            kontener.RegisterFactory<IQueryWrapper>(c => new QueryWrapper((DbConnection)c.Resolve<IDbConnectionFactory>().OpenDbConnection()),
+                new HierarchicalLifetimeManager());
+            kontener.RegisterFactory<ISqlScriptUpdater>(c => new SqlScriptUpdater(c.Resolve<IQueryWrapper>()));
+            kontener.RegisterFactory<ICSharpScriptUdater>(c => new CSharpScriptUpdater(c.Resolve<IQueryWrapper>(),
+                typ => (ISkryptAktualizujacy)c.Resolve(typ)));
+
+            kontener.RegisterType<IUruchamiaczHarmonogramu, UruchamiaczTaskRun>(new ContainerControlledLifetimeManager());
+
+            return kontener;
+        }
+    }
+}
