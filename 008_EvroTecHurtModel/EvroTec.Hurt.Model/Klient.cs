@@ -85,5 +85,19 @@ namespace EvroTec.Hurt.Model
         public decimal? PoleLiczbaPrzecinkowa2 { get; set; }
 
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
+
+        public long Subkonta_GlowneKontoNadrzedneId { get; set; }
+
+        public int? Subkonto_SzablonLimitowId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiId { get; set; }
+
+        public int[] Subkonto_MiejsceKosztowId { get; set; }
+
+        public int? Subkonto_SubkontoGrupaId { get; set; }
+
+        public bool Subkonto_AdministratorSubkont { get; set; }
     }
 }

@@ -21,5 +21,7 @@ namespace EvroTec.Hurt.Model.Interfaces
         Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
+
+        HashSet<Licencje> Licenses { get; }
     }
 }
