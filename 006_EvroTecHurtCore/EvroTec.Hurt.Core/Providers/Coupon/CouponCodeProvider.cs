@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using ServiceStack.OrmLite;
+using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
+using EvroTec.Hurt.Core.DostepDane;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model.Contracts.DTOs.Coupon;
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.Providers.Coupon
+{
+    /// <summary>
+    /// Kody kuponów (tabela CouponCode). Kod obowiązuje do swojej daty końca, a bez niej do daty końca kuponu.
+    /// </summary>
+    public class CouponCodeProvider : ICouponCodeProvider
+    {
+        private readonly IDaneDostep daneDostep;
+
+        public CouponCodeProvider(IDaneDostep daneDostep)
+        {
+            this.daneDostep = daneDostep;
+        }
+
+        /// <summary>
+        /// Usuwa kody niepoprawne: jednorazowe już użyte oraz te, których ważność skończyła się ponad expiredDays dni temu.
+        /// </summary>
+        public void RemoveInvalidCouponCodes(int expiredDays)
+        {
+            daneDostep.DbORM.ExecuteSql(
+                @"DELETE FROM CouponCode WHERE (OneTimeUse = 1 AND IsUsed = 1)
+                  OR COALESCE(EndDate, (SELECT c.EndDate FROM Coupon c WHERE c.Id = CouponCode.CouponId)) < @granica",
+                new { granica = DateTime.Now.AddDays(-expiredDays) });
+        }
+
+        #region Niewołane przez zadania tego wydania
+
+        string ICouponCodeProvider.CreateCouponCode(CouponCodeDto couponCodeDto, long couponId) => throw new NotSupportedException();
+        void ICouponCodeProvider.RemoveCouponCode(string couponCode) => throw new NotSupportedException();
+        string ICouponCodeProvider.UpdateCouponCode(string couponCode, CouponCodeDto couponCodeDto) => throw new NotSupportedException();
+        CouponCodeDto ICouponCodeProvider.GetSingleCouponCode(string couponCode, bool withIncludes) => throw new NotSupportedException();
+        List<CouponCodeDto> ICouponCodeProvider.GetCouponCodesByCouponId(long couponId) => throw new NotSupportedException();
+        bool ICouponCodeProvider.GetCouponCodeAvailability(string couponCode) => throw new NotSupportedException();
+        void ICouponCodeProvider.RemoveUsedCouponCodesByCouponId(long couponId) => throw new NotSupportedException();
+        CouponCodeDto ICouponCodeProvider.GetCouponCodeForCurrentClient(string couponCode, IKlient client) => throw new NotSupportedException();
+        List<CouponCodeDto> ICouponCodeProvider.GetInvalidCouponCodes(long couponId, int expiredDays) => throw new NotSupportedException();
+        bool ICouponCodeProvider.IsCouponCodeValidForCurrentClient(string couponCode, IKlient client) => throw new NotSupportedException();
+        void ICouponCodeProvider.CheckCouponAvailabilityDuringBasketFinalization(IKoszykiBLL basket, IKlient requestedClient) => throw new NotSupportedException();
+
+        #endregion
+    }
+}
