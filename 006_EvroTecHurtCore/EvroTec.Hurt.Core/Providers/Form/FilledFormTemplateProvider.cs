@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ServiceStack.OrmLite;
+using EvroTec.Hurt.Core.Contracts.Filters;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.DostepDane;
+using EvroTec.Hurt.Core.Filters;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
@@ -42,6 +44,14 @@ namespace EvroTec.Hurt.Core.Providers.Form
                 formularz.Archive = true;
             }
             return doArchiwizacji.ToArray();
+        }
+
+        /// <summary> Formularze wypełnione spełniające filtr, w kolejności Id. </summary>
+        public FilledFormTemplateDto[] GetFilteredFilledFormTemplates(Action<IFilterFormularzWypelnionyDb> filter, IKlient client)
+        {
+            var filtr = new FilterFormularzWypelnionyDb();
+            filter?.Invoke(filtr);
+            return daneDostep.DbORM.SqlList<FilledFormTemplateDto>($"SELECT {KolumnyDto} FROM FormularzWypelniony fw{filtr.Where} ORDER BY fw.Id", filtr.Parametry).ToArray();
         }
 
         /// <summary> Ustawia formularzowi nowy status (i datę aktualizacji); zwraca poprzedni status. </summary>
