@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 namespace EvroTec.Hurt.Model
@@ -18,6 +19,21 @@ namespace EvroTec.Hurt.Model
 
         public DateTime? DataOstatniegoLogowania { get; set; }
 
+        public HashSet<RoleType> Role { get; set; }
+
+        public long Subkonta_GlowneKontoNadrzedneId { get; set; }
+
+        public int? Subkonto_SzablonLimitowId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; set; }
+
+        public int? Subkonto_SzablonAkceptacjiId { get; set; }
+
+        public int[] Subkonto_MiejsceKosztowId { get; set; }
+
+        public int? Subkonto_SubkontoGrupaId { get; set; }
+
+        public bool Subkonto_AdministratorSubkont { get; set; }
         public string[] DostepneMagazyny { get; set; }
 
         public long? OpiekunId { get; set; }
@@ -85,19 +101,5 @@ namespace EvroTec.Hurt.Model
         public decimal? PoleLiczbaPrzecinkowa2 { get; set; }
 
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
-
-        public long Subkonta_GlowneKontoNadrzedneId { get; set; }
-
-        public int? Subkonto_SzablonLimitowId { get; set; }
-
-        public int? Subkonto_SzablonAkceptacjiPrzekrocznyLimitId { get; set; }
-
-        public int? Subkonto_SzablonAkceptacjiId { get; set; }
-
-        public int[] Subkonto_MiejsceKosztowId { get; set; }
-
-        public int? Subkonto_SubkontoGrupaId { get; set; }
-
-        public bool Subkonto_AdministratorSubkont { get; set; }
     }
 }

@@ -15,6 +15,7 @@ namespace EvroTec.Hurt.Model.Interfaces
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
 
+        HashSet<Licencje> Licenses { get; }
         Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
 
         /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
@@ -22,6 +23,9 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
 
-        HashSet<Licencje> Licenses { get; }
+        /// <summary> Login do usługi TNT sprawdzającej adresy </summary>
+        string TNTValidatorNazwaUzytkownika { get; }
+
+        string TNTValidatorHaslo { get; }
     }
 }

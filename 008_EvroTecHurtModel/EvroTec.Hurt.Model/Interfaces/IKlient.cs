@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -7,6 +9,8 @@ namespace EvroTec.Hurt.Model.Interfaces
         long Id { get; }
 
         int JezykId { get; }
+
+        HashSet<RoleType> Role { get; set; }
 
         long? KlientNadrzednyId { get; }
 

@@ -1,4 +1,3 @@
-using Bogus;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using ServiceStack;
@@ -8,6 +7,7 @@ using EvroTec.Hurt.Api.SdkModel.Synchronization.Modules;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model.Extensions;
+using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -177,7 +177,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                 query += $"(@ModuleType{i}, @Active{i}, @ModuleOrder{i}, @Deleted{i}, @BlockedReasons{i}, @Comment{i}, @ForceStartOnNextSync{i}, @CanWorkFrom{i}, @CanWorkTo{i}, @LastRunStart{i}, @LastRunEnd{i}, @DynamicParameters{i}),";
             }
-            query = query.TrimEnd(",");
+            query = query.TrimEnd(',');
             using (SqlConnection connection = new SqlConnection(_connectionstring))
             {
                 connection.Open();
