@@ -15,13 +15,13 @@ namespace EvroTec.Hurt.Model.Interfaces
         /// <summary> Do ilu miejsc po separatorze pokazywać rabat klienta </summary>
         int RabatZaokraglacDoIluMiejsc { get; }
 
+        HashSet<Licencje> Licenses { get; }
+
         Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
 
         /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>
         Dictionary<string, Type> ZewnetrzneWalidatoryAdresow { get; set; }
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
-
-        HashSet<Licencje> Licenses { get; }
     }
 }
