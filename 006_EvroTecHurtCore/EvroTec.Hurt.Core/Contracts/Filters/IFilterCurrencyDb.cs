@@ -5,5 +5,7 @@ namespace EvroTec.Hurt.Core.Contracts.Filters
     /// </summary>
     public interface IFilterCurrencyDb
     {
+        /// <summary> Waluta o podanym symbolu z ERP. </summary>
+        IFilterCurrencyDb FilterByERPSymbol(string symbol);
     }
 }

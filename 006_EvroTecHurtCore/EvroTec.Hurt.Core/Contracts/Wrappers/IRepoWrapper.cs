@@ -1,9 +1,21 @@
+using System;
+using EvroTec.Hurt.Core.Contracts.Repositories;
+
 namespace EvroTec.Hurt.Core.Contracts.Wrappers
 {
     /// <summary>
     /// Zestaw repozytoriów na wspólnym połączeniu z bazą.
     /// </summary>
-    public interface IRepoWrapper
+    public interface IRepoWrapper : IDisposable
     {
+        ILanguageRepo Language { get; }
+
+        ICurrencyRepo Currency { get; }
+
+        ICountryRepo Country { get; }
+
+        IProductRepo Product { get; }
+
+        void SaveChanges();
     }
 }
