@@ -1,7 +1,30 @@
 using System.Data.Common;
+using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.Contracts.Factories;
+using EvroTec.Hurt.Core.Contracts.Managers;
+using EvroTec.Hurt.Core.Contracts.Modules;
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
+using EvroTec.Hurt.Core.Contracts.Providers.Form;
+using EvroTec.Hurt.Core.Contracts.Providers.Point;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.DostepDane;
+using EvroTec.Hurt.Core.DostepDane.DaneObiektu;
+using EvroTec.Hurt.Core.Factories;
+using EvroTec.Hurt.Core.FunkcjonalnosciModulowe;
+using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
+using EvroTec.Hurt.Core.Helper;
+using EvroTec.Hurt.Core.Komponenty.Implementacje;
+using EvroTec.Hurt.Core.Komponenty.Interfejsy;
+using EvroTec.Hurt.Core.Managers;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.Modules;
+using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.Providers.Coupon;
+using EvroTec.Hurt.Core.Providers.Form;
+using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
@@ -14,7 +37,9 @@ using Unity.Lifetime;
 namespace EvroTec.Hurt.Start
 {
     /// <summary>
-    /// Kontener Unity z implementacjami projektu dla interfejsów, które rozwiązują uruchamiane zadania.
+    /// Kontener Unity z implementacjami projektu dla interfejsów, które rozwiązują uruchamiane zadania
+    /// (start, ZadaniaDostep, moduły platformy i ich usługi, słowniki). Usługi są pojedyncze na proces;
+    /// konfigurację (IConfigBLL) start rejestruje, gdy ją zbuduje.
     /// </summary>
     public static class KontenerPlatformy
     {
@@ -25,8 +50,11 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterInstance(ustawienia);
             kontener.RegisterFactory<ILog>(c => LogManager.GetLogger("EvroTec.Hurt"), new ContainerControlledLifetimeManager());
 
-            // Baza: SQLite z tabelami w bazie podłączonej jako dbo.
+            // Baza: SQLite z tabelami w bazie podłączonej jako dbo; usługi działają na jednym połączeniu (IDaneDostep).
             kontener.RegisterInstance<IDbConnectionFactory>(new OrmLiteConnectionFactory(ustawienia.ConnectionString));
+            kontener.RegisterFactory<IDaneDostep>(c => new DaneDostep(c.Resolve<IDbConnectionFactory>().OpenDbConnection()),
+                new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IRepoFactory, RepoFactory>();
 
             // Aktualizacja bazy: jedno połączenie na zakres (kontener podrzędny), zamykane razem z nim.
             kontener.RegisterFactory<IQueryWrapper>(c => new QueryWrapper((DbConnection)c.Resolve<IDbConnectionFactory>().OpenDbConnection()),
@@ -35,7 +63,33 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterFactory<ICSharpScriptUdater>(c => new CSharpScriptUpdater(c.Resolve<IQueryWrapper>(),
                 typ => (ISkryptAktualizujacy)c.Resolve(typ)));
 
-            kontener.RegisterType<IUruchamiaczHarmonogramu, UruchamiaczTaskRun>(new ContainerControlledLifetimeManager());
+            // Wspólne usługi logiki.
+            kontener.RegisterSingleton<ICacheBll, CacheBll>();
+            kontener.RegisterSingleton<IKomunikatBll, KomunikatBll>();
+            kontener.RegisterSingleton<ILockHelper, LockHelper>();
+            kontener.RegisterSingleton<IModulyDynamiczne, ModulyDynamiczne>();
+
+            // Moduły z zadań: budowanie, sprawdzanie, słowniki pól, moduły synchronizacji, harmonogram.
+            kontener.RegisterSingleton<IZadaniaDostep, ZadaniaDostep>();
+            kontener.RegisterSingleton<IModuleManager, ModuleManager>();
+            kontener.RegisterSingleton<ITestyKonfiguracji, TestyKonfiguracji>();
+            kontener.RegisterSingleton<ISprawdzanieWymaganychPolModulu, SprawdzanieWymaganychPolModulu>();
+            kontener.RegisterSingleton<ISprawdzanieWybranychWartosciPolModulu, SprawdzanieWybranychWartosciPolModulu>();
+            kontener.RegisterSingleton<IRefleksjaOpisyObiektowDostep, RefleksjaOpisyObiektowDostep>();
+            kontener.RegisterSingleton<IDictionaryProvider, DictionaryProvider>();
+            kontener.RegisterSingleton<ISynchronizationModuleProvider, SynchronizationModuleProvider>();
+            kontener.RegisterSingleton<IUruchamiaczHarmonogramu, UruchamiaczTaskRun>();
+
+            // Usługi, których używają moduły platformy.
+            kontener.RegisterSingleton<IClientManager, ClientManager>();
+            kontener.RegisterFactory<IFileProvider>(c => new FileProvider(ustawienia.KatalogWdrozenia), new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IPointEntryProvider, PointEntryProvider>();
+            kontener.RegisterSingleton<ICouponProvider, CouponProvider>();
+            kontener.RegisterSingleton<ICouponCodeProvider, CouponCodeProvider>();
+            kontener.RegisterSingleton<IFormTemplateProvider, FormTemplateProvider>();
+            kontener.RegisterSingleton<IFormTemplateFieldProvider, FormTemplateFieldProvider>();
+            kontener.RegisterSingleton<IFilledFormTemplateProvider, FilledFormTemplateProvider>();
+            kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
 
             return kontener;
         }
