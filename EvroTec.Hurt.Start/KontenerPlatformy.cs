@@ -1,7 +1,17 @@
 using System.Data.Common;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.Contracts.Managers;
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
+using EvroTec.Hurt.Core.Contracts.Providers.Form;
+using EvroTec.Hurt.Core.Contracts.Providers.Point;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.Managers;
+using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.Providers.Coupon;
+using EvroTec.Hurt.Core.Providers.Form;
+using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
@@ -36,6 +46,18 @@ namespace EvroTec.Hurt.Start
                 typ => (ISkryptAktualizujacy)c.Resolve(typ)));
 
             kontener.RegisterType<IUruchamiaczHarmonogramu, UruchamiaczTaskRun>(new ContainerControlledLifetimeManager());
+
+            // Usługi, które wołają moduły platformy.
+            kontener.RegisterType<IFileProvider, FileProvider>();
+            kontener.RegisterType<IPointEntryProvider, PointEntryProvider>();
+            kontener.RegisterType<ICouponProvider, CouponProvider>();
+            kontener.RegisterType<ICouponCodeProvider, CouponCodeProvider>();
+            kontener.RegisterType<IFormTemplateProvider, FormTemplateProvider>();
+            kontener.RegisterType<IFormTemplateFieldProvider, FormTemplateFieldProvider>();
+            kontener.RegisterType<IFilledFormTemplateProvider, FilledFormTemplateProvider>();
+            kontener.RegisterType<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
+            kontener.RegisterType<INotificationProvider, NotificationProvider>();
+            kontener.RegisterType<IClientManager, ClientManager>();
 
             return kontener;
         }
