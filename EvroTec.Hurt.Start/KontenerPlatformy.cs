@@ -90,6 +90,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFormTemplateFieldProvider, FormTemplateFieldProvider>();
             kontener.RegisterSingleton<IFilledFormTemplateProvider, FilledFormTemplateProvider>();
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
+            kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
             return kontener;
         }
