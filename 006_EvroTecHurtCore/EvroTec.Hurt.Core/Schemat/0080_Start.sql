@@ -61,6 +61,9 @@ CREATE TABLE dbo.FlatCeny
 
 ALTER TABLE dbo.Grupa ADD COLUMN Producencka BIT NOT NULL DEFAULT 0;
 
+-- Ustawienia zapisywane przez repozytorium ustawień (SettingRepo) pamiętają poprzednią wartość.
+ALTER TABLE dbo.Ustawienie ADD COLUMN PoprzedniaWartosc TEXT;
+
 -- Moduły synchronizacji czytane jako moduły zadań (SynchronizationModuleProvider, SynchronizationModuleDto):
 -- BlockedReasons w JSV, ModuleOrder - kolejność.
 ALTER TABLE dbo.SynchronizationModule ADD COLUMN Active BIT NOT NULL DEFAULT 0;

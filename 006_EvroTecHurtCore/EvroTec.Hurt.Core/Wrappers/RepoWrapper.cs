@@ -19,6 +19,7 @@ namespace EvroTec.Hurt.Core.Wrappers
             Currency = new CurrencyRepo(polaczenie);
             Country = new CountryRepo(polaczenie);
             Product = new ProductRepo(polaczenie);
+            Setting = new SettingRepo(polaczenie);
         }
 
         public ILanguageRepo Language { get; }
@@ -28,6 +29,8 @@ namespace EvroTec.Hurt.Core.Wrappers
         public ICountryRepo Country { get; }
 
         public IProductRepo Product { get; }
+
+        public ISettingRepo Setting { get; }
 
         /// <summary>
         /// Repozytoria zapisują od razu, nie ma nic do zapisania.

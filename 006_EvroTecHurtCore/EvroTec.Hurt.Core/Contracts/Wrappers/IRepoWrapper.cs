@@ -16,6 +16,8 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
 
         IProductRepo Product { get; }
 
+        ISettingRepo Setting { get; }
+
         void SaveChanges();
     }
 }
