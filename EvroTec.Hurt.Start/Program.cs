@@ -33,7 +33,7 @@ namespace EvroTec.Hurt.Start
                 using (var start = new StartPlatformy(UstawieniaStartu.ZAppSettings(ConfigurationManager.AppSettings)))
                 {
                     start.Uruchom();
-                    start.UruchamiajModulyPlatformy(zatrzymanie, () => { });
+                    start.UruchamiajModulyPlatformy(zatrzymanie);
                 }
                 Log.Info("Zatrzymano");
                 return 0;

@@ -1,11 +1,18 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
+using EvroTec.Hurt.Core.DostepDane;
+using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using log4net;
+using ServiceStack.Text;
 using Unity;
 
 namespace EvroTec.Hurt.Start
@@ -32,6 +39,8 @@ namespace EvroTec.Hurt.Start
         {
             ZbudujKontener();
             AktualizujBaze();
+            ZaladujWtyczki();
+            ZbudujModuly();
         }
 
         /// <summary>
@@ -61,13 +70,42 @@ namespace EvroTec.Hurt.Start
             }
         }
 
+        /// <summary> Krok 4: wtyczki (MEF) z katalogu Pluginy w katalogu wdrożenia; brakujący katalog jest zakładany pusty. </summary>
+        public void ZaladujWtyczki()
+        {
+            string katalogPluginow = Path.Combine(ustawienia.KatalogWdrozenia, "Pluginy");
+            Directory.CreateDirectory(katalogPluginow);
+            var moduly = Kontener.Resolve<IModulyDynamiczne>();
+            moduly.LoadPlugins(ustawienia.KatalogWdrozenia);
+            Log.Info($"Krok 4: wtyczki z {katalogPluginow}: rabaty {moduly.AvailableDiscountProviders.Count}, " +
+                     $"wartości kuponów {moduly.AvailableCouponValueDiscountProviders.Count}, wczytywanie koszyka {moduly.DostepneProvidery.Count}");
+        }
+
+        /// <summary>
+        /// Krok 5: moduły z wierszy tabeli Zadanie; moduły z błędami konfiguracji ZadaniaDostep wyłącza z podaniem powodu.
+        /// </summary>
+        public void ZbudujModuly()
+        {
+            var zadania = Kontener.Resolve<IZadaniaDostep>();
+            zadania.ZbudujKolekcjeModulowNaPodstawieZadan();
+
+            var aktywne = zadania.PobierzAktywneModuly<ModulPlatformy>();
+            Log.Info($"Krok 5: moduły z zadań: aktywne moduły platformy {aktywne.Count}" +
+                     (aktywne.Any() ? ": " + string.Join(", ", aktywne.Select(x => $"{x.GetType().Name} [{x.Id}]")) : ""));
+            foreach (var wylaczone in Kontener.Resolve<IDaneDostep>().Pobierz<Zadanie>(null, x => x.PowodBlokady != null && !x.Usuniete))
+            {
+                Log.Warn($"Krok 5: zadanie [{wylaczone.Id}] {wylaczone.TypWlasciwy?.Name} wyłączone, powód: {TypeSerializer.SerializeToString(wylaczone.PowodBlokady)}");
+            }
+        }
+
         /// <summary>
         /// Krok 6: moduły platformy raz dzienne przez IUruchamiaczHarmonogramu, teraz i potem co OdstepUruchomienModulow,
         /// aż do sygnału zatrzymania.
         /// </summary>
-        public void UruchamiajModulyPlatformy(WaitHandle zatrzymanie, Action modulyRazDziennie)
+        public void UruchamiajModulyPlatformy(WaitHandle zatrzymanie)
         {
             var uruchamiacz = Kontener.Resolve<IUruchamiaczHarmonogramu>();
+            var zadania = Kontener.Resolve<IZadaniaDostep>();
             do
             {
                 Log.Info($"Krok 6: uruchamiam moduły platformy; następne uruchomienie {DateTime.Now.Add(ustawienia.OdstepUruchomienModulow):yyyy-MM-dd HH:mm}");
@@ -75,7 +113,8 @@ namespace EvroTec.Hurt.Start
                 {
                     try
                     {
-                        modulyRazDziennie();
+                        zadania.UruchomModulyPlatformyRazDziennie();
+                        Log.Info("Krok 6: moduły platformy uruchomione");
                     }
                     catch (Exception ex)
                     {
