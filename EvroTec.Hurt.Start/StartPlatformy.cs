@@ -25,6 +25,11 @@ namespace EvroTec.Hurt.Start
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(StartPlatformy));
 
+        /// <summary>
+        /// Wersja ostatniego z historycznych skryptów C# (s32_000 ... s61_013), pisanych dla SQL Server i tabel starego schematu.
+        /// </summary>
+        public const int WersjaOstatniegoSkryptuHistorycznego = 61013;
+
         private readonly UstawieniaStartu ustawienia;
 
         public StartPlatformy(UstawieniaStartu ustawienia)
@@ -53,7 +58,11 @@ namespace EvroTec.Hurt.Start
             Log.Info($"Krok 1: kontener zbudowany ({Kontener.Registrations.Count()} rejestracji), resolvery wskazują na niego");
         }
 
-        /// <summary> Krok 2: baza (plik podłączony jako dbo), skrypty SQL schematu, potem skrypty C#. </summary>
+        /// <summary>
+        /// Krok 2: baza (plik podłączony jako dbo), skrypty SQL schematu, potem skrypty C#. Nowa baza (bez wersji schematu) dostaje
+        /// od razu aktualne tabele, więc historyczne skrypty C# jej nie dotyczą: jako jej wersję C# zapisywana jest wersja
+        /// ostatniego z nich i uruchamiane są tylko skrypty nowsze.
+        /// </summary>
         public void AktualizujBaze()
         {
             using (var zakres = Kontener.CreateChildContainer())
@@ -63,6 +72,10 @@ namespace EvroTec.Hurt.Start
                 int wersjaCSharp = baza.DbParamsHandler.GetParam<int>(ParametryBazy.WersjaCsharp);
 
                 zakres.Resolve<ISqlScriptUpdater>().UpdateDatabase();
+                if (wersja == 0)
+                {
+                    baza.DbParamsHandler.SaveParam(ParametryBazy.WersjaCsharp, Math.Max(wersjaCSharp, WersjaOstatniegoSkryptuHistorycznego));
+                }
                 zakres.Resolve<ICSharpScriptUdater>().WykonajSkryptyCSharp();
 
                 Log.Info($"Krok 2: baza {ustawienia.PlikBazyDanych}: wersja schematu {wersja} -> {baza.DbParamsHandler.GetParam<int>(ParametryBazy.Wersja)}, " +
