@@ -1,7 +1,7 @@
 namespace EvroTec.Hurt.Model
 {
     /// <summary>
-    /// Ustawienie platformy (tabela Ustawienie): Symbol to nazwa pola konfiguracji, Wartosc jego wartość.
+    /// Ustawienie platformy (tabela Ustawienie): Symbol to nazwa pola konfiguracji, Wartosc jego wartość zapisana jako JSV.
     /// </summary>
     public class Ustawienie
     {

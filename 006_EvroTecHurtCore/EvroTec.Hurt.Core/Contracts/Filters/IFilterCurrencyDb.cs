@@ -5,7 +5,7 @@ namespace EvroTec.Hurt.Core.Contracts.Filters
     /// </summary>
     public interface IFilterCurrencyDb
     {
-        /// <summary> Waluta o podanym symbolu z ERP. </summary>
+        /// <summary> Waluty o podanej nazwie w ERP (np. "PLN"). </summary>
         IFilterCurrencyDb FilterByERPSymbol(string symbol);
     }
 }
