@@ -55,6 +55,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterFactory<IDaneDostep>(c => new DaneDostep(c.Resolve<IDbConnectionFactory>().OpenDbConnection()),
                 new ContainerControlledLifetimeManager());
             kontener.RegisterSingleton<IRepoFactory, RepoFactory>();
+            kontener.RegisterSingleton<IConfigCreator, ConfigCreator>();
 
             // Aktualizacja bazy: jedno połączenie na zakres (kontener podrzędny), zamykane razem z nim.
             kontener.RegisterFactory<IQueryWrapper>(c => new QueryWrapper((DbConnection)c.Resolve<IDbConnectionFactory>().OpenDbConnection()),

@@ -5,6 +5,7 @@ using System.Threading;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
+using EvroTec.Hurt.Core.Komponenty.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
 using EvroTec.Hurt.Core.Contracts.Updaters;
@@ -44,6 +45,7 @@ namespace EvroTec.Hurt.Start
         {
             ZbudujKontener();
             AktualizujBaze();
+            ZbudujKonfiguracje();
             ZaladujWtyczki();
             ZbudujModuly();
         }
@@ -81,6 +83,18 @@ namespace EvroTec.Hurt.Start
                 Log.Info($"Krok 2: baza {ustawienia.PlikBazyDanych}: wersja schematu {wersja} -> {baza.DbParamsHandler.GetParam<int>(ParametryBazy.Wersja)}, " +
                          $"wersja skryptów C# {wersjaCSharp} -> {baza.DbParamsHandler.GetParam<int>(ParametryBazy.WersjaCsharp)}");
             }
+        }
+
+        /// <summary>
+        /// Krok 3: konfiguracja z bazy (ConfigCreator; pusta baza dostaje domyślny język i walutę), zarejestrowana w kontenerze jako IConfigBLL.
+        /// </summary>
+        public void ZbudujKonfiguracje()
+        {
+            var konfiguracja = Kontener.Resolve<IConfigCreator>().CreateConfig();
+            Kontener.RegisterInstance(konfiguracja);
+            var jezyk = konfiguracja.JezykiWSystemie[konfiguracja.JezykIDDomyslny];
+            Log.Info($"Krok 3: konfiguracja zbudowana: języki {string.Join(", ", konfiguracja.JezykiWSystemie.Values.Select(x => x.Symbol))}, " +
+                     $"domyślny {jezyk.Symbol} [{jezyk.Id}], waluta domyślna [{konfiguracja.WalutaIDDomyslna}], magazyny {konfiguracja.SlownikMagazynowPoId.Count}");
         }
 
         /// <summary> Krok 4: wtyczki (MEF) z katalogu Pluginy w katalogu wdrożenia; brakujący katalog jest zakładany pusty. </summary>
