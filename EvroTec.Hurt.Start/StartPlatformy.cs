@@ -1,15 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using EvroTec.Hurt.Core.BLL.RegulyKoszyka.KlasyBazowe;
+using EvroTec.Hurt.Core.Contracts.Managers;
+using EvroTec.Hurt.Core.Contracts.Updaters;
+using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
-using EvroTec.Hurt.Core.Contracts.Updaters;
-using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using log4net;
@@ -119,9 +121,18 @@ namespace EvroTec.Hurt.Start
             var aktywne = zadania.PobierzAktywneModuly<ModulPlatformy>();
             Log.Info($"Krok 5: moduły z zadań: aktywne moduły platformy {aktywne.Count}" +
                      (aktywne.Any() ? ": " + string.Join(", ", aktywne.Select(x => $"{x.GetType().Name} [{x.Id}]")) : ""));
+            var budowniczy = Kontener.Resolve<IModuleManager>();
+            var testy = Kontener.Resolve<ITestyKonfiguracji>();
             foreach (var wylaczone in Kontener.Resolve<IDaneDostep>().Pobierz<Zadanie>(null, x => x.PowodBlokady != null && !x.Usuniete))
             {
-                Log.Warn($"Krok 5: zadanie [{wylaczone.Id}] {wylaczone.TypWlasciwy?.Name} wyłączone, powód: {TypeSerializer.SerializeToString(wylaczone.PowodBlokady)}");
+                var modul = budowniczy.ZbudujeObiektModuluZZadania(wylaczone);
+                var bledy = new List<string>();
+                if (modul != null)
+                {
+                    var (brakujace, niepoprawne) = testy.SprawdzPoprawnoscModulu(modul);
+                    bledy.AddRange(brakujace.Concat(niepoprawne));
+                }
+                Log.Warn($"Krok 5: zadanie [{wylaczone.Id}] {wylaczone.TypWlasciwy?.Name} wyłączone, powód: {TypeSerializer.SerializeToString(wylaczone.PowodBlokady)} {string.Join("; ", bledy)}");
             }
         }
 
