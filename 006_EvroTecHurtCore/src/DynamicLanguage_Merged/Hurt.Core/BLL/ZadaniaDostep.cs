@@ -648,9 +648,9 @@ namespace EvroTec.Hurt.Core.BLL
 
                 try
                 {
-                    modulyPlatformy[i].WykonajIZwrocKomunikaty();
+                    var komunikaty = modulyPlatformy[i].WykonajIZwrocKomunikaty();
 
-                    log.Info($"Zakończono uruchomianie modułu platformy: {modulyPlatformy[i].Id} -nazwa: {modulyPlatformy[i].GetType().Name}");
+                    log.Info($"Zakończono uruchomianie modułu platformy: {modulyPlatformy[i].Id} -nazwa: {modulyPlatformy[i].GetType().Name}{string.Concat((komunikaty ?? new KomunikatyLog()).Select(x => $"{Environment.NewLine}  [{x.Rodzaj}] {x.Wiadomosc}"))}");
                 }
                 catch (Exception ex)
                 {
