@@ -35,5 +35,82 @@ namespace EvroTec.Hurt.Tests.Moduly
             Assert.Contains($"[Success] Usunięto:2 plików z katalogu:{katalog}", komunikaty);
             Assert.Contains($"[Danger] Katalog nie istnieje, popraw konfiguracje modułu. Ścieżka:{Path.Combine(platforma.KatalogWdrozenia, "Pliki", "Brak")}", komunikaty);
         }
+
+        [Fact]
+        public void UsunZamowienia_UsuwaStareZamowieniaINieuzywaneAdresy()
+        {
+            platforma.Wykonaj("INSERT INTO Zamowienie (Id, DataUtworzenia, AdresId) VALUES (1, @stare, -1), (2, @nowe, -2)",
+                new { stare = DateTime.Now.AddMonths(-4), nowe = DateTime.Now.AddMonths(-1) });
+            platforma.Wykonaj("INSERT INTO Adres (Id, DataDodania) VALUES (-1, @d), (-2, @d), (-3, @d), (-4, @dzis), (7, @d)",
+                new { d = DateTime.Now.AddDays(-10), dzis = DateTime.Now });
+            platforma.DodajZadanie(typeof(UsunZamowieniaStarszeNizPodanaIloscMiesiecy), "{Aktywne:True,OnlyOneTimeAddress:False}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new long[] { 2 }, platforma.Pobierz<long>("SELECT Id FROM Zamowienie"));
+            Assert.Equal(new long[] { -4, -2, 7 }, platforma.Pobierz<long>("SELECT Id FROM Adres ORDER BY Id"));
+            Assert.Contains($"[Success] Usuwanie zamówień gdzie data utworzenia < {DateTime.Now.AddMonths(-3).Date}.", komunikaty);
+        }
+
+        [Fact]
+        public void DeletePoints_UsuwaWpisyStarszeNizPodanaLiczbaMiesiecy()
+        {
+            platforma.Wykonaj("INSERT INTO PunktyWpisy (KlientId, Punkty, Data) VALUES (1, 50, @stara), (1, 20, @nowa)",
+                new { stara = DateTime.Now.AddMonths(-13), nowa = DateTime.Now.AddMonths(-1) });
+            platforma.DodajZadanie(typeof(DeletePoints), "{Aktywne:True,MonthsUntilPointsRemoval:12}");
+            platforma.DodajZadanie(typeof(DeletePoints), "{Aktywne:True}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new decimal[] { 20 }, platforma.Pobierz<decimal>("SELECT Punkty FROM PunktyWpisy"));
+            Assert.Contains($"[Success] Udało się usunąć wpisy punktowe starsze niż: {DateTime.Now.Date.AddMonths(-12)}", komunikaty);
+            Assert.Contains("[Danger] Brak ustawienia daty od której usuwać punkty.", komunikaty);
+        }
+
+        [Fact]
+        public void RemoveInvalidCouponAndCodes_UsuwaKodyUzyteLubPoTerminieIPusteKuponyPoTerminie()
+        {
+            platforma.Wykonaj("INSERT INTO Coupon (Id, EndDate) VALUES (1, @dawno), (2, @przyszlosc), (3, NULL), (4, @niedawno)",
+                new { dawno = DateTime.Now.AddDays(-20), przyszlosc = DateTime.Now.AddDays(30), niedawno = DateTime.Now.AddDays(-5) });
+            platforma.Wykonaj(@"INSERT INTO CouponCode (Code, CouponId, EndDate, OneTimeUse, IsUsed) VALUES
+                ('PO-TERMINIE-KUPONU', 1, NULL, 0, 0), ('JEDNORAZOWY-UZYTY', 2, NULL, 1, 1), ('WIELORAZOWY-UZYTY', 2, NULL, 0, 1),
+                ('WLASNY-TERMIN', 3, @dawno, 0, 0), ('WAZNY', 3, NULL, 1, 0)", new { dawno = DateTime.Now.AddDays(-20) });
+            platforma.DodajZadanie(typeof(RemoveInvalidCouponAndCodes), "{Aktywne:True,ExpiredDays:10}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new[] { "WAZNY", "WIELORAZOWY-UZYTY" }, platforma.Pobierz<string>("SELECT Code FROM CouponCode ORDER BY Code"));
+            Assert.Equal(new long[] { 2, 3, 4 }, platforma.Pobierz<long>("SELECT Id FROM Coupon ORDER BY Id"));
+            Assert.Equal(2, komunikaty.Count);
+        }
+
+        [Fact]
+        public void ArchiwizujFormularze_ArchiwizujeZamknieteNiezmienianeOdPodanejLiczbyDni()
+        {
+            platforma.Wykonaj("INSERT INTO StatusFormularza (Id, Nazwa, ZamykaFormularz) VALUES (1, 'Nowy', 0), (2, 'Zamknięty', 1)");
+            platforma.Wykonaj(@"INSERT INTO FormularzWypelniony (Id, FormularzId, AutorId, Status, DataDodania, DataAktualizacji, Archiwalny) VALUES
+                (1, 5, 9, 2, @d, @d, 0), (2, 5, 9, 2, @d, @niedawno, 0), (3, 5, 9, 1, @d, @d, 0), (4, 6, 9, 2, @d, @d, 0), (5, 6, 9, 2, @d, @d, 1)",
+                new { d = DateTime.Now.AddDays(-30), niedawno = DateTime.Now.AddDays(-3) });
+            platforma.DodajZadanie(typeof(ArchiwizujFormularzeWypelnione), "{Aktywne:True,ArchiveDays:7}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new long[] { 1, 4, 5 }, platforma.Pobierz<long>("SELECT Id FROM FormularzWypelniony WHERE Archiwalny = 1 ORDER BY Id"));
+            Assert.Equal(new[]
+            {
+                "[Tekst] Zarchiwizowano 1 wypełnionych szablonów formularza o ID 5: 1)",
+                "[Tekst] Zarchiwizowano 1 wypełnionych szablonów formularza o ID 6: 4)"
+            }, komunikaty);
+        }
+
+        [Fact]
+        public void MailsAutomationSend_BezSzablonowZWlasnaWysylkaNieWysylaNic()
+        {
+            platforma.DodajZadanie(typeof(MailsAutomationSend), "{Aktywne:True}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new[] { "[Tekst] Pobrano: 0 powiadomień do wysłania:" }, komunikaty);
+        }
     }
 }
