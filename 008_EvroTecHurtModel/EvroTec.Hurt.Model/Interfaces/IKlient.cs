@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -31,5 +32,10 @@ namespace EvroTec.Hurt.Model.Interfaces
         int? Subkonto_SubkontoGrupaId { get; }
 
         ILimityKlienta Limity { get; set; }
+
+        long WalutaId { get; }
+
+        /// <summary> Podstawowe dane klienta dla providerów. </summary>
+        ClientLightDto GetClientLightDto();
     }
 }
