@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Dependency;
@@ -37,5 +38,7 @@ namespace EvroTec.Hurt.Core
                 SeesThePoints = WidziPunkty ?? false
             };
         }
+
+        public Dictionary<int, string> Subkonta_DostepneMiejscaKosztow => Resolver.Resolve<ISubkontaDostep>().PobierzDostepneMiejscaKosztow(this);
     }
 }

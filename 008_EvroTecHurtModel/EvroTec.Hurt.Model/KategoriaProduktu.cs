@@ -8,5 +8,11 @@ namespace EvroTec.Hurt.Model
         public string Nazwa { get; set; }
 
         public Grupa Grupa { get; set; }
+
+        public long Id { get; set; }
+
+        public int GrupaId { get; set; }
+
+        public bool CzyMaDzieci { get; set; }
     }
 }

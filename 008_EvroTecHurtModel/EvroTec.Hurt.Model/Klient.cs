@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Api.SdkModel.Address;
 using EvroTec.Hurt.Api.SdkModel.SdkEnum;
 
 namespace EvroTec.Hurt.Model
@@ -102,6 +103,13 @@ namespace EvroTec.Hurt.Model
 
         public decimal? PoleLiczbaPrzecinkowa3 { get; set; }
 
+        public string Nazwa { get; set; }
+
         public bool ZgodaNaNewsletter { get; set; }
+
+        /// <summary> Adres główny firmy klienta. </summary>
+        public AddressDto AdresGlownyFirmy { get; set; }
+
+        public List<AddressDto> Adresy { get; set; } = new List<AddressDto>();
     }
 }

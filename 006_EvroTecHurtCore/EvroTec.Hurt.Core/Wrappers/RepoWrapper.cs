@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using EvroTec.Hurt.Core.Contracts.Repositories;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
@@ -31,6 +32,12 @@ namespace EvroTec.Hurt.Core.Wrappers
         public IProductRepo Product { get; }
 
         public ISettingRepo Setting { get; }
+
+        /// <summary> Koszyki są zapisywane przez silnik koszyka; repozytorium koszyków nie ma jeszcze implementacji. </summary>
+        public IBasketRepo Basket => throw new NotSupportedException("Repozytorium koszyków (IBasketRepo) nie ma implementacji w tym wydaniu.");
+
+        /// <summary> Pozycje koszyków - jak wyżej. </summary>
+        public IBasketItemRepo BasketItem => throw new NotSupportedException("Repozytorium pozycji koszyków (IBasketItemRepo) nie ma implementacji w tym wydaniu.");
 
         /// <summary>
         /// Repozytoria zapisują od razu, nie ma nic do zapisania.

@@ -23,14 +23,38 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         List<ProviderPlatnosciOnline> ProvideryPlatnosciOnline { get; }
 
+        int MaksymalnaIloscPozycjiWKoszyku { get; }
+
+        /// <summary> Jak długo pokazywać komunikaty koszyka. </summary>
+        int CzasWyswietlaniaKoszyka { get; }
+
+        int RoundingPrecisionForCustomerPrices { get; }
+
+        /// <summary> Id sposobów dostawy, dla których można przesłać plik z koszyka. </summary>
+        HashSet<long> AllowedOrderDeliveries { get; }
+
+        bool ZamowieniaTworzRezerwacje { get; }
+
+        bool InfoPrzekroczoneStany { get; }
+
+        bool UkryjJednostkiMiary { get; }
+
+        bool TekstowySposobPokazywaniaPrzyciskuDoKoszyka { get; }
+
+        bool CzyInformowacOZmianieCenyPrzezPrzedstawiciela { get; }
+
+        /// <summary> Cecha oznaczająca produkty ulubione klienta. </summary>
+        Cecha CechaUlubione { get; }
+
+        /// <summary> Cecha oznaczająca produkty, na których dostępność klient czeka. </summary>
+        Cecha CechaOczekiwanieNaDostepnosc { get; }
+
         /// <summary> Login do usługi TNT sprawdzającej adresy </summary>
         string TNTValidatorNazwaUzytkownika { get; }
 
         string TNTValidatorHaslo { get; }
-
         /// <summary> Identity wtyczki z własnym liczeniem rabatów (pusty - brak) </summary>
         string CustomDiscountProvider { get; }
-
         /// <summary> Identity wtyczki wyliczającej wartość kuponu (pusty - brak) </summary>
         string CouponValueDiscountProvider { get; }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Contracts.DTOs.Client;
+using System.Collections.Generic;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces
@@ -13,13 +14,27 @@ namespace EvroTec.Hurt.Model.Interfaces
 
         HashSet<RoleType> Role { get; set; }
 
+        string Nazwa { get; }
+
+        string Email { get; }
+
+        int? PoziomCenowyId { get; }
+
+        string MagazynDomyslny { get; }
+
+        string[] DostepneMagazyny { get; }
+
+        /// <summary> Główne konto nadrzędne subkonta (dla konta głównego - ono samo). </summary>
+        IKlient Subkonta_GlowneKontoNadrzedne();
+
+        /// <summary> Miejsca kosztów dostępne dla subkonta (Id - nazwa). </summary>
+        Dictionary<int, string> Subkonta_DostepneMiejscaKosztow { get; }
+
         long? KlientNadrzednyId { get; }
 
         IKlient KlientNadrzedny { get; }
 
         long Subkonta_GlowneKontoNadrzedneId { get; }
-
-        IKlient Subkonta_GlowneKontoNadrzedne();
 
         int? Subkonto_SzablonLimitowId { get; }
 

@@ -12,20 +12,12 @@ namespace EvroTec.Hurt.Core.BLL.WirtualneProduktyProvidery
     /// </summary>
     public class ProduktKlientaWirtualny : ProduktKlienta
     {
-        public ProduktKlientaWirtualny(ProduktBazowy produktBazowy, IKlient klient, long id)
+        public ProduktKlientaWirtualny(ProduktBazowy produktBazowy, IKlient klient, long id) : base(produktBazowy, klient)
         {
-            foreach (var wlasciwosc in typeof(ProduktBazowy).GetProperties().Where(x => x.CanRead && x.CanWrite && x.GetIndexParameters().Length == 0))
-            {
-                wlasciwosc.SetValue(this, wlasciwosc.GetValue(produktBazowy));
-            }
             IdCechPRoduktu = produktBazowy.IdCechPRoduktu == null ? new HashSet<long>() : new HashSet<long>(produktBazowy.IdCechPRoduktu);
             CenyPoziomy = produktBazowy.CenyPoziomy?.ToDictionary(x => x.Key, x => new CenaPoziomu { Netto = x.Value.Netto });
             bazoweID = produktBazowy.Id;
             Id = id;
-            Klient = klient;
         }
-
-        /// <summary> Klient, dla którego zbudowano produkt. </summary>
-        public IKlient Klient { get; }
     }
 }

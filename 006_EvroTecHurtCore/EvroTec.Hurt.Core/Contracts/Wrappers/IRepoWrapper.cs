@@ -14,6 +14,10 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
 
         ICountryRepo Country { get; }
 
+        IBasketRepo Basket { get; }
+
+        IBasketItemRepo BasketItem { get; }
+
         IProductRepo Product { get; }
 
         ISettingRepo Setting { get; }

@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.Interfaces;
+using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 {
@@ -16,5 +17,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         bool MoznaFinalizowacKoszykPrzezLimity(IKoszykiBLL koszyki, IKlient zadajacy);
 
         IKlient PobierzGlowneKontoNadrzedne(IKlient klient);
+
+        Dictionary<int, string> PobierzDostepneMiejscaKosztow(IKlient aktualnyKlient);
     }
 }
