@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
-using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Tests.Start;
-using FakeItEasy;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -13,7 +11,7 @@ using Unity;
 namespace EvroTec.Hurt.Tests.Moduly
 {
     /// <summary>
-    /// Start platformy na nowej bazie i katalogu wdrożenia; zadania dodawane wierszami tabeli Zadanie (jak w README),
+    /// Start platformy (kroki 1-3) na nowej bazie i katalogu wdrożenia; zadania dodawane wierszami tabeli Zadanie (jak w README),
     /// potem dzienne uruchomienie modułów przez ZadaniaDostep. Log ZadaniaDostep trafia do pamięci.
     /// </summary>
     public sealed class PlatformaTestowa : IDisposable
@@ -22,9 +20,7 @@ namespace EvroTec.Hurt.Tests.Moduly
 
         public PlatformaTestowa()
         {
-            var konfiguracja = A.Fake<IConfigBLL>();
-            A.CallTo(() => konfiguracja.JezykIDDomyslny).Returns(1);
-            Baza.Start.Kontener.RegisterInstance(konfiguracja);
+            Baza.Start.ZbudujKonfiguracje();
             string repozytorium = "moduly-" + Guid.NewGuid().ToString("N");
             BasicConfigurator.Configure(LogManager.CreateRepository(repozytorium), log);
             Baza.Start.Kontener.RegisterInstance(LogManager.GetLogger(repozytorium, "EvroTec.Hurt"));
