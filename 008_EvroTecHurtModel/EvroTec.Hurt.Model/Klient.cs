@@ -35,7 +35,6 @@ namespace EvroTec.Hurt.Model
         public int? Subkonto_SubkontoGrupaId { get; set; }
 
         public bool Subkonto_AdministratorSubkont { get; set; }
-
         public string[] DostepneMagazyny { get; set; }
 
         public long? OpiekunId { get; set; }

@@ -16,7 +16,6 @@ namespace EvroTec.Hurt.Model.Interfaces
         int RabatZaokraglacDoIluMiejsc { get; }
 
         HashSet<Licencje> Licenses { get; }
-
         Dictionary<int, PoziomCenowy> SlownikPoziomowCenowych { get; set; }
 
         /// <summary> Zewnętrzne walidatory adresu: nazwa (FriendlyName) -> typ walidatora </summary>

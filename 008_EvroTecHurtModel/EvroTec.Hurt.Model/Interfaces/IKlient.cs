@@ -2,7 +2,6 @@ using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using System.Collections.Generic;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Contracts.DTOs;
-using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Interfaces.Modele;
 
 namespace EvroTec.Hurt.Model.Interfaces

@@ -10,6 +10,7 @@ namespace EvroTec.Hurt.Core.Contracts.Repositories
     {
         IEnumerable<LanguageDto> GetAll();
 
+        /// <summary> Dodaje język i wpisuje mu Id nadane przez bazę. </summary>
         void Create(LanguageDto language);
     }
 }

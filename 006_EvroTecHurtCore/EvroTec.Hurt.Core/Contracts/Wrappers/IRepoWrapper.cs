@@ -13,8 +13,12 @@ namespace EvroTec.Hurt.Core.Contracts.Wrappers
         ICurrencyRepo Currency { get; }
 
         ICountryRepo Country { get; }
+
         IBasketRepo Basket { get; }
+
         IBasketItemRepo BasketItem { get; }
+
+        IProductRepo Product { get; }
 
         ISettingRepo Setting { get; }
 
