@@ -31,7 +31,7 @@ namespace EvroTec.Hurt.Core.Filters
             return this;
         }
 
-        public IFilterProductDb CechyMustHaveAny(long[] cechyIds)
+        public IFilterProductDb CechyMustHaveAny(params long[] cechyIds)
         {
             warunki.Add($"EXISTS (SELECT 1 FROM ProduktCecha pc WHERE pc.ProduktId = p.Id AND pc.CechaId IN ({Lista("cecha", cechyIds)}))");
             return this;

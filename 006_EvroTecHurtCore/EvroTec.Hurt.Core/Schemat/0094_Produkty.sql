@@ -9,6 +9,14 @@ CREATE TABLE dbo.Produkt
     Widoczny BIT NOT NULL DEFAULT 1
 );
 
+-- Cechy (klasa Cecha); moduł wybiera cechę z tej tabeli.
+CREATE TABLE dbo.Cecha
+(
+    Id INTEGER PRIMARY KEY,
+    Nazwa TEXT,
+    AtrybutId INT
+);
+
 CREATE TABLE dbo.ProduktCecha
 (
     ProduktId BIGINT NOT NULL,

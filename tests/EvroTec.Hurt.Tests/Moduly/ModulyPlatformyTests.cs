@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
 using EvroTec.Hurt.Core.ModulyPlatformy;
 using Xunit;
 
@@ -111,6 +114,28 @@ namespace EvroTec.Hurt.Tests.Moduly
             var komunikaty = platforma.UruchomDzien();
 
             Assert.Equal(new[] { "[Tekst] Pobrano: 0 powiadomień do wysłania:" }, komunikaty);
+        }
+
+        [Fact]
+        public void SendProductStateToOrbea_WysylaStanyAktywnychProduktowZEanICecha()
+        {
+            platforma.Wykonaj(@"INSERT INTO Produkt (Id, Kod, KodKreskowy, Widoczny) VALUES (1, 'R-01', '5901', 1), (2, 'R-02', '5902', 1),
+                (3, 'R-03', NULL, 1), (4, 'R-04', '5904', 1), (5, 'R-05', '5905', 0), (6, 'R-06', '5906', 1)");
+            platforma.Wykonaj("INSERT INTO Cecha (Id, Nazwa) VALUES (7, 'Orbea'), (8, 'Inna marka')");
+            platforma.Wykonaj("INSERT INTO Magazyn (Id, Symbol, Nazwa) VALUES (1, 'MAG1', 'Główny'), (2, 'MAG2', 'Zewnętrzny')");
+            platforma.Wykonaj("INSERT INTO ProduktCecha (ProduktId, CechaId) VALUES (1, 7), (2, 7), (3, 7), (4, 8), (5, 7), (6, 7)");
+            platforma.Wykonaj("INSERT INTO ProduktStan (ProduktId, MagazynId, Stan) VALUES (1, 1, 5), (1, 2, 3), (2, 1, 1), (6, 2, 4)");
+            var orbea = StandIny.OrbeaUrl;
+            platforma.DodajZadanie(typeof(SendProductStateToOrbea), $"{{Aktywne:True,Login:{StandIny.OrbeaLogin},Password:{StandIny.OrbeaHaslo},CharacteristicId:7,WarehousesIds:[1]}}");
+            platforma.DodajZadanie(typeof(SendProductStateToOrbea), $"{{Aktywne:True,Login:{StandIny.OrbeaLogin},Password:zle,CharacteristicId:7,WarehousesIds:[2]}}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            var linie = XDocument.Parse(new WebClient().DownloadString(new Uri(orbea, "stock"))).Root.Elements("Line")
+                .Select(x => $"{x.Element("SellersItemID").Value} {x.Element("BuyersItemID").Value} {x.Element("Quantity").Value} {x.Element("Availability").Value}");
+            Assert.Equal(new[] { "5901 R-01 5 Available", "5902 R-02 1 LimitedAvailable", "5906 R-06 0 NotAvailable" }, linie);
+            Assert.Contains("<vct:StatusMessage>3 stock lines received, 3 stored</vct:StatusMessage>", komunikaty);
+            Assert.Contains($"<vct:StatusMessage>Authentication failed for BuyersID {StandIny.OrbeaLogin}</vct:StatusMessage>", komunikaty);
         }
     }
 }

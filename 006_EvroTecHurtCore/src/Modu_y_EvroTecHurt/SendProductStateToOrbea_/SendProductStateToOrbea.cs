@@ -13,7 +13,6 @@ using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Web;
 using RestSharp;
 using EvroTec.Hurt.Model.Extensions;
-using EvroTec.Hurt.Model.Interfaces.Repository;
 
 namespace EvroTec.Hurt.Core.ModulyPlatformy
 {
@@ -22,7 +21,7 @@ namespace EvroTec.Hurt.Core.ModulyPlatformy
     public class SendProductStateToOrbea : ModulPlatformy, IWykonajModulZKomunikatami
     {
         private const string Orbea = "ORBEA";
-        private const string Url = "https://api.orbea.veloconnect.io/";
+        private string Url => System.Configuration.ConfigurationManager.AppSettings["OrbeaUrl"] ?? "https://api.orbea.veloconnect.io/";
         private const string ProtuctStateXmlTemplateString = @"<?xml version=""1.0"" encoding=""iso-8859-1"" ?>
             <StockTransmitB2BRequest
                     xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""

@@ -9,7 +9,7 @@ namespace EvroTec.Hurt.Core.Contracts.Filters
 
         IFilterProductDb WithEan();
 
-        IFilterProductDb CechyMustHaveAny(long[] cechyIds);
+        IFilterProductDb CechyMustHaveAny(params long[] cechyIds);
 
         IFilterProductDb OnlyActive();
 
