@@ -27,6 +27,7 @@ using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
+using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
 using log4net;
@@ -83,6 +84,8 @@ namespace EvroTec.Hurt.Start
 
             // Usługi, których używają moduły platformy.
             kontener.RegisterSingleton<IClientManager, ClientManager>();
+            kontener.RegisterSingleton<IClientProvider, ClientProvider>();
+            kontener.RegisterSingleton<IDictionaryHelper, DictionaryHelper>();
             kontener.RegisterFactory<IFileProvider>(c => new FileProvider(ustawienia.KatalogWdrozenia), new ContainerControlledLifetimeManager());
             kontener.RegisterSingleton<IPointEntryProvider, PointEntryProvider>();
             kontener.RegisterSingleton<ICouponProvider, CouponProvider>();

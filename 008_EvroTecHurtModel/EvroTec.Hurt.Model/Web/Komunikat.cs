@@ -5,7 +5,7 @@ namespace EvroTec.Hurt.Model.Web
     /// <summary> Komunikat dla klienta; Wiadomosc może zawierać miejsca {0}, {1}... na Parametry (null, gdy ich brak). </summary>
     public class Komunikat
     {
-        public Komunikat(string wiadomosc, KomunikatRodzaj rodzaj, params object[] parametry)
+        public Komunikat(string wiadomosc, KomunikatRodzaj rodzaj = KomunikatRodzaj.info, params object[] parametry)
         {
             Wiadomosc = wiadomosc;
             Rodzaj = rodzaj;

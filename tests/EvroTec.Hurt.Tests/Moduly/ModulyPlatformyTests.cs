@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Xml.Linq;
 using EvroTec.Hurt.Core.ModulyPlatformy;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace EvroTec.Hurt.Tests.Moduly
@@ -136,6 +138,44 @@ namespace EvroTec.Hurt.Tests.Moduly
             Assert.Equal(new[] { "5901 R-01 5 Available", "5902 R-02 1 LimitedAvailable", "5906 R-06 0 NotAvailable" }, linie);
             Assert.Contains("<vct:StatusMessage>3 stock lines received, 3 stored</vct:StatusMessage>", komunikaty);
             Assert.Contains($"<vct:StatusMessage>Authentication failed for BuyersID {StandIny.OrbeaLogin}</vct:StatusMessage>", komunikaty);
+        }
+
+        [Fact]
+        public void WyslijFormularzeDoAutovalid_WysylaZgloszeniaIZdejmujePunkty()
+        {
+            platforma.Wykonaj("INSERT INTO Formularz (Id, Nazwa, Aktywny) VALUES (5, 'Identyfikacja szyby', 1), (6, 'Stary', 0)");
+            platforma.Wykonaj("INSERT INTO FormularzPole (Id, FormularzId, Opis, Typ) VALUES (51, 5, 'VIN', 'PoleTekstowe'), (52, 5, 'Pozycja szyby', 'PoleTekstowe'), (53, 5, 'Opis szyby', 'PoleTekstowe')");
+            platforma.Wykonaj("INSERT INTO StatusFormularza (Id, Nazwa) VALUES (1, 'Nowy'), (2, 'Wysłany'), (3, 'Odpowiedź'), (4, 'Brak punktów')");
+            platforma.Wykonaj("INSERT INTO KategoriaKlienta (Id, Nazwa) VALUES (3, 'Partner')");
+            platforma.Wykonaj(@"INSERT INTO Klient (Id, Nazwa, Email, Kategorie, Role) VALUES (10, 'Serwis', 'serwis@hurt.example', NULL, '[Pracownik]'),
+                (20, 'Auto-Szyby', 'a@example.pl', '[1]', NULL), (21, 'Bez punktów', 'b@example.pl', NULL, NULL), (22, 'Partner', 'c@example.pl', '[3]', NULL)");
+            platforma.Wykonaj("INSERT INTO PunktyWpisy (KlientId, Punkty, Data) VALUES (20, 30, @d)", new { d = DateTime.Now });
+            platforma.Wykonaj(@"INSERT INTO FormularzWypelniony (Id, FormularzId, AutorId, Status, DataDodania, DataAktualizacji) VALUES
+                (101, 5, 20, 1, @d, @d), (102, 5, 21, 1, @d, @d), (103, 5, 22, 1, @d, @d), (104, 5, 20, 2, @d, @d)", new { d = DateTime.Now });
+            foreach (var formularz in new[] { 101, 102, 103, 104 })
+            {
+                platforma.Wykonaj("INSERT INTO FormularzWypelnionyPole (FormularzWypelnionyId, FormularzPoleId, Wartosc) VALUES (@f, 51, @vin), (@f, 52, 'Front'), (@f, 53, 'Przednia z czujnikiem')",
+                    new { f = formularz, vin = "VIN" + formularz });
+            }
+            var freshdesk = StandIny.FreshdeskUrl;
+            string ustawienia = $"StatusWejsciowyId:1,StatusPoWysylceId:2,StatusOdpowiedziId:3,StatusBrakPunktowId:4,KosztPunktow:10,KategorieZwolnioneZPunktow:[3],PracownikId:10,ApiKey:{StandIny.FreshdeskKlucz},AutovalidEmail:integracja@autovalid.example";
+            platforma.DodajZadanie(typeof(WyslijFormularzeDoAutovalid), "{Aktywne:True,FormularzId:5,PoleVinId:51,PolePozycjiSzybyId:52,PoleDokladnegoOpisuSzybyId:53," + ustawienia + "}");
+            platforma.DodajZadanie(typeof(WyslijFormularzeDoAutovalid), "{Aktywne:True,FormularzId:6,PoleVinId:51,PolePozycjiSzybyId:52,PoleDokladnegoOpisuSzybyId:53," + ustawienia + "}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            var klient = new WebClient();
+            klient.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(StandIny.FreshdeskKlucz + ":X"));
+            var zgloszenia = JArray.Parse(klient.DownloadString(new Uri(freshdesk, "/api/v2/tickets")));
+            Assert.Equal(new[] { "VIN101 Front Przednia z czujnikiem integracja@autovalid.example", "VIN103 Front Przednia z czujnikiem integracja@autovalid.example" },
+                zgloszenia.Select(x => $"{x["custom_fields"]["vin"]} {x["custom_fields"]["car_glass"]} {x["description"]} {x["email"]}"));
+            Assert.Equal(new long[] { 2, 4, 2, 2 }, platforma.Pobierz<long>("SELECT Status FROM FormularzWypelniony ORDER BY Id"));
+            Assert.Equal(new[] { "101 " + zgloszenia[0]["id"], "103 " + zgloszenia[1]["id"] }, platforma.Pobierz<string>(
+                "SELECT fwp.FormularzWypelnionyId || ' ' || fwp.Wartosc FROM FormularzWypelnionyPole fwp JOIN FormularzPole fp ON fp.Id = fwp.FormularzPoleId WHERE fp.Opis = 'AutovalidToken' ORDER BY 1"));
+            Assert.Equal(new[] { "20 30", "20 -10" }, platforma.Pobierz<string>("SELECT KlientId || ' ' || Punkty FROM PunktyWpisy ORDER BY Id"));
+            Assert.Contains($"[Tekst] Formularz 101: wysłano do Autovalid (ticketId={zgloszenia[0]["id"]})", komunikaty);
+            Assert.Contains("[Tekst] Formularz 102: brak punktów (saldo: 0)", komunikaty);
+            Assert.Contains("[Ostrzezenie] Nie udalo się znaleść aktywnego formularza o id: 6", komunikaty);
         }
     }
 }

@@ -9,6 +9,7 @@ using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.Filters;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
 using EvroTec.Hurt.Model.Contracts.DTOs.Form;
 using EvroTec.Hurt.Model.Interfaces;
@@ -47,15 +48,15 @@ namespace EvroTec.Hurt.Core.Providers.Form
         }
 
         /// <summary> Formularze wypełnione spełniające filtr, w kolejności Id. </summary>
-        public FilledFormTemplateDto[] GetFilteredFilledFormTemplates(Action<IFilterFormularzWypelnionyDb> filter, IKlient client)
+        public FilledFormTemplateDto[] GetFilteredFilledFormTemplates(Action<IFilterFormularzWypelnionyDb> filter, ClientLightDto client)
         {
             var filtr = new FilterFormularzWypelnionyDb();
             filter?.Invoke(filtr);
             return daneDostep.DbORM.SqlList<FilledFormTemplateDto>($"SELECT {KolumnyDto} FROM FormularzWypelniony fw{filtr.Where} ORDER BY fw.Id", filtr.Parametry).ToArray();
         }
 
-        /// <summary> Ustawia formularzowi nowy status (i datę aktualizacji); zwraca poprzedni status. </summary>
-        public long UpdateFilledFormTemplateStatusAndReturnOldStatus(long filledFormTemplateId, IKlient actualClientLogged, long newStatusId, string clientIp, int languageId)
+        /// <summary> Ustawia formularzowi nowy status (i datę aktualizacji) w imieniu pracownika; zwraca poprzedni status. </summary>
+        public long UpdateFilledFormTemplateStatusAndReturnOldStatus(long filledFormTemplateId, ClientLightDto actualClientLogged, long newStatusId, string clientIp, int languageId)
         {
             long staryStatus = daneDostep.DbORM.SqlScalar<long>("SELECT Status FROM FormularzWypelniony WHERE Id = @filledFormTemplateId", new { filledFormTemplateId });
             daneDostep.DbORM.ExecuteSql("UPDATE FormularzWypelniony SET Status = @newStatusId, DataAktualizacji = @teraz WHERE Id = @filledFormTemplateId",
@@ -65,6 +66,7 @@ namespace EvroTec.Hurt.Core.Providers.Form
 
         #region Niewołane przez zadania tego wydania
 
+        long IFilledFormTemplateProvider.UpdateFilledFormTemplateStatusAndReturnOldStatus(long filledFormTemplateId, IKlient actualClientLogged, long newStatusId, string clientIp, int languageId) => throw new NotSupportedException();
         void IFilledFormTemplateProvider.UpdateFilledFormTemplateAssignedEmployee(long filledFormTemplateId, IKlient actualClientLogged, long employeeId, string clientIp, int languageId) => throw new NotSupportedException();
         void IFilledFormTemplateProvider.ValidateBeforeUpdateFilledFormTemplateDocumentItemFormStatus(long filledFormTemplateId, IKlient client, long filledFormTemplateFieldId, long documentItemFormStatusId, int languageId) => throw new NotSupportedException();
         void IFilledFormTemplateProvider.ValidateBeforeUpdateFilledFormTemplateDocumentItemEmployeeComment(long filledFormTemplateId, IKlient client, long filledFormTemplateFieldId, int languageId) => throw new NotSupportedException();

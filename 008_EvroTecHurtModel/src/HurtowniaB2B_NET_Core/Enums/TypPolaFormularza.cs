@@ -7,6 +7,7 @@ namespace EvroTec.Hurt.Model.Enums
 	{
 		[FriendlyName("Pole tekstowe")]
 		PoleTekstowe = 0,
+		TextInput = PoleTekstowe,
 
 		[FriendlyName("Pole tekstowe wieloliniowe")]
 		PoleTekstoweMultiline = 1,

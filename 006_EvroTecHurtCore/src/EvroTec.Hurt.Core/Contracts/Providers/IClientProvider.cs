@@ -49,6 +49,8 @@ public interface IClientProvider
 
     [ExcludeFromCodeCoverage]
     Klient GetClient(long id);
+    EvroTec.Hurt.Model.Contracts.DTOs.ClientDto GetClient(long id, EvroTec.Hurt.Model.Contracts.DTOs.ClientDto requestingClient);
+    EvroTec.Hurt.Model.Contracts.DTOs.ClientDto PobierzPracownika(long id);
 
     void AddProductToFavourite(long clientId, long productId);
     void RemoveProductFromFavorites(long clientId, long productId);

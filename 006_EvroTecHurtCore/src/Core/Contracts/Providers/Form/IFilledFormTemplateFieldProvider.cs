@@ -16,7 +16,8 @@ public interface IFilledFormTemplateFieldProvider
     void DeleteAllEmptyFilledFormTemplateFields();
     void CreateFilledFormTemplateFields(FilledFormTemplateFieldDto[] formTemplateFieldDtos);
     void SetFallbackValuesForFilledFields(long filledFormTemplateId, int languageId);
-    void PutInternalFormTemplateField(long filledFormTemplateId, long formTemplateFieldId, FilledFormTemplateFieldDto[] fieldsToPut, IKlient client);
+    void PutInternalFormTemplateField(long filledFormTemplateId, long formTemplateFieldId, FilledFormTemplateFieldDto[] fieldsToPut, IKlient client = null);
+    Dictionary<long, FilledFormTemplateFieldDto[]> GetFilledFormIdVsFields(bool onlyForClient, bool onlyActive, params long[] filledFormIds);
     void AttachFormTemplateFields(long filledFormTemplateId, List<FilledFormTemplateFieldDto> filledFormTemplateFields, KeyValuePair<long, FileToUploadDto>[] filledFormTemplateFieldsWithFiles, FormTemplateFieldDto[] formTemplateFieldsDto, int languageId);
     bool IsFormTemplateFieldUsedInFilledFormFields(long formTemplateFieldId);
     void ValidateFilledFormTemplateBeforeSubmit(List<FilledFormTemplateFieldDto> filledFormTemplateFields, IKlient client, int languageId);

@@ -12,6 +12,8 @@ using EvroTec.Hurt.Model;
 public interface IFilledFormTemplateProvider
 {
     long UpdateFilledFormTemplateStatusAndReturnOldStatus(long filledFormTemplateId, IKlient actualClientLogged, long newStatusId, string clientIp, int languageId);
+    long UpdateFilledFormTemplateStatusAndReturnOldStatus(long filledFormTemplateId, Hurt.Model.Contracts.DTOs.Client.ClientLightDto actualClientLogged, long newStatusId, string clientIp, int languageId);
+    FilledFormTemplateDto[] GetFilteredFilledFormTemplates(Action<EvroTec.Hurt.Core.Contracts.Filters.IFilterFormularzWypelnionyDb> filter, Hurt.Model.Contracts.DTOs.Client.ClientLightDto client);
     void UpdateFilledFormTemplateAssignedEmployee(long filledFormTemplateId, IKlient actualClientLogged, long employeeId, string clientIp, int languageId);
     void ValidateBeforeUpdateFilledFormTemplateDocumentItemFormStatus(long filledFormTemplateId, IKlient client, long filledFormTemplateFieldId, long documentItemFormStatusId, int languageId);
     void ValidateBeforeUpdateFilledFormTemplateDocumentItemEmployeeComment(long filledFormTemplateId, IKlient client, long filledFormTemplateFieldId, int languageId);

@@ -15,6 +15,7 @@ public interface IFormTemplateFieldProvider
     FriendlyNameAttribute GetFriendlyNameForFieldType(TypPolaFormularza fieldType);
     FormTemplateFieldDto[] GetFieldsAddedToFormTemplate(long formTemplateId, bool forEmployee, bool onlyActive, int languageId);
     FormTemplateFieldDto GetSingleFormTemplateField(long formTemplateFieldId, int languageId);
+    FormTemplateFieldDto GetFieldByFormIdAndDescription(int languageId, long formTemplateId, string description);
     FormTemplateFieldDto GetDocumentFormTemplateField(FormTemplateDto formTemplate);
     long[] GetFieldIdsByFieldType(params Hurt.Model.Enums.TypPolaFormularza[] formFieldTypes);
     void SetHasDocumentFieldForFormTemplates(int languageId, params FormTemplateDto[] formTemplates);

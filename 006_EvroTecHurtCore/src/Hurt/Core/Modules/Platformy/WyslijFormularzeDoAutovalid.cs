@@ -225,7 +225,7 @@ namespace EvroTec.Hurt.Core.ModulyPlatformy
                 pracownik);
 
             var restClient = new RestClient(
-                new RestClientOptions("https://autovalid.freshdesk.com")
+                new RestClientOptions(System.Configuration.ConfigurationManager.AppSettings["AutovalidUrl"] ?? "https://autovalid.freshdesk.com")
                 {
                     MaxTimeout = 30000
                 });
