@@ -86,6 +86,8 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IClientManager, ClientManager>();
             kontener.RegisterSingleton<IClientProvider, ClientProvider>();
             kontener.RegisterSingleton<IDictionaryHelper, DictionaryHelper>();
+            kontener.RegisterSingleton<IClientDocumentProvider, ClientDocumentProvider>();
+            kontener.RegisterSingleton<IPunktyDostep, PunktyDostep>();
             kontener.RegisterFactory<IFileProvider>(c => new FileProvider(ustawienia.KatalogWdrozenia), new ContainerControlledLifetimeManager());
             kontener.RegisterSingleton<IPointEntryProvider, PointEntryProvider>();
             kontener.RegisterSingleton<ICouponProvider, CouponProvider>();

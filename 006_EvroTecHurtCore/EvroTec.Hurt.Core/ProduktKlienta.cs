@@ -45,5 +45,10 @@ namespace EvroTec.Hurt.Core
         public bool JestWUlubionych { get; set; }
 
         public ParametryDodawaniaDoKoszyka ParametryDodawaniaDoKoszyka { get; set; }
+
+        public bool PosiadaCechy(long[] cechy)
+        {
+            return cechy != null && cechy.Any(IdCechPRoduktu.Contains);
+        }
     }
 }

@@ -6,7 +6,9 @@ using System.Linq.Expressions;
 using System.Reflection;
 using ServiceStack.DataAnnotations;
 using ServiceStack.OrmLite;
+using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.DostepDane
@@ -48,7 +50,35 @@ namespace EvroTec.Hurt.Core.DostepDane
                 return default;
             }
             var sql = $"SELECT * FROM {Cytuj(NazwaTabeli(typeof(T)))} WHERE {Cytuj(NazwaKolumny(Klucz(typeof(T))))} = @id";
-            return DbORM.SqlList<T>(sql, new { id }).FirstOrDefault();
+            var obiekt = DbORM.SqlList<T>(sql, new { id }).FirstOrDefault();
+            if (obiekt is ProduktBazowy produkt)
+            {
+                UzupelnijProdukt(produkt);
+            }
+            return obiekt;
+        }
+
+        /// <summary>
+        /// Produkt z tabeli Produkt dostaje jednostki (ProduktJednostka, nazwy z Jednostka; podstawowa ma Podstawowa = 1),
+        /// a produkt klienta także Id swoich cech (ProduktCecha).
+        /// </summary>
+        private void UzupelnijProdukt(ProduktBazowy produkt)
+        {
+            produkt.bazoweID = produkt.Id;
+            var jednostki = DbORM.SqlList<JednostkaZBazy>(
+                @"SELECT pj.JednostkaId AS Id, pj.PrzelicznikIlosc AS Przelicznik, pj.Zaokraglenie, pj.Podstawowa, j.Nazwa
+                  FROM ProduktJednostka pj LEFT JOIN Jednostka j ON j.Id = pj.JednostkaId WHERE pj.ProduktId = @Id", new { produkt.Id });
+            produkt.Jednostki = jednostki.Cast<JednostkaProduktu>().ToList();
+            produkt.JednostkaPodstawowa = jednostki.FirstOrDefault(x => x.Podstawowa);
+            if (produkt is ProduktKlienta produktKlienta)
+            {
+                produktKlienta.IdCechPRoduktu = new HashSet<long>(DbORM.SqlList<long>("SELECT CechaId FROM ProduktCecha WHERE ProduktId = @Id", new { produkt.Id }));
+            }
+        }
+
+        private class JednostkaZBazy : JednostkaProduktu
+        {
+            public bool Podstawowa { get; set; }
         }
 
         public T PobierzPojedynczy<T>(object id, int jezykId, IKlient zadajacy)

@@ -131,9 +131,10 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public IKlient PrzedstawicielKtoryEdytujeKoszykWImieniuKlienta { get; set; }
 
-        public List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek)
+        /// <summary> Pozycje spełniające warunek; bez warunku wszystkie. </summary>
+        public List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek = null)
         {
-            return BasketItems.Where(warunek).ToList();
+            return BasketItems.Where(warunek ?? (x => true)).ToList();
         }
 
         public void DodajPozycjeDoKoszyka(IKoszykiDostep koszykiDostep, KoszykPozycje pozycja, IKlient zadajacy)

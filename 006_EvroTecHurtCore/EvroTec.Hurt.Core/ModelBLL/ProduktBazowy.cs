@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ServiceStack.DataAnnotations;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
@@ -8,6 +9,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
     /// <summary>
     /// Produkt z bazy, wspólny dla wszystkich klientów.
     /// </summary>
+    [Alias("Produkt")]
     public class ProduktBazowy : Produkt, IProduktBazowy
     {
         /// <summary> Id produktu bazowego (wiersza tabeli Produkt), wspólne dla produktów klientów </summary>

@@ -2,5 +2,8 @@ namespace EvroTec.Hurt.Model.Enums
 {
     public enum RodzajDokumentu
     {
+        Zamowienie,
+        Faktura,
+        Oferta
     }
 }

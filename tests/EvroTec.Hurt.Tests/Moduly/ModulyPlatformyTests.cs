@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml.Linq;
+using EvroTec.Hurt.Core.BLL.RegulyPunktowe;
 using EvroTec.Hurt.Core.ModulyPlatformy;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -176,6 +177,31 @@ namespace EvroTec.Hurt.Tests.Moduly
             Assert.Contains($"[Tekst] Formularz 101: wysłano do Autovalid (ticketId={zgloszenia[0]["id"]})", komunikaty);
             Assert.Contains("[Tekst] Formularz 102: brak punktów (saldo: 0)", komunikaty);
             Assert.Contains("[Ostrzezenie] Nie udalo się znaleść aktywnego formularza o id: 6", komunikaty);
+        }
+
+        [Fact]
+        public void PrzeliczPunktyWgRegul_NaliczaPunktyWybranymDokumentomWgRegul()
+        {
+            platforma.Wykonaj("INSERT INTO Produkt (Id, Kod, PoleLiczba1) VALUES (1, 'P1', 2.5), (2, 'P2', 0.5)");
+            platforma.Wykonaj("INSERT INTO ProduktJednostka (ProduktId, JednostkaId, PrzelicznikIlosc, Podstawowa) VALUES (1, 1, 1, 1), (1, 2, 12, 0), (2, 1, 1, 1)");
+            var dawno = DateTime.Now.AddDays(-20);
+            platforma.Wykonaj(@"INSERT INTO HistoriaDokumentu (Id, KlientId, Rodzaj, NazwaDokumentu, IdZamowieniaZPlatformy, DataDodania, DataUtworzenia, WalutaId, Zaplacono) VALUES
+                (1, 20, 'Zamowienie', 'ZAM/1', 5, @dawno, @dawno, 1, 0), (2, 20, 'Faktura', 'FV/2', NULL, @dawno, @dawno, 1, 1),
+                (3, 20, 'Faktura', 'FV/3', NULL, @dawno, @dawno, 1, 0), (4, 20, 'Zamowienie', 'ZAM/4', NULL, @dawno, @dawno, 1, 0),
+                (5, 20, 'Zamowienie', 'ZAM/5', 6, @teraz, @teraz, 1, 0), (6, 20, 'Faktura', 'FV/6', NULL, @dawno, @rokTemu, 1, 1)",
+                new { dawno, teraz = DateTime.Now, rokTemu = DateTime.Now.AddYears(-1) });
+            platforma.Wykonaj(@"INSERT INTO HistoriaDokumentuProdukt (DokumentId, ProduktId, ProduktIdBazowy, Ilosc, JednostkaMiary) VALUES
+                (1, 1, 1, 2, 2), (1, 2, 2, 3, 1), (2, 1, 1, 1, 1), (3, 1, 1, 1, 1), (4, 1, 1, 1, 1), (5, 1, 1, 1, 1), (6, 1, 1, 1, 1)");
+            platforma.Wykonaj("INSERT INTO PunktyWpisy (KlientId, Punkty, Data, DokumentId, DodanyRecznie) VALUES (20, 7, @dawno, 1, 1), (20, 99, @dawno, 2, 0)", new { dawno });
+            platforma.DodajRegulePunktowa(typeof(PointsFromProductField), "{Aktywne:True,ProductField:PoleLiczba1}");
+            platforma.DodajRegulePunktowa(typeof(RoundingPointsRule), "{Aktywne:True,RoundType:ZaokraglanieWDol,Precision:0}");
+            platforma.DodajZadanie(typeof(PrzeliczPunktyWgRegul), $"{{Aktywne:True,OdCzegoLiczycPunkty:[TylkoZamowieniaB2B,FakturyZaplacone],OdJakiejDatyLiczycPunkty:{DateTime.Now.AddMonths(-6):yyyy-MM-dd},PoJakimCzasieLiczycPunktyDlaDokumentu:336}}");
+
+            var komunikaty = platforma.UruchomDzien();
+
+            Assert.Equal(new[] { "1 7 True", "1 61 False", "2 2 False" }, platforma.Pobierz<string>(
+                "SELECT DokumentId || ' ' || CAST(Punkty AS INT) || ' ' || CASE DodanyRecznie WHEN 1 THEN 'True' ELSE 'False' END FROM PunktyWpisy ORDER BY DokumentId, DodanyRecznie DESC"));
+            Assert.Contains("[Success] Przeliczono punkty 2 dokumentów (TylkoZamowieniaB2B, FakturyZaplacone): 2 z punktami, razem 63 pkt.", komunikaty);
         }
     }
 }

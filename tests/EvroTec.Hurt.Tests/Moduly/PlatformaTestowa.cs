@@ -41,6 +41,14 @@ namespace EvroTec.Hurt.Tests.Moduly
                 new { typ = modul.FullName + ", " + modul.Assembly.GetName().Name, nazwa = modul.Name, parametry });
         }
 
+        /// <summary> Wiersz zadania reguły punktowej (parentId = null) albo warunku reguły; zwraca Id zadania. </summary>
+        public long DodajRegulePunktowa(Type typ, string parametry, long? parentId = null)
+        {
+            Wykonaj("INSERT INTO Zadanie (TypZadania, TypWlasciwy, ParentId, Nazwa, ParametryDynamiczne) VALUES (@rodzaj, @typ, @parentId, @nazwa, @parametry)",
+                new { rodzaj = parentId == null ? "RegulaPunktowa" : "WarunekRegulyPunktowej", typ = typ.FullName + ", " + typ.Assembly.GetName().Name, parentId, nazwa = typ.Name, parametry });
+            return Pobierz<long>("SELECT MAX(Id) FROM Zadanie")[0];
+        }
+
         /// <summary> Kroki 5 i 6 startu: moduły z zadań i jedno dzienne uruchomienie; zwraca komunikaty modułów zapisane w logu. </summary>
         public List<string> UruchomDzien()
         {

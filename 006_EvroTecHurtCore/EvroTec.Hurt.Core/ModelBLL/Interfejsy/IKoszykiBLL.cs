@@ -32,7 +32,7 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         long Id { get; }
 
-        List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek);
+        List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek = null);
 
         /// <summary> Dodaje pozycję do koszyka (przez logikę koszyków, która przelicza ilości produktów). </summary>
         void DodajPozycjeDoKoszyka(KoszykPozycje pozycja, IKlient zadajacy);

@@ -24,5 +24,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         decimal? OpZbiorczeIloscWOpakowaniu { get; }
 
         bool Widoczny { get; }
+
+        /// <summary> Czy produkt ma którąkolwiek z podanych cech. </summary>
+        bool PosiadaCechy(long[] cechy);
     }
 }

@@ -17,10 +17,10 @@ namespace EvroTec.Hurt.Core.BLL.WarunkiRegulPunktow
             return dokument.Zaplacono;
         }
 
-        public bool SpelniaWarunek(IDokumentuPozycjaBazowa pozycja, IDokumentBazowy dokument,
+        public bool SpelniaWarunek(Model.Contracts.DTOs.Document.DocumentProductDto pozycja, Model.Contracts.DTOs.Document.DocumentDto dokument,
             Model.Interfaces.IKlient zadajacy)
         {
-            return SpelniaWarunek(dokument);
+            return dokument.Paid;
         }
     }
 
@@ -39,10 +39,10 @@ namespace EvroTec.Hurt.Core.BLL.WarunkiRegulPunktow
         [SlownikZEnuma(typeof(CechyJakie))]
         public CechyJakie Kierunek { get; set; }
 
-        public bool SpelniaWarunek(IDokumentuPozycjaBazowa pozycja, IDokumentBazowy dokument,
+        public bool SpelniaWarunek(Model.Contracts.DTOs.Document.DocumentProductDto pozycja, Model.Contracts.DTOs.Document.DocumentDto dokument,
             Model.Interfaces.IKlient zadajacy)
         {
-            return CzyWarunekJestSpelnionyDlaProduktu(pozycja.ProduktId, zadajacy);
+            return CzyWarunekJestSpelnionyDlaProduktu(pozycja.ProductId ?? 0, zadajacy);
         }
         
         public bool ZamowienieSpelniaRegule(Zamowienie zamowienie, Core.ModelBLL.Interfejsy.IKoszykiBLL koszyk, IKlient klient)
