@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 
 namespace EvroTec.Hurt.Tests.Moduly
@@ -24,7 +26,7 @@ namespace EvroTec.Hurt.Tests.Moduly
 
         private static Uri Uruchom(string klucz, Action<string> main)
         {
-            var adres = new Uri(ConfigurationManager.AppSettings[klucz]);
+            var adres = new Uri(UstawienieZKonfiguracjiTestow(klucz));
             new Thread(() => main(adres.Port.ToString())) { IsBackground = true }.Start();
             for (int proba = 0; ; proba++)
             {
@@ -40,6 +42,24 @@ namespace EvroTec.Hurt.Tests.Moduly
                     Thread.Sleep(50);
                 }
             }
+        }
+
+        /// <summary>
+        /// Pod Mono pierwszy klient SOAP w procesie (System.Web.Services, np. w testach UPS) przełącza konfigurację procesu na konfigurację
+        /// System.Web, w której nie ma appSettings pliku konfiguracyjnego testów. Przełączenie wywoływane jest więc od razu, a ustawienie
+        /// z pliku testów (App.config) wpisywane do appSettings procesu, z których czytają je moduły.
+        /// </summary>
+        private static string UstawienieZKonfiguracjiTestow(string klucz)
+        {
+            var _ = System.Web.Services.Configuration.WebServicesSection.Current;
+            string wartosc = ConfigurationManager.OpenExeConfiguration(typeof(StandIny).Assembly.Location).AppSettings.Settings[klucz].Value;
+            var ustawienia = ConfigurationManager.AppSettings;
+            if (ustawienia[klucz] != wartosc)
+            {
+                typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ustawienia, false);
+                ustawienia[klucz] = wartosc;
+            }
+            return wartosc;
         }
     }
 }
