@@ -10,16 +10,12 @@ using EvroTec.Hurt.Model.Contracts.DTOs.File;
 namespace EvroTec.Hurt.Core.Providers
 {
     /// <summary>
-    /// Pliki na dysku w katalogu wdrożenia (katalog programu; ścieżki względne liczone są od niego).
+    /// Pliki na dysku w katalogu wdrożenia (ścieżki względne liczone są od niego).
     /// Pozostałe metody kontraktu (obrazki, pliki w bazie) nie są wołane przez żadne zadanie tego wydania.
     /// </summary>
     public class FileProvider : IFileProvider
     {
         private readonly string katalogWdrozenia;
-
-        public FileProvider() : this(AppDomain.CurrentDomain.BaseDirectory)
-        {
-        }
 
         public FileProvider(string katalogWdrozenia)
         {
