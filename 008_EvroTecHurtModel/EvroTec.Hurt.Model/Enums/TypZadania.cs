@@ -3,34 +3,35 @@ namespace EvroTec.Hurt.Model.Enums
     /// <summary>
     /// Rodzaj zadania (wiersza tabeli Zadanie). Kod i skrypty aktualizacyjne z różnych wersji
     /// nazywają ten sam rodzaj różnie, dlatego nazwy tego samego rodzaju mają tę samą wartość.
+    /// Pierwsza nazwa rodzaju to ta, którą zapisuje baza (i czytają skrypty).
     /// </summary>
     public enum TypZadania
     {
-        REGUŁA_KOSZYKA = 0,
-        RegulaKoszyka = REGUŁA_KOSZYKA,
+        RegulaKoszyka = 0,
+        REGUŁA_KOSZYKA = RegulaKoszyka,
 
-        REGUŁA_KOSZYKA_WARUNEK = 1,
-        WarunekRegulyKoszyka = REGUŁA_KOSZYKA_WARUNEK,
+        WarunekRegulyKoszyka = 1,
+        REGUŁA_KOSZYKA_WARUNEK = WarunekRegulyKoszyka,
 
-        REGUŁA_PUNKTOWA = 2,
-        RegulaPunktowa = REGUŁA_PUNKTOWA,
+        RegulaPunktowa = 2,
+        REGUŁA_PUNKTOWA = RegulaPunktowa,
 
-        REGUŁA_PUNKTOWA_WARUNEK = 3,
-        WarunekRegulyPunktowej = REGUŁA_PUNKTOWA_WARUNEK,
-        WarunekReguliPunktow = REGUŁA_PUNKTOWA_WARUNEK,
-        WybraneProduktyPunkty = REGUŁA_PUNKTOWA_WARUNEK,
+        WarunekRegulyPunktowej = 3,
+        REGUŁA_PUNKTOWA_WARUNEK = WarunekRegulyPunktowej,
+        WarunekReguliPunktow = WarunekRegulyPunktowej,
+        WybraneProduktyPunkty = WarunekRegulyPunktowej,
 
-        MODUŁ_SYNCHRONIZACJI = 4,
-        ModulSynchronizacji = MODUŁ_SYNCHRONIZACJI,
-        ObslugaModulowSynchronizacji = MODUŁ_SYNCHRONIZACJI,
-        Synchronizacja = MODUŁ_SYNCHRONIZACJI,
+        ModulSynchronizacji = 4,
+        MODUŁ_SYNCHRONIZACJI = ModulSynchronizacji,
+        ObslugaModulowSynchronizacji = ModulSynchronizacji,
+        Synchronizacja = ModulSynchronizacji,
 
-        MODUŁ_PLATFORMY_SPRZEDAŻY = 5,
-        ModulPlatformy = MODUŁ_PLATFORMY_SPRZEDAŻY,
-        Planowane = MODUŁ_PLATFORMY_SPRZEDAŻY,
+        ModulPlatformy = 5,
+        MODUŁ_PLATFORMY_SPRZEDAŻY = ModulPlatformy,
+        Planowane = ModulPlatformy,
 
-        ACTION_ON_PRODUCT = 6,
-        ActionOnClientProduct = ACTION_ON_PRODUCT,
-        DzialajaceNaProduktachKlienta = ACTION_ON_PRODUCT
+        ActionOnClientProduct = 6,
+        ACTION_ON_PRODUCT = ActionOnClientProduct,
+        DzialajaceNaProduktachKlienta = ActionOnClientProduct
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using ServiceStack.Text;
@@ -111,7 +112,13 @@ namespace ServiceStack.OrmLite
                 return DBNull.Value;
             }
             var type = value.GetType();
-            if (type.IsEnum || value is Guid || value is char)
+            if (type.IsEnum)
+            {
+                // Kilka nazw jednej wartości: zapisywana jest pierwsza zadeklarowana, żeby zapis był zawsze ten sam.
+                var pole = type.GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => Equals(f.GetValue(null), value));
+                return pole != null ? pole.Name : value.ToString();
+            }
+            if (value is Guid || value is char)
             {
                 return value.ToString();
             }
