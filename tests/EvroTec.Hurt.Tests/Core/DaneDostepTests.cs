@@ -24,6 +24,8 @@ namespace EvroTec.Hurt.Tests.Core
                 var odczytane = dane.PobierzPojedynczy<Zadanie>(zadanie.Id);
                 Assert.Equal(typeof(DaneDostepTests), odczytane.TypWlasciwy);
                 Assert.Equal(TypZadania.MODUŁ_PLATFORMY_SPRZEDAŻY, odczytane.TypZadania);
+                // Rodzaj zadania zapisany pod nazwą, której szukają skrypty aktualizacyjne.
+                Assert.Equal("ModulPlatformy", dane.PobierzWgSqlSkalar<string>("SELECT TypZadania FROM Zadanie"));
                 Assert.True(odczytane.Aktywne);
                 Assert.Equal(new long[] { 7, 8 }, odczytane.PowodBlokady.Single().powodDezaktywacji);
 
