@@ -8,21 +8,31 @@ using System.Threading;
 namespace EvroTec.Hurt.Tests.Moduly
 {
     /// <summary>
-    /// Stand-iny usług zewnętrznych modułów (stubs/Orbea, stubs/Freshdesk) uruchamiane raz na proces testów
-    /// na portach z adresów w App.config testów (OrbeaUrl, AutovalidUrl), z loginem i kluczem podanymi tutaj.
+    /// Stand-iny usług zewnętrznych modułów i walidatorów adresów (stubs/Orbea, stubs/Freshdesk, stubs/FedEx, stubs/TNT) uruchamiane
+    /// raz na proces testów na portach z adresów w App.config testów (OrbeaUrl, AutovalidUrl, FedExUrl, TntUrl), z danymi logowania podanymi tutaj.
     /// </summary>
     public static class StandIny
     {
         public const string OrbeaLogin = "dealer-7";
         public const string OrbeaHaslo = "tajne";
         public const string FreshdeskKlucz = "klucz-api";
+        public const string FedExKlient = "klient-fedex";
+        public const string FedExSekret = "sekret-fedex";
+        public const string TntLogin = "uzytkownik-tnt";
+        public const string TntHaslo = "haslo-tnt";
 
         private static readonly Lazy<Uri> Orbea = new Lazy<Uri>(() => Uruchom("OrbeaUrl", port => EvroTec.Stubs.Orbea.Program.Main(new[] { port, OrbeaLogin, OrbeaHaslo })));
         private static readonly Lazy<Uri> Freshdesk = new Lazy<Uri>(() => Uruchom("AutovalidUrl", port => EvroTec.Stubs.Freshdesk.Program.Main(new[] { port, FreshdeskKlucz })));
+        private static readonly Lazy<Uri> FedEx = new Lazy<Uri>(() => Uruchom("FedExUrl", port => EvroTec.Stubs.FedEx.Program.Main(new[] { port, FedExKlient, FedExSekret })));
+        private static readonly Lazy<Uri> Tnt = new Lazy<Uri>(() => Uruchom("TntUrl", port => EvroTec.Stubs.TNT.Program.Main(new[] { port, TntLogin, TntHaslo })));
 
         public static Uri OrbeaUrl => Orbea.Value;
 
         public static Uri FreshdeskUrl => Freshdesk.Value;
+
+        public static Uri FedExUrl => FedEx.Value;
+
+        public static Uri TntUrl => Tnt.Value;
 
         private static Uri Uruchom(string klucz, Action<string> main)
         {

@@ -10,7 +10,7 @@ namespace EvroTec.Hurt.Core.BLL.ZewnetrznePolaczenia;
 
 public class TNTZewnetrznePolaczenie : HttpClientHelper, IZewnetrznePolaczenie
 {
-    protected static string BaseAddress = @"https://express.tnt.com/expressconnect/pricing/gettownpost";
+    protected static string BaseAddress = System.Configuration.ConfigurationManager.AppSettings["TntUrl"] ?? @"https://express.tnt.com/expressconnect/pricing/gettownpost";
     private readonly IConfigBLL _config;
 
     public TNTZewnetrznePolaczenie() : base(BaseAddress)

@@ -16,7 +16,7 @@ namespace EvroTec.Hurt.Core.BLL.WalidatoryAdresow.FedEx;
 [FriendlyName("FedEx")]
 public class FedExExternalAddressValidator : IZewnetrznyWalidatorAdresow
 {
-    protected static string _baseAddress = "https://apis.fedex.com";
+    protected static string _baseAddress = System.Configuration.ConfigurationManager.AppSettings["FedExUrl"] ?? "https://apis.fedex.com";
     private const string _postalValidateUrl = "country/v1/postal/validate";
     private const string _autorizationUrl = "oauth/token";
     private FedExAutorizationToken _token;
