@@ -41,27 +41,7 @@ namespace EvroTec.Stubs.FedEx
                 Towns[Key(parts[0], parts[1])] = parts[2].Trim();
             }
 
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            Console.WriteLine($"FedEx API stand-in listening on http://127.0.0.1:{port}/ ({Towns.Count} postal codes)");
-            while (true)
-            {
-                var context = listener.GetContext();
-                try
-                {
-                    Handle(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine(ex);
-                    context.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
+            return StandInListener.Run(port, $"FedEx API stand-in ({Towns.Count} postal codes)", Handle);
         }
 
         private static void Handle(HttpListenerContext context)
@@ -72,11 +52,7 @@ namespace EvroTec.Stubs.FedEx
                 context.Response.StatusCode = 404;
                 return;
             }
-            string body;
-            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
+            string body = StandInListener.ReadBody(context);
             if (path == "/oauth/token")
             {
                 var form = body.Split('&').Select(p => p.Split(new[] { '=' }, 2))

@@ -32,27 +32,7 @@ namespace EvroTec.Stubs.Freshdesk
             }
             _apiKey = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["ApiKey"];
 
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            Console.WriteLine($"Freshdesk stand-in listening on http://127.0.0.1:{port}/");
-            while (true)
-            {
-                var context = listener.GetContext();
-                try
-                {
-                    Handle(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine(ex);
-                    context.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
+            return StandInListener.Run(port, "Freshdesk stand-in", Handle);
         }
 
         private static void Handle(HttpListenerContext context)
@@ -65,11 +45,7 @@ namespace EvroTec.Stubs.Freshdesk
             }
             else if (method == "POST" && path == Tickets)
             {
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
+                string body = StandInListener.ReadBody(context);
                 Create(context, body);
             }
             else if (method == "GET" && path == Tickets)

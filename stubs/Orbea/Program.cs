@@ -37,27 +37,7 @@ namespace EvroTec.Stubs.Orbea
             _login = args.Length > 2 ? args[1] : ConfigurationManager.AppSettings["Login"];
             _password = args.Length > 2 ? args[2] : ConfigurationManager.AppSettings["Password"];
 
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            Console.WriteLine($"Orbea veloconnect stand-in listening on http://127.0.0.1:{port}/");
-            while (true)
-            {
-                var context = listener.GetContext();
-                try
-                {
-                    Handle(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine(ex);
-                    context.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
+            return StandInListener.Run(port, "Orbea veloconnect stand-in", Handle);
         }
 
         private static void Handle(HttpListenerContext context)
@@ -66,11 +46,7 @@ namespace EvroTec.Stubs.Orbea
             var path = context.Request.Url.AbsolutePath.TrimEnd('/');
             if (method == "POST" && path == "")
             {
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
+                string body = StandInListener.ReadBody(context);
                 Write(context, Transmit(body));
             }
             else if (method == "GET" && path == "/stock")

@@ -37,27 +37,7 @@ namespace EvroTec.Stubs.TNT
             var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tnt-towns.txt");
             Towns.AddRange(File.ReadAllLines(file, Encoding.UTF8).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split(';')));
 
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            Console.WriteLine($"TNT town search stand-in listening on http://127.0.0.1:{port}{SearchPath} ({Towns.Count} towns)");
-            while (true)
-            {
-                var context = listener.GetContext();
-                try
-                {
-                    Handle(context);
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine(ex);
-                    context.Response.StatusCode = 500;
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
+            return StandInListener.Run(port, $"TNT town search stand-in ({Towns.Count} towns, {SearchPath})", Handle);
         }
 
         private static void Handle(HttpListenerContext context)
