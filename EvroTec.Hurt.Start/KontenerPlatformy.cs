@@ -98,6 +98,9 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Usługi (newsletter, eksport obiektów, zamienniki, miasta TNT, kody pocztowe z CSV).
+            kontener.RegisterSingleton<ICechyAtrybuty, CechyAtrybuty>();
+
             return kontener;
         }
     }
