@@ -1,6 +1,8 @@
 using System.Data.Common;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.BLL.ZewnetrznePolaczenia;
+using EvroTec.Hurt.Core.BLL.ZewnetrzneProvideryMiast;
 using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
@@ -10,12 +12,14 @@ using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.CustomProvider;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.DostepDane.DaneObiektu;
 using EvroTec.Hurt.Core.Factories;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
 using EvroTec.Hurt.Core.Helper;
+using EvroTec.Hurt.Core.Maile;
 using EvroTec.Hurt.Core.Komponenty.Implementacje;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy;
 using EvroTec.Hurt.Core.Managers;
@@ -27,6 +31,7 @@ using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
+using EvroTec.Hurt.Model.Custom;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
@@ -100,6 +105,13 @@ namespace EvroTec.Hurt.Start
 
             // Usługi (newsletter, eksport obiektów, zamienniki, miasta TNT, kody pocztowe z CSV).
             kontener.RegisterSingleton<ICechyAtrybuty, CechyAtrybuty>();
+            kontener.RegisterSingleton<IPriceLevelProvider, PriceLevelProvider>();
+            kontener.RegisterFactory<NewsletterBLL>(c => new NewsletterBLL(), new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IZamiennikiDostep, ZamiennikiDostep>();
+            kontener.RegisterFactory<IZewnetrznyProviderMiast>(c => new TNTZewnetrznyProviderMiast(new TNTZewnetrznePolaczenie(c.Resolve<IConfigBLL>())),
+                new ContainerControlledLifetimeManager());
+            kontener.RegisterFactory<IPostalCodeFromCsvProvider>(c => new PostalCodeFromCsvProvider(ustawienia.PlikKodowPocztowych,
+                c.Resolve<ICacheBll>(), new PobieraniePlikow(), new KonwerterCsv(), c.Resolve<ILog>()), new ContainerControlledLifetimeManager());
 
             return kontener;
         }

@@ -12,12 +12,16 @@ namespace EvroTec.Hurt.Start
     {
         public const string KluczPlikBazyDanych = "PlikBazyDanych";
         public const string KluczKatalogWdrozenia = "KatalogWdrozenia";
+        public const string KluczPlikKodowPocztowych = "PlikKodowPocztowych";
 
         /// <summary> Plik bazy SQLite (podłączany jako dbo); tworzony przy pierwszym starcie. </summary>
         public string PlikBazyDanych { get; set; }
 
         /// <summary> Katalog wdrożenia, z którego ładowane są wtyczki (podkatalog Pluginy). </summary>
         public string KatalogWdrozenia { get; set; }
+
+        /// <summary> Plik CSV zakresów kodów pocztowych (PostalCodeFromCsvProvider), w katalogu programu. </summary>
+        public string PlikKodowPocztowych { get; set; } = "kody-pocztowe.csv";
 
         /// <summary> Co ile uruchamiać moduły platformy raz dzienne. </summary>
         public TimeSpan OdstepUruchomienModulow { get; set; } = TimeSpan.FromDays(1);
@@ -30,7 +34,8 @@ namespace EvroTec.Hurt.Start
             return new UstawieniaStartu
             {
                 PlikBazyDanych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikBazyDanych] ?? "EvroTecHurt.db")),
-                KatalogWdrozenia = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczKatalogWdrozenia] ?? "."))
+                KatalogWdrozenia = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczKatalogWdrozenia] ?? ".")),
+                PlikKodowPocztowych = appSettings[KluczPlikKodowPocztowych] ?? "kody-pocztowe.csv"
             };
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using ServiceStack.DataAnnotations;
 
 namespace EvroTec.Hurt.Model
 {
@@ -7,6 +8,7 @@ namespace EvroTec.Hurt.Model
     /// </summary>
     public class NewsletterZapisani
     {
+        [AutoIncrement]
         public int Id { get; set; }
 
         public string Email { get; set; }

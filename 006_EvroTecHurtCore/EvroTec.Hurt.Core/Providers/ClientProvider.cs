@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using ServiceStack.OrmLite;
 using EvroTec.Hurt.Core.Contracts.Attributes.Patch;
 using EvroTec.Hurt.Core.Contracts.Filters;
@@ -49,6 +51,21 @@ namespace EvroTec.Hurt.Core.Providers
             };
         }
 
+        /// <summary> Klient, którego loginem jest podany adres email; null, gdy go nie ma. </summary>
+        public Klient GetClientByLogin(string login)
+        {
+            return daneDostep.DbORM.SqlList<Klient>("SELECT * FROM Klient WHERE Email = @login", new { login }).FirstOrDefault();
+        }
+
+        /// <summary> Klucz linku wypisania z newslettera: skrót SHA-256 (hex) z Id klienta i jego adresu email. </summary>
+        public string GetNewsletterResignKey(long clientId, string email)
+        {
+            using (var sha = SHA256.Create())
+            {
+                return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(clientId + ":" + email)).Select(x => x.ToString("x2")));
+            }
+        }
+
         #region Niewołane przez zadania tego wydania
 
         void IClientProvider.CheckIfClientCanLogIn(Klient clientToLogIn, string ipAddress) => throw new NotSupportedException();
@@ -61,10 +78,8 @@ namespace EvroTec.Hurt.Core.Providers
         List<Klient> IClientProvider.GetClients(Action<IFilterClientDb> filterQuery, ClientProviderIncludeOptions includeOptions) => throw new NotSupportedException();
         Klient IClientProvider.GetClient(Guid sessionId, string ipAddress) => throw new NotSupportedException();
         Klient IClientProvider.GetClient(string login, string password, string ipAddress) => throw new NotSupportedException();
-        Klient IClientProvider.GetClientByLogin(string login) => throw new NotSupportedException();
         Guid? IClientProvider.GetClientApiKey(long clientId) => throw new NotSupportedException();
         void IClientProvider.GenerateClientApiKey(IKlient client, bool sendMailNotification, string clientIp) => throw new NotSupportedException();
-        string IClientProvider.GetNewsletterResignKey(long clientId, string email) => throw new NotSupportedException();
         void IClientProvider.PatchClients(Dictionary<long, Dictionary<ClientPatchAttribute, object>> clientsPatch) => throw new NotSupportedException();
         bool IClientProvider.UnlockClientIPAddress(string gid, string ipKlienta) => throw new NotSupportedException();
         Dictionary<long, long> IClientProvider.GetClientOffers(Klient client, Dictionary<long, Dictionary<long, long>> clientsOffers) => throw new NotSupportedException();
