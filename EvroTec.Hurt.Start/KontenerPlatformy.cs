@@ -98,6 +98,10 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
+            kontener.RegisterSingleton<IStatystyki, Statystyki>();
+            kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+
             return kontener;
         }
     }

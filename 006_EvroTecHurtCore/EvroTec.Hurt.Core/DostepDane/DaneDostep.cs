@@ -9,7 +9,9 @@ using ServiceStack.OrmLite;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.TypeConverter;
 
 namespace EvroTec.Hurt.Core.DostepDane
 {
@@ -29,7 +31,12 @@ namespace EvroTec.Hurt.Core.DostepDane
 
         public IList<T> Pobierz<T>(IKlient zadajacy = null, Expression<Func<T, bool>> warunek = null, object obiektNadrzedny = null, IEvrotecHelper helper = null)
         {
-            return warunek == null ? DbORM.Select<T>() : DbORM.Select(warunek);
+            var wynik = warunek == null ? DbORM.Select<T>() : DbORM.Select(warunek);
+            foreach (var produkt in wynik.OfType<ProduktBazowy>())
+            {
+                UzupelnijProdukt(produkt, zadajacy);
+            }
+            return wynik;
         }
 
         public IList<T> Pobierz<T>(int jezykId, IKlient zadajacy, Expression<Func<T, bool>> warunek = null, Expression<Func<T, object>> sortowanie = null, int numerStrony = 1, int rozmiarStrony = int.MaxValue)
@@ -53,16 +60,17 @@ namespace EvroTec.Hurt.Core.DostepDane
             var obiekt = DbORM.SqlList<T>(sql, new { id }).FirstOrDefault();
             if (obiekt is ProduktBazowy produkt)
             {
-                UzupelnijProdukt(produkt);
+                UzupelnijProdukt(produkt, zadajacy);
             }
             return obiekt;
         }
 
         /// <summary>
         /// Produkt z tabeli Produkt dostaje jednostki (ProduktJednostka, nazwy z Jednostka; podstawowa ma Podstawowa = 1),
-        /// a produkt klienta także Id swoich cech (ProduktCecha).
+        /// a produkt klienta także Id swoich cech (ProduktCecha), łączny stan w magazynach klienta (ProduktStan; magazyny
+        /// o symbolach z Klient.DostepneMagazyny, gdy klient je ma) i swoją cenę płaską (wiersz FlatCeny klienta i produktu).
         /// </summary>
-        private void UzupelnijProdukt(ProduktBazowy produkt)
+        private void UzupelnijProdukt(ProduktBazowy produkt, IKlient klient)
         {
             produkt.bazoweID = produkt.Id;
             var jednostki = DbORM.SqlList<JednostkaZBazy>(
@@ -73,7 +81,35 @@ namespace EvroTec.Hurt.Core.DostepDane
             if (produkt is ProduktKlienta produktKlienta)
             {
                 produktKlienta.IdCechPRoduktu = new HashSet<long>(DbORM.SqlList<long>("SELECT CechaId FROM ProduktCecha WHERE ProduktId = @Id", new { produkt.Id }));
+                produktKlienta.Klient = klient ?? produktKlienta.Klient;
+                var magazyny = klient?.DostepneMagazyny ?? new string[0];
+                produktKlienta.IloscLaczna = DbORM.SqlScalar<decimal>(
+                    $@"SELECT SUM(s.Stan) FROM ProduktStan s JOIN Magazyn m ON m.Id = s.MagazynId WHERE s.ProduktId = @Id
+                       {(magazyny.Length == 0 ? "" : "AND m.Symbol IN ('" + string.Join("','", magazyny.Select(x => x.Replace("'", "''"))) + "')")}",
+                    new { produkt.Id });
+                var cena = klient == null ? null : DbORM.SqlList<CenaPlaska>(
+                    @"SELECT f.CenaNettoDokladna, f.CenaHurtowaNetto, w.WalutaB2b AS Waluta FROM FlatCeny f LEFT JOIN Waluta w ON w.Id = f.WalutaId
+                      WHERE f.KlientId = @KlientId AND f.ProduktId = @Id", new { KlientId = klient.Id, produkt.Id }).FirstOrDefault();
+                produktKlienta.FlatCeny = cena == null ? null : new FlatCeny
+                {
+                    CenaNettoDokladna = cena.CenaNettoDokladna,
+                    CenaNettoBezGradacji = cena.CenaNettoDokladna,
+                    CenaNetto = new WartoscLiczbowa(decimal.Round(cena.CenaNettoDokladna, 2), cena.Waluta),
+                    CenaHurtowaNetto = new WartoscLiczbowa(cena.CenaHurtowaNetto, cena.Waluta),
+                    CenaHurtowaBrutto = new WartoscLiczbowa(cena.CenaHurtowaNetto * (1 + (produkt.Vat ?? 0) / 100), cena.Waluta),
+                    Rabat = Kwoty.WyliczRabatDlaUzyskaniaCeny(cena.CenaHurtowaNetto, cena.CenaNettoDokladna)
+                };
             }
+        }
+
+        /// <summary> Wiersz cen płaskich klienta (jak wysyła ERP przez api3/flatPrice) z nazwą waluty. </summary>
+        private class CenaPlaska
+        {
+            public decimal CenaNettoDokladna { get; set; }
+
+            public decimal CenaHurtowaNetto { get; set; }
+
+            public string Waluta { get; set; }
         }
 
         private class JednostkaZBazy : JednostkaProduktu
