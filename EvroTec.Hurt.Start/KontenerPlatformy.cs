@@ -103,6 +103,10 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
+            kontener.RegisterSingleton<IStatystyki, Statystyki>();
+            kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+
             // Usługi (newsletter, eksport obiektów, zamienniki, miasta TNT, kody pocztowe z CSV).
             kontener.RegisterSingleton<ICechyAtrybuty, CechyAtrybuty>();
             kontener.RegisterSingleton<IPriceLevelProvider, PriceLevelProvider>();
