@@ -7,6 +7,8 @@ using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.AcceptanceTemplate;
+using EvroTec.Hurt.Core.Contracts.Providers.SubAccount;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -26,6 +28,8 @@ using EvroTec.Hurt.Core.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.Providers.AcceptanceTemplate;
+using EvroTec.Hurt.Core.Providers.SubAccount;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
@@ -116,6 +120,15 @@ namespace EvroTec.Hurt.Start
                 new ContainerControlledLifetimeManager());
             kontener.RegisterFactory<IPostalCodeFromCsvProvider>(c => new PostalCodeFromCsvProvider(ustawienia.PlikKodowPocztowych,
                 c.Resolve<ICacheBll>(), new PobieraniePlikow(), new KonwerterCsv(), c.Resolve<ILog>()), new ContainerControlledLifetimeManager());
+
+            // Zamówienia: finalizacja koszyka w zamówienie albo do akceptacji (subkonta, szablony akceptacji i limitów), stany.
+            kontener.RegisterSingleton<IAcceptanceTemplateProvider, AcceptanceTemplateProvider>();
+            kontener.RegisterSingleton<IAcceptanceTemplateLevelProvider, AcceptanceTemplateLevelProvider>();
+            kontener.RegisterSingleton<ICostCenterProvider, CostCenterProvider>();
+            kontener.RegisterSingleton<ISubAccountGroupProvider, SubAccountGroupProvider>();
+            kontener.RegisterSingleton<ISubkontaDostep, SubkontaDostep>();
+            kontener.RegisterSingleton<IZamowieniaDostep, ZamowieniaDostep>();
+            kontener.RegisterSingleton<IProduktyStanBll, ProduktyStanBll>();
 
             return kontener;
         }

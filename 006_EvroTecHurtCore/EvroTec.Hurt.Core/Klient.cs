@@ -6,6 +6,7 @@ using EvroTec.Hurt.Model.Contracts.DTOs.Client;
 using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.Modele;
+using ServiceStack.DataAnnotations;
 
 namespace EvroTec.Hurt.Core
 {
@@ -16,7 +17,15 @@ namespace EvroTec.Hurt.Core
     {
         public IKlient KlientNadrzedny { get; set; }
 
-        public ILimityKlienta Limity { get; set; }
+        private ILimityKlienta limity;
+
+        /// <summary> Limity z szablonu limitów, wyliczane przy odczycie, gdy ich nie ma (wyczyszczenie - null - wylicza je na nowo). </summary>
+        [Ignore]
+        public ILimityKlienta Limity
+        {
+            get => limity ?? (limity = Resolver.Resolve<ISubkontaDostep>().PobierzLimity(this));
+            set => limity = value;
+        }
 
         /// <summary> Główne konto nadrzędne subkonta (dla konta bez subkont: ono samo). </summary>
         public IKlient Subkonta_GlowneKontoNadrzedne()

@@ -4,6 +4,8 @@ namespace EvroTec.Hurt.Model
     {
         public int Id { get; set; }
 
+        public int SzablonAkceptacjiId { get; set; }
+
         public int Poziom { get; set; }
 
         /// <summary> Id klientów akceptujących koszyki na tym poziomie </summary>

@@ -13,6 +13,12 @@ namespace EvroTec.Hurt.Core.BLL
     /// </summary>
     public class ConfigBLL : ConfigSync, IConfigBLL
     {
+        /// <summary> Bez ustawienia Lic platforma nie ma żadnej licencji. </summary>
+        public ConfigBLL()
+        {
+            Licenses = new HashSet<Licencje>();
+        }
+
         #region Ustawienia
 
         [FriendlyName("SciezkaFavicon", "Ścieżka do ikony strony (favicon) względem katalogu aplikacji")]

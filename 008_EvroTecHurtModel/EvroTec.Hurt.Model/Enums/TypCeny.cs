@@ -2,6 +2,7 @@ namespace EvroTec.Hurt.Model.Enums
 {
     public enum TypCeny
     {
-        NetCena
+        NetCena,
+        GrossCena
     }
 }

@@ -1,4 +1,4 @@
-// Part of the stand-in for ServiceStack v3's OrmLite: commands, @parameters from anonymous objects or dictionaries,
+// Part of the stand-in for ServiceStack v3's OrmLite: commands (with SQL Server's function calls expanded, SqlFunctions), @parameters from anonymous objects or dictionaries,
 // value conversions (enums as names, complex types as JSV text like v3) and row mapping.
 using System;
 using System.Collections;
@@ -29,6 +29,7 @@ namespace ServiceStack.OrmLite
             {
                 dbConn.Open();
             }
+            sql = SqlFunctions.Expand(dbConn, sql);
             var cmd = dbConn.CreateCommand();
             cmd.CommandText = sql;
             if (OrmLiteConfig.CommandTimeout > 0)

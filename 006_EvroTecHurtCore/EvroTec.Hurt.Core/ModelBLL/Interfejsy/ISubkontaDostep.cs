@@ -1,4 +1,5 @@
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Interfaces.Modele;
 using System.Collections.Generic;
 
 namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
@@ -19,5 +20,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         IKlient PobierzGlowneKontoNadrzedne(IKlient klient);
 
         Dictionary<int, string> PobierzDostepneMiejscaKosztow(IKlient aktualnyKlient);
+
+        /// <summary> Limity zakupowe klienta z jego szablonu limitów; null, gdy go nie ma. </summary>
+        ILimityKlienta PobierzLimity(IKlient klient);
     }
 }

@@ -5,6 +5,7 @@ using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Model.Contracts.DTOs.Coupon;
+using EvroTec.Hurt.Model.Exceptions;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.Providers.Coupon
@@ -32,6 +33,27 @@ namespace EvroTec.Hurt.Core.Providers.Coupon
                 new { granica = DateTime.Now.AddDays(-expiredDays) });
         }
 
+        /// <summary>
+        /// Kod kuponu podany w koszyku musi istnieć, nie być zużytym kodem jednorazowym i obowiązywać (do daty końca kodu,
+        /// a bez niej do daty końca kuponu); inaczej finalizacja koszyka jest przerywana wyjątkiem.
+        /// </summary>
+        public void CheckCouponAvailabilityDuringBasketFinalization(IKoszykiBLL basket, IKlient requestedClient)
+        {
+            if (string.IsNullOrEmpty(basket.CouponCode))
+            {
+                return;
+            }
+
+            var dostepny = daneDostep.DbORM.SqlScalar<long>(
+                @"SELECT COUNT(*) FROM CouponCode cc LEFT JOIN Coupon c ON c.Id = cc.CouponId
+                  WHERE cc.Code = @kod AND NOT (cc.OneTimeUse = 1 AND cc.IsUsed = 1) AND COALESCE(cc.EndDate, c.EndDate, @teraz) >= @teraz",
+                new { kod = basket.CouponCode, teraz = DateTime.Now });
+            if (dostepny == 0)
+            {
+                throw new ImpossibleOperationException(basket.CouponCode, "CouponCode", $"Kod kuponu {basket.CouponCode} nie istnieje, został już użyty albo stracił ważność.");
+            }
+        }
+
         #region Niewołane przez zadania tego wydania
 
         string ICouponCodeProvider.CreateCouponCode(CouponCodeDto couponCodeDto, long couponId) => throw new NotSupportedException();
@@ -44,7 +66,6 @@ namespace EvroTec.Hurt.Core.Providers.Coupon
         CouponCodeDto ICouponCodeProvider.GetCouponCodeForCurrentClient(string couponCode, IKlient client) => throw new NotSupportedException();
         List<CouponCodeDto> ICouponCodeProvider.GetInvalidCouponCodes(long couponId, int expiredDays) => throw new NotSupportedException();
         bool ICouponCodeProvider.IsCouponCodeValidForCurrentClient(string couponCode, IKlient client) => throw new NotSupportedException();
-        void ICouponCodeProvider.CheckCouponAvailabilityDuringBasketFinalization(IKoszykiBLL basket, IKlient requestedClient) => throw new NotSupportedException();
 
         #endregion
     }
