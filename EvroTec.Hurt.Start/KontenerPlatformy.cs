@@ -1,10 +1,19 @@
 using System.Data.Common;
+using System.Linq;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.BLL.Koszyk;
+using EvroTec.Hurt.Core.Brokers.Implementation;
+using EvroTec.Hurt.Core.Brokers.Interfaces;
+using EvroTec.Hurt.Core.Builders;
+using EvroTec.Hurt.Core.BusinessLogic;
+using EvroTec.Hurt.Core.Contracts.Builders;
+using EvroTec.Hurt.Core.Contracts.BusinessLogic;
 using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Basket;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -17,11 +26,14 @@ using EvroTec.Hurt.Core.FunkcjonalnosciModulowe;
 using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
 using EvroTec.Hurt.Core.Helper;
 using EvroTec.Hurt.Core.Komponenty.Implementacje;
+using EvroTec.Hurt.Core.Komponenty.Implementacje.Dokumenty;
+using EvroTec.Hurt.Core.Komponenty.Interfejsy.Dokumenty;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy;
 using EvroTec.Hurt.Core.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.Providers.Basket;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
@@ -33,6 +45,7 @@ using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
 using log4net;
 using ServiceStack.OrmLite;
 using Unity;
+using Unity.Resolution;
 using Unity.Lifetime;
 
 namespace EvroTec.Hurt.Start
@@ -97,6 +110,19 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateProvider, FilledFormTemplateProvider>();
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
+
+            // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
+            // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
+            kontener.RegisterSingleton<IBasketBuilder, BasketBuilder>();
+            kontener.RegisterSingleton<IBasketValueBuilder, BasketValueBuilder>();
+            kontener.RegisterSingleton<IDiscount, Discount>();
+            kontener.RegisterSingleton<IBasketProductQuantityCheckService, BasketProductQuantityCheckService>();
+            kontener.RegisterSingleton<IPobieraniePozycjiDokumentu, PobieraniePozycjiDokumentu>();
+            kontener.RegisterFactory<IKoszykiDostep>(c => c.Resolve<KoszykiDostep>(new[] { typeof(ISubkontaDostep), typeof(IProduktyStanBll), typeof(IZamowieniaDostep) }
+                .Where(t => !c.IsRegistered(t)).Select(t => (ResolverOverride)new DependencyOverride(t, null)).ToArray()), new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IBasketProvider, BasketProvider>();
+            kontener.RegisterSingleton<IBasketItemProvider, BasketItemProvider>();
+            kontener.RegisterSingleton<IBasketBrokerApi, BasketBrokerApi>();
 
             return kontener;
         }

@@ -26,15 +26,11 @@ namespace EvroTec.Hurt.Core
             Opis = pozycja.Opis;
             DataDodaniaProduktu = pozycja.DataDodania;
 
-            var cenaNetto = pozycja.WymuszonaCenaNettoPrzedstawiciel
-                ?? pozycja.WymuszonaCenaNettoModul
-                ?? (pozycja.Produkt?.FlatCeny?.CenaNettoDokladna ?? 0) * (100 - pozycja.RabatDodatkowy) / 100;
-            var vat = pozycja.Produkt?.Vat ?? 0;
             var waluta = pozycja.Produkt?.FlatCeny?.CenaNetto?.Waluta;
 
             PozycjaDokumentuIlosc = new WartoscLiczbowa(pozycja.Ilosc, null);
-            PozycjaDokumentuWartoscNetto = new WartoscLiczbowa(Math.Round(cenaNetto * pozycja.Ilosc, 2, MidpointRounding.AwayFromZero), waluta);
-            PozycjaDokumentuWartoscBrutto = new WartoscLiczbowa(Math.Round(cenaNetto * pozycja.Ilosc * (100 + vat) / 100, 2, MidpointRounding.AwayFromZero), waluta);
+            PozycjaDokumentuWartoscNetto = new WartoscLiczbowa(pozycja.WartoscNetto, waluta);
+            PozycjaDokumentuWartoscBrutto = new WartoscLiczbowa(pozycja.WartoscBrutto, waluta);
         }
 
         public long Id { get; set; }

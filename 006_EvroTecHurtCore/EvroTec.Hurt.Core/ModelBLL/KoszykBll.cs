@@ -14,28 +14,36 @@ using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Web;
 using EvroTec.Hurt.Model.TypeConverter;
+using ServiceStack.DataAnnotations;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
     /// <summary>
-    /// Koszyk klienta w warstwie logiki.
+    /// Koszyk klienta w warstwie logiki (tabela KoszykBll); pola [Ignore] wylicza koszyk przy każdym pobraniu.
     /// </summary>
     public class KoszykBll : IKoszykiBLL
     {
+        [AutoIncrement]
         public long Id { get; set; }
 
         public long KlientId { get; set; }
 
+        [Ignore]
         public WartoscLiczbowa TotalNetValue { get; set; }
 
+        [Ignore]
         public WartoscLiczbowa TotalGrossValue { get; set; }
 
+        [Ignore]
         public List<KoszykPozycje> BasketItems { get; set; } = new List<KoszykPozycje>();
 
+        [Ignore]
         public HashSet<long> IdRegulKtoreZostalyUruchomione { get; set; } = new HashSet<long>();
 
+        [Ignore]
         public bool MoznaFinalizowacKoszyk { get; set; }
 
+        [Ignore]
         public AddressDto Adres { get; set; }
 
         /// <summary> Żądający, gdy to właściciel koszyka; inaczej właściciel pobrany przez IClientManager. </summary>
@@ -81,6 +89,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
         /// <summary> Narzut (procent) oferty dodawany do ceny bazowej pozycji. </summary>
         public decimal? OfertaNarzutRabat { get; set; }
 
+        [Ignore]
         public Dictionary<long, DodatkowePoleKoszyka> DodatkoweParametry { get; set; }
 
         /// <summary> Dodatkowe parametry koszyka zapisane w bazie (JSON). </summary>
@@ -90,11 +99,13 @@ namespace EvroTec.Hurt.Core.ModelBLL
             set => DodatkoweParametry = string.IsNullOrEmpty(value) ? null : JSonHelper.Deserialize<Dictionary<long, DodatkowePoleKoszyka>>(value);
         }
 
+        [Ignore]
         public Dictionary<string, object> DodatkowePolaErp { get; set; }
 
         public List<StatusKoszykaHistoria> HistoriaZmianStatusow { get; set; }
 
         /// <summary> Klienci, którzy mogą zaakceptować koszyk (subkonta). </summary>
+        [Ignore]
         public List<long> KlienciMogacyAkceptowacKoszyk { get; set; }
 
         public string NumerZamowienia { get; set; }
@@ -105,37 +116,80 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public string DefinicjaDokumentuERP { get; set; }
 
+        [Ignore]
         public string UwagiPoPrzetworzeniuRegulKoszyka { get; set; }
 
+        [Ignore]
         public bool UkryjAdresy { get; set; }
 
         /// <summary> Sposoby dostawy dostępne dla koszyka (uzupełnia IBasketBuilder.Deliveries). </summary>
+        [Ignore]
         public List<ISposobDostawy> Deliveries { get; set; }
 
+        [Ignore]
         public ISposobDostawy Delivery { get; set; }
 
+        [Ignore]
         public bool NieDodawajDostawyDoKoszyka { get; set; }
 
         /// <summary> Sposoby płatności dostępne dla koszyka (uzupełnia IBasketBuilder.Payments). </summary>
+        [Ignore]
         public List<ISposobPlatnosci> Payments { get; set; }
 
+        [Ignore]
         public ISposobPlatnosci Payment { get; set; }
 
+        [Ignore]
         public string PaymentName { get; set; }
 
+        [Ignore]
         public CurrencyDto BasketCurrency { get; set; }
 
+        [Ignore]
         public Dictionary<long, decimal> ProductsIdsVsQuantities { get; set; } = new Dictionary<long, decimal>();
 
+        [Ignore]
         public Komunikat[] Komunikaty { get; set; }
 
         /// <summary> Zmienne, które reguły koszyka przekazują sobie w jednym przeliczeniu koszyka. </summary>
+        [Ignore]
         public Dictionary<string, object> TemporaryRulesVariables { get; set; }
 
         /// <summary> Koszyk jest właśnie modyfikowany (blokada równoległej edycji). </summary>
+        [Ignore]
         public bool WEdycji { get; set; }
 
+        [Ignore]
         public IKlient PrzedstawicielKtoryEdytujeKoszykWImieniuKlienta { get; set; }
+
+        /// <summary> Waga i objętość produktów koszyka (w jednostkach podstawowych). </summary>
+        [Ignore]
+        public decimal TotalWeight { get; set; }
+
+        [Ignore]
+        public decimal TotalVolume { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa TotalVatValueWithDiscount { get; set; }
+
+        /// <summary> Wartości produktów: z rabatem po cenie klienta, bez rabatu po cenie hurtowej. </summary>
+        [Ignore]
+        public WartoscLiczbowa TotalWholesaleNetValueWithDiscount { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa TotalWholesaleNetValueWithoutDiscount { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa TotalWholesaleGrossValueWithDiscount { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa TotalWholesaleGrossValueWithoutDiscount { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa DeliveryNetValue { get; set; }
+
+        [Ignore]
+        public WartoscLiczbowa DeliveryGrossValue { get; set; }
 
         /// <summary> Pozycje spełniające warunek; bez warunku wszystkie. </summary>
         public List<KoszykPozycje> PobierzPozycje(Func<KoszykPozycje, bool> warunek = null)

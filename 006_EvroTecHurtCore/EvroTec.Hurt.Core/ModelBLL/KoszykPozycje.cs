@@ -4,11 +4,12 @@ using System.Linq;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Model.Web;
+using ServiceStack.DataAnnotations;
 
 namespace EvroTec.Hurt.Core.ModelBLL
 {
     /// <summary>
-    /// Pozycja koszyka.
+    /// Pozycja koszyka (tabela KoszykPozycje); pola [Ignore] uzupełnia koszyk przy pobraniu.
     /// </summary>
     public class KoszykPozycje : Interfejsy.IKoszykPozycja
     {
@@ -53,6 +54,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
             Produkt = wzor.Produkt;
         }
 
+        [AutoIncrement]
         public long Id { get; set; }
 
         public long KoszykId { get; set; }
@@ -94,14 +96,19 @@ namespace EvroTec.Hurt.Core.ModelBLL
 
         public decimal? OfertaPozycjaCenaDlaKlienta { get; set; }
 
+        [Ignore]
         public IndividualizationValue[] Indywidualizacja { get; set; }
 
+        [Ignore]
         public decimal RabatDodatkowy { get; set; }
 
+        [Ignore]
         public List<RabatDodatkowyDlaPozycji> DodatkoweRabaty { get; set; }
 
+        [Ignore]
         public List<Komunikat> KomunikatyUstawionePrzezZadaniaDlaPozycji { get; set; }
 
+        [Ignore]
         public ProduktKlienta Produkt { get; set; }
 
         /// <summary> Ilość przeliczona przez przelicznik wybranej jednostki na jednostkę podstawową produktu. </summary>
@@ -113,5 +120,13 @@ namespace EvroTec.Hurt.Core.ModelBLL
                 return jednostka == null ? Ilosc : Ilosc * jednostka.Przelicznik;
             }
         }
+
+        /// <summary> Cena netto: wymuszona (przez przedstawiciela albo moduł) albo cena klienta (FlatCeny) po rabacie dodatkowym. </summary>
+        public decimal CenaNetto => WymuszonaCenaNettoPrzedstawiciel ?? WymuszonaCenaNettoModul
+            ?? (Produkt?.FlatCeny?.CenaNettoDokladna ?? 0) * (100 - RabatDodatkowy) / 100;
+
+        public decimal WartoscNetto => Math.Round(CenaNetto * Ilosc, 2, MidpointRounding.AwayFromZero);
+
+        public decimal WartoscBrutto => Math.Round(CenaNetto * Ilosc * (100 + (Produkt?.Vat ?? 0)) / 100, 2, MidpointRounding.AwayFromZero);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using EvroTec.Hurt.Core.Contracts.Repositories;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
@@ -21,6 +20,8 @@ namespace EvroTec.Hurt.Core.Wrappers
             Country = new CountryRepo(polaczenie);
             Product = new ProductRepo(polaczenie);
             Setting = new SettingRepo(polaczenie);
+            Basket = new BasketRepo(polaczenie);
+            BasketItem = new BasketItemRepo(polaczenie);
         }
 
         public ILanguageRepo Language { get; }
@@ -33,11 +34,9 @@ namespace EvroTec.Hurt.Core.Wrappers
 
         public ISettingRepo Setting { get; }
 
-        /// <summary> Koszyki są zapisywane przez silnik koszyka; repozytorium koszyków nie ma jeszcze implementacji. </summary>
-        public IBasketRepo Basket => throw new NotSupportedException("Repozytorium koszyków (IBasketRepo) nie ma implementacji w tym wydaniu.");
+        public IBasketRepo Basket { get; }
 
-        /// <summary> Pozycje koszyków - jak wyżej. </summary>
-        public IBasketItemRepo BasketItem => throw new NotSupportedException("Repozytorium pozycji koszyków (IBasketItemRepo) nie ma implementacji w tym wydaniu.");
+        public IBasketItemRepo BasketItem { get; }
 
         /// <summary>
         /// Repozytoria zapisują od razu, nie ma nic do zapisania.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using EvroTec.Hurt.Core.BLL.Web;
 using EvroTec.Hurt.Core.Parametry;
 using EvroTec.Hurt.Model.Interfaces;
@@ -17,5 +18,19 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         /// <summary> Dodaje pozycję do koszyka i przelicza ilości produktów w koszyku. </summary>
         void AddBasketItem(KoszykBll basket, KoszykPozycje basketItem);
+
+        /// <summary> Zapisuje nowy, pusty koszyk klienta i zwraca jego Id. </summary>
+        long StworzNowyKoszyk(IKlient klient, string nazwa, bool showOnFront = true);
+
+        /// <summary> Dodaje podane ilości do pozycji koszyka (albo nowe pozycje), sprawdza je, zapisuje i zwraca koszyk pobrany od nowa. </summary>
+        KoszykBll ZmienPozycjeKoszyka(List<KoszykPozycje> pozycje, IKlient k, out List<IKoszykPozycja> przekroczoneStany, out List<IKoszykPozycja> przekroczoneLimity, out List<IProduktKlienta> nowe, out List<IKoszykPozycja> zmienioneilosci, out List<IKoszykPozycja> dodane, KoszykBll item);
+
+        /// <summary> Zapisuje koszyk i jego pozycje; pozycje z ilością 0 usuwa. </summary>
+        void UaktualnijKoszyk(KoszykBll koszyk, IKlient zadajacy, bool aktualizujPozycje = true);
+
+        /// <summary> Uzupełnia pobrane pozycje koszyka (parametrDoMetodyPoSelect) o produkty klienta i indywidualizacje. </summary>
+        IList<KoszykPozycje> UzupelnijPozycjePoSelect(int jezykId, IKlient zadajacy, IList<KoszykPozycje> objekty, object parametrDoMetodyPoSelect = null);
+
+        void DodajDodatkowyParametr(string symbol, string[] wartosci, IKoszykiBLL koszyk, IKlient zadajacy);
     }
 }

@@ -1,0 +1,73 @@
+using System.Linq;
+using EvroTec.Hurt.Core.Contracts.Builders;
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.DostepDane;
+using EvroTec.Hurt.Core.ModelBLL;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
+using EvroTec.Hurt.Model.Dependency;
+using EvroTec.Hurt.Model.Interfaces;
+
+namespace EvroTec.Hurt.Core.Builders
+{
+    /// <summary>
+    /// Uzupełnia koszyk: pozycje z tabeli KoszykPozycje z produktami klienta, adres, sposoby dostawy i płatności.
+    /// Sposoby dostawy i płatności to reguły koszyka (zadania) będące ISposobDostawy / ISposobPlatnosci.
+    /// </summary>
+    public class BasketBuilder : IBasketBuilder
+    {
+        private readonly IDaneDostep daneDostep;
+        private readonly IZadaniaDostep zadaniaDostep;
+        private readonly IAddress2Provider address2Provider;
+
+        public BasketBuilder(IDaneDostep daneDostep, IZadaniaDostep zadaniaDostep, IAddress2Provider address2Provider)
+        {
+            this.daneDostep = daneDostep;
+            this.zadaniaDostep = zadaniaDostep;
+            this.address2Provider = address2Provider;
+        }
+
+        /// <summary> Pozycje koszyka w kolejności dodania, z produktami klienta koszyka (KoszykiDostep.UzupelnijPozycjePoSelect). </summary>
+        public void BasketItems(KoszykBll basket, IKlient basketClient)
+        {
+            var pozycje = daneDostep.Pobierz<KoszykPozycje>(basketClient, x => x.KoszykId == basket.Id).OrderBy(x => x.Id).ToList();
+            basket.BasketItems = Resolver.Resolve<IKoszykiDostep>().UzupelnijPozycjePoSelect(basketClient.JezykId, basketClient, pozycje, basket).ToList();
+        }
+
+        public void Address(KoszykBll basket, IKlient basketClient)
+        {
+            basket.Adres = basket.AdresId.HasValue ? address2Provider.GetSingle(basket.AdresId.Value, basketClient.JezykId) : null;
+        }
+
+        /// <summary> Adres sprawdza reguła koszyka z zewnętrznym walidatorem (IZewnetrznyWalidatorAdresuKoszyka) razem z regułami koszyka; tu nie ma czego ustawić. </summary>
+        public void AddressValidator(KoszykBll basket, IKlient basketClient)
+        {
+        }
+
+        public void Deliveries(KoszykBll basket, IKlient basketClient)
+        {
+            basket.Deliveries = zadaniaDostep.PobierzRegulyKoszykaNaPodstawieElementuBazowego<ISposobDostawy>();
+        }
+
+        public void Delivery(KoszykBll basket, IKlient basketClient)
+        {
+            basket.Delivery = basket.Deliveries?.FirstOrDefault(x => x.Id == basket.KosztDostawyId);
+        }
+
+        public void Payments(KoszykBll basket, IKlient basketClient)
+        {
+            basket.Payments = zadaniaDostep.PobierzRegulyKoszykaNaPodstawieElementuBazowego<ISposobPlatnosci>();
+        }
+
+        public void Payment(KoszykBll basket, IKlient basketClient)
+        {
+            basket.Payment = basket.Payments?.FirstOrDefault(x => x.Id == basket.PlatnoscId);
+        }
+
+        /// <summary> Nazwa płatności to nazwa zadania reguły wybranego sposobu płatności. </summary>
+        public void PaymentName(KoszykBll basket, IKlient basketClient)
+        {
+            basket.PaymentName = (basket.Payment as ModulStworzonyNaPodstawieZadania)?.ZadanieBazowe?.Nazwa;
+        }
+    }
+}
