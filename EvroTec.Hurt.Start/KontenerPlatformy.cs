@@ -101,6 +101,9 @@ namespace EvroTec.Hurt.Start
             // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
             kontener.RegisterSingleton<IStatystyki, Statystyki>();
             kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+            kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
+            kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
+            kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
 
             return kontener;
         }
