@@ -111,6 +111,13 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
+            kontener.RegisterSingleton<IStatystyki, Statystyki>();
+            kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+            kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
+            kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
+            kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
+
             // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
             // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
             kontener.RegisterSingleton<IBasketBuilder, BasketBuilder>();
