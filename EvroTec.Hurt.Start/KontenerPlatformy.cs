@@ -111,6 +111,9 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
+            kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+
             // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
             kontener.RegisterSingleton<IStatystyki, Statystyki>();
             kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
