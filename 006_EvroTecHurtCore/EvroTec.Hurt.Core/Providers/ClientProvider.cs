@@ -75,15 +75,37 @@ namespace EvroTec.Hurt.Core.Providers
         long? IClientProvider.CheckIfEmailAddressIsAvailable(string email) => throw new NotSupportedException();
         Klient IClientProvider.GetclientToUpdate(long[] accountsIds, HashSet<string> logins, HashSet<string> emails, long clientId, bool active) => throw new NotSupportedException();
         Klient IClientProvider.GetClient(long id) => throw new NotSupportedException();
-        void IClientProvider.AddProductToFavourite(long clientId, long productId) => throw new NotSupportedException();
-        void IClientProvider.RemoveProductFromFavorites(long clientId, long productId) => throw new NotSupportedException();
         Dictionary<long, HashSet<long>> IClientProvider.GetAllFavouritesGroupByClient() => throw new NotSupportedException();
         Dictionary<long, HashSet<long>> IClientProvider.GetAllAwaitedGroupByClient() => throw new NotSupportedException();
-        HashSet<long> IClientProvider.GetAllAwaitedProductForClient(long clientId) => throw new NotSupportedException();
         HashSet<long> IClientProvider.GetFavouritesProductIds(long clientId) => throw new NotSupportedException();
-        void IClientProvider.AddProductToAwaited(long clientId, long productId) => throw new NotSupportedException();
-        void IClientProvider.RemoveProductFromAwaited(long clientId, long productId) => throw new NotSupportedException();
 
         #endregion
+
+        /// <summary> Produkty ulubione klienta (KlientProduktUlubiony). </summary>
+        public void AddProductToFavourite(long clientId, long productId)
+        {
+            daneDostep.DbORM.ExecuteSql("INSERT OR IGNORE INTO KlientProduktUlubiony (KlientId, ProduktId) VALUES (@clientId, @productId)", new { clientId, productId });
+        }
+
+        public void RemoveProductFromFavorites(long clientId, long productId)
+        {
+            daneDostep.DbORM.ExecuteSql("DELETE FROM KlientProduktUlubiony WHERE KlientId = @clientId AND ProduktId = @productId", new { clientId, productId });
+        }
+
+        /// <summary> Produkty, o których dostępności klient chce być poinformowany (KlientProduktOczekiwany). </summary>
+        public HashSet<long> GetAllAwaitedProductForClient(long clientId)
+        {
+            return new HashSet<long>(daneDostep.DbORM.SqlList<long>("SELECT ProduktId FROM KlientProduktOczekiwany WHERE KlientId = @clientId", new { clientId }));
+        }
+
+        public void AddProductToAwaited(long clientId, long productId)
+        {
+            daneDostep.DbORM.ExecuteSql("INSERT OR IGNORE INTO KlientProduktOczekiwany (KlientId, ProduktId) VALUES (@clientId, @productId)", new { clientId, productId });
+        }
+
+        public void RemoveProductFromAwaited(long clientId, long productId)
+        {
+            daneDostep.DbORM.ExecuteSql("DELETE FROM KlientProduktOczekiwany WHERE KlientId = @clientId AND ProduktId = @productId", new { clientId, productId });
+        }
     }
 }
