@@ -104,6 +104,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
             kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
             kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
+            kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
 
             return kontener;
         }
