@@ -120,6 +120,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
             kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
             kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
+            kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
 
             // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
             // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
