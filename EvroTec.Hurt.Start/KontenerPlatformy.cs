@@ -1,14 +1,23 @@
 using System.Data.Common;
+using System.Linq;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.BLL.ZewnetrznePolaczenia;
 using EvroTec.Hurt.Core.BLL.ZewnetrzneProvideryMiast;
+using EvroTec.Hurt.Core.BLL.Koszyk;
+using EvroTec.Hurt.Core.Brokers.Implementation;
+using EvroTec.Hurt.Core.Brokers.Interfaces;
+using EvroTec.Hurt.Core.Builders;
+using EvroTec.Hurt.Core.BusinessLogic;
+using EvroTec.Hurt.Core.Contracts.Builders;
+using EvroTec.Hurt.Core.Contracts.BusinessLogic;
 using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Contracts.Providers.SubAccount;
+using EvroTec.Hurt.Core.Contracts.Providers.Basket;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -23,6 +32,8 @@ using EvroTec.Hurt.Core.FunkcjonalnosciModulowe.Interface;
 using EvroTec.Hurt.Core.Helper;
 using EvroTec.Hurt.Core.Maile;
 using EvroTec.Hurt.Core.Komponenty.Implementacje;
+using EvroTec.Hurt.Core.Komponenty.Implementacje.Dokumenty;
+using EvroTec.Hurt.Core.Komponenty.Interfejsy.Dokumenty;
 using EvroTec.Hurt.Core.Komponenty.Interfejsy;
 using EvroTec.Hurt.Core.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
@@ -30,6 +41,7 @@ using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
 using EvroTec.Hurt.Core.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Providers.SubAccount;
+using EvroTec.Hurt.Core.Providers.Basket;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
@@ -42,6 +54,7 @@ using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
 using log4net;
 using ServiceStack.OrmLite;
 using Unity;
+using Unity.Resolution;
 using Unity.Lifetime;
 
 namespace EvroTec.Hurt.Start
@@ -107,9 +120,29 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
+            kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+
             // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
             kontener.RegisterSingleton<IStatystyki, Statystyki>();
             kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+            kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
+            kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
+            kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
+            kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
+
+            // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
+            // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
+            kontener.RegisterSingleton<IBasketBuilder, BasketBuilder>();
+            kontener.RegisterSingleton<IBasketValueBuilder, BasketValueBuilder>();
+            kontener.RegisterSingleton<IDiscount, Discount>();
+            kontener.RegisterSingleton<IBasketProductQuantityCheckService, BasketProductQuantityCheckService>();
+            kontener.RegisterSingleton<IPobieraniePozycjiDokumentu, PobieraniePozycjiDokumentu>();
+            kontener.RegisterFactory<IKoszykiDostep>(c => c.Resolve<KoszykiDostep>(new[] { typeof(ISubkontaDostep), typeof(IProduktyStanBll), typeof(IZamowieniaDostep) }
+                .Where(t => !c.IsRegistered(t)).Select(t => (ResolverOverride)new DependencyOverride(t, null)).ToArray()), new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IBasketProvider, BasketProvider>();
+            kontener.RegisterSingleton<IBasketItemProvider, BasketItemProvider>();
+            kontener.RegisterSingleton<IBasketBrokerApi, BasketBrokerApi>();
 
             // Usługi (newsletter, eksport obiektów, zamienniki, miasta TNT, kody pocztowe z CSV).
             kontener.RegisterSingleton<ICechyAtrybuty, CechyAtrybuty>();
