@@ -1,4 +1,5 @@
 using System;
+using ServiceStack.DataAnnotations;
 
 namespace EvroTec.Hurt.Model
 {
@@ -22,10 +23,12 @@ namespace EvroTec.Hurt.Model
             DodanyRecznie = dodanyRecznie;
         }
 
+        [AutoIncrement]
         public int Id { get; set; }
 
         public long KlientId { get; set; }
 
+        [Alias("Punkty")]
         public decimal IloscPunktow { get; set; }
 
         public DateTime Data { get; set; }

@@ -12,7 +12,7 @@ CREATE TABLE dbo.SzablonLimitow
     IloscMiesiecy INT NOT NULL DEFAULT 0, OdKiedy DATETIME, TypCeny TEXT NOT NULL DEFAULT 'NetCena'
 );
 
-CREATE TABLE dbo.LimitNaOferte (Id INTEGER PRIMARY KEY, SzablonLimitowId INT NOT NULL, OfertaId BIGINT NOT NULL, Limit DECIMAL, BezAkceptacji BIT NOT NULL DEFAULT 0);
+CREATE TABLE dbo.LimitNaOferte (Id INTEGER PRIMARY KEY, SzablonLimitowId INT NOT NULL, OfertaId BIGINT NOT NULL, WartoscLimitu DECIMAL, BezAkceptacji BIT NOT NULL DEFAULT 0);
 
 CREATE TABLE dbo.SubkontoGrupa
 (
@@ -48,15 +48,15 @@ INSERT INTO dbo.FunkcjaBazy (Nazwa, Parametry, Tresc) VALUES
  'SELECT DISTINCT dp.ProduktIdBazowy FROM LimitNaOferte l JOIN HistoriaDokumentuProdukt dp ON dp.DokumentId = l.OfertaId
   WHERE l.BezAkceptacji = 1 AND l.SzablonLimitowId = dbo.SzablonLimitowKlienta(@KlientId)'),
 ('LimityOfertDlaSzablonu', 'SzablonId,KlientId',
- 'SELECT d.Id AS OfertaId, d.NazwaDokumentu AS NazwaOferty, l.Limit, COALESCE(l.BezAkceptacji, 0) AS BezAkceptacji
+ 'SELECT d.Id AS OfertaId, d.NazwaDokumentu AS NazwaOferty, l.WartoscLimitu, COALESCE(l.BezAkceptacji, 0) AS BezAkceptacji
   FROM HistoriaDokumentu d LEFT JOIN LimitNaOferte l ON l.OfertaId = d.Id AND l.SzablonLimitowId = @SzablonId
   WHERE d.Rodzaj = ''Oferta'' AND d.KlientId = dbo.PobierzGlowneKontoNadrzedne(@KlientId)'),
 ('PobierzWykorzystaneLimityZOfert', 'KlientId',
- 'SELECT dp.ProduktIdBazowy AS IdProduktu, l.Limit AS LimitNaOfercie, d.NazwaDokumentu AS NazwaOferty,
+ 'SELECT dp.ProduktIdBazowy AS IdProduktu, l.WartoscLimitu AS LimitNaOfercie, d.NazwaDokumentu AS NazwaOferty,
   COALESCE((SELECT SUM(zp.Ilosc) FROM ZamowienieProdukt zp JOIN Zamowienie z ON z.Id = zp.DokumentId
             WHERE z.KlientId = @KlientId AND zp.ProduktIdBazowy = dp.ProduktIdBazowy), 0) AS WykorzystanyLimit
   FROM LimitNaOferte l JOIN HistoriaDokumentu d ON d.Id = l.OfertaId JOIN HistoriaDokumentuProdukt dp ON dp.DokumentId = d.Id
-  WHERE l.Limit IS NOT NULL AND l.SzablonLimitowId = dbo.SzablonLimitowKlienta(@KlientId)');
+  WHERE l.WartoscLimitu IS NOT NULL AND l.SzablonLimitowId = dbo.SzablonLimitowKlienta(@KlientId)');
 
 -- Zamówienia złożone z koszyka (StworzJakoZamowienie, zapis: ZamowieniaDostep): kolumny jak pola klasy Zamowienie
 -- (Adres, DodatkowePola, IdRegulKtoreZostalyUruchomione w JSV) i ich pozycje (TypPozycji: nazwa wartości TypPozycjiZamowienia,
@@ -97,3 +97,6 @@ CREATE TABLE dbo.ZamowienieProdukt
 
 -- Partie produktów wybierane w koszyku (KoszykPozycje.PartiaId); partia sprzedana w zamówieniu jest usuwana.
 CREATE TABLE dbo.PartieStany (Id INTEGER PRIMARY KEY, ProduktId BIGINT NOT NULL);
+
+-- Cena produktu w punktach: zakup za punkty (pozycja koszyka rodzaju Punkty) zapisuje ujemny wpis punktów klienta.
+ALTER TABLE dbo.Produkt ADD COLUMN CenaWPunktach DECIMAL;

@@ -32,5 +32,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
         IList<KoszykPozycje> UzupelnijPozycjePoSelect(int jezykId, IKlient zadajacy, IList<KoszykPozycje> objekty, object parametrDoMetodyPoSelect = null);
 
         void DodajDodatkowyParametr(string symbol, string[] wartosci, IKoszykiBLL koszyk, IKlient zadajacy);
+
+        /// <summary> Składa z koszyka zamówienie (jego Id w zamowienieId) albo wysyła koszyk do akceptacji (zamowienieId 0); zwraca komunikat dla klienta. </summary>
+        string FinalizacjaKoszyka(IKoszykiBLL koszyk, IKlient aktualnyKlient, IKlient aktualnyPrzedstawiciel, out long zamowienieId);
     }
 }

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvroTec.Hurt.Core.BLL;
+using EvroTec.Hurt.Core.Contracts.Managers;
+using EvroTec.Hurt.Core.ModelBLL;
+using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
+using EvroTec.Hurt.Core.Parametry;
+using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Exceptions;
+using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Tests.Start;
+using Unity;
+using Xunit;
+
+namespace EvroTec.Hurt.Tests.Zamowienia
+{
+    /// <summary>
+    /// Finalizacja koszyka z kontenera startu na nowej bazie z wierszami jak w README: konto 1 (produkty 1 i 2 po 9 i 4.25 netto,
+    /// VAT 23, produkt 2 kosztuje też 50 punktów), jego subkonto 2 z limitem 100 netto na miesiąc i szablonem akceptacji
+    /// przekroczonego limitu z poziomami 1 (klient 3) i 2 (klient 4); licencje akceptacji koszyków i szablonów limitów.
+    /// </summary>
+    public sealed class ZamowieniaTests : IDisposable
+    {
+        private readonly StartTestowy baza = new StartTestowy();
+        private readonly IKoszykiDostep koszyki;
+
+        public ZamowieniaTests()
+        {
+            baza.Wykonaj(@"INSERT INTO Ustawienie (Id, Symbol, Wartosc) VALUES ('Lic', 'Lic', '[KoszykiAkceptacja,SzablonyLimitow]');
+                INSERT INTO Klient (Id, Nazwa, Email, JezykId, Aktywny, KlientNadrzednyId, Subkonto_SzablonLimitowId, Subkonto_SzablonAkceptacjiPrzekrocznyLimitId)
+                    VALUES (1, 'Firma', 'firma@example.com', 1, 1, NULL, NULL, NULL), (2, 'Zakupy', 'zakupy@example.com', 1, 1, 1, 1, 1),
+                           (3, 'Kierownik', 'kierownik@example.com', 1, 1, 1, NULL, NULL), (4, 'Dyrektor', 'dyrektor@example.com', 1, 1, 1, NULL, NULL);
+                INSERT INTO Jednostka (Id, Nazwa) VALUES (1, 'szt');
+                INSERT INTO Produkt (Id, Nazwa, Kod, KodKreskowy, Vat, Waga, CenaWPunktach) VALUES (1, 'Kabel', 'KAB-1', '5900000000011', 23, 0.5, NULL),
+                    (2, 'Wtyczka', 'KAB-2', '5900000000022', 23, 0.1, 50);
+                INSERT INTO ProduktJednostka (ProduktId, JednostkaId, PrzelicznikIlosc, Zaokraglenie, Podstawowa) VALUES (1, 1, 1, 0, 1), (2, 1, 1, 0, 1);
+                INSERT INTO FlatCeny (KlientId, ProduktId, CenaNettoDokladna, CenaHurtowaNetto, WalutaId) VALUES (1, 1, 9, 10, 1), (1, 2, 4.25, 5, 1), (2, 1, 9, 10, 1);
+                INSERT INTO SzablonLimitow (Id, Nazwa, Tworca, Wartosc, IloscMiesiecy, OdKiedy, TypCeny) VALUES (1, 'Miesięczny', 1, 100, 1, '2025-01-01', 'NetCena');
+                INSERT INTO SzablonAkceptacji (Id, Nazwa, Tworca) VALUES (1, 'Ponad limit', 1);
+                INSERT INTO SzablonAkceptacjiPoziomy (Id, SzablonAkceptacjiId, Poziom, Klienci) VALUES (10, 1, 1, '[3]'), (11, 1, 2, '[4]');");
+            baza.Start.ZbudujKonfiguracje();
+            baza.Start.ZbudujModuly();
+            /*TYMCZASOWE*/ var k = baza.Start.Kontener; if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IAddress2Provider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IAddress2Provider>());
+            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IUploadProvider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IUploadProvider>());
+            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IIndividualizationProvider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IIndividualizationProvider>());
+            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Visualizers.IProductStockVisualizer>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Visualizers.IProductStockVisualizer>());
+            koszyki = baza.Start.Kontener.Resolve<IKoszykiDostep>();
+        }
+
+        public void Dispose() => baza.Dispose();
+
+        private IKlient Klient(long id) => baza.Start.Kontener.Resolve<IClientManager>().Pobierz(id, null);
+
+        private KoszykBll Koszyk(long klientId, params (long produkt, decimal ilosc, TypPozycjiKoszyka typ)[] pozycje)
+        {
+            var klient = Klient(klientId);
+            var koszyk = koszyki.GetBasket(klient, koszyki.StworzNowyKoszyk(klient, "Test"));
+            koszyki.SprawdzIDodajProduktDoKoszyka(pozycje.Select(x => new ParametryDodawaniaProduktuDoKoszyka { IdProduktu = x.produkt, Ilosc = x.ilosc, IdJednostki = 1, TypPozycji = x.typ }).ToArray(),
+                koszyk, klient, 1);
+            return koszyki.GetBasket(klient, koszyk.Id);
+        }
+
+        private List<decimal> Wiersz(string sql, object parametry = null) => baza.Dane.PobierzWgSql<decimal>(sql, parametry);
+
+        [Fact]
+        public void BasketIsFinalizedIntoAnOrderWithItsLinesValuesAndPointsEntryThroughTheStartsContainer()
+        {
+            var koszyk = Koszyk(1, (1, 2, TypPozycjiKoszyka.Standardowy), (2, 1, TypPozycjiKoszyka.Punkty));
+
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyk, Klient(1), null, out var id));
+
+            Assert.Equal($"B2B/1/{DateTime.Now.Year}", baza.Dane.PobierzWgSql<string>("SELECT NumerTymczasowyZamowienia FROM Zamowienie WHERE Id = @id AND KlientId = 1", new { id }).Single());
+            Assert.Equal(new[] { 2m, 18m, 22.14m, 1m }, Wiersz("SELECT Ilosc FROM ZamowienieProdukt WHERE DokumentId = @id AND ProduktId = 1 UNION ALL SELECT WartoscNetto FROM ZamowienieProdukt WHERE ProduktId = 1 UNION ALL SELECT WartoscBrutto FROM ZamowienieProdukt WHERE ProduktId = 1 UNION ALL SELECT Ilosc FROM ZamowienieProdukt WHERE ProduktId = 2", new { id }));
+            Assert.Equal(koszyk.TotalNetValue.Wartosc, Wiersz("SELECT WartoscNetto FROM Zamowienie").Single());
+            Assert.Equal(-50m, Wiersz("SELECT Punkty FROM PunktyWpisy WHERE KlientId = 1 AND DokumentId = @id", new { id }).Single());
+            Assert.Empty(Wiersz("SELECT Id FROM KoszykBll"));
+        }
+    }
+}
