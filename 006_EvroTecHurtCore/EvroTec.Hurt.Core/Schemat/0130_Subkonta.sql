@@ -95,6 +95,12 @@ CREATE TABLE dbo.ZamowienieProdukt
     Ilosc DECIMAL NOT NULL, WartoscNetto DECIMAL NOT NULL, WartoscBrutto DECIMAL NOT NULL
 );
 
+-- Koszyk usunięty po złożeniu zamówienia usuwa swoje pozycje (jak kaskadowy klucz obcy).
+CREATE TRIGGER dbo.KoszykBll_UsunPozycje AFTER DELETE ON KoszykBll
+BEGIN
+    DELETE FROM KoszykPozycje WHERE KoszykId = OLD.Id;
+END;
+
 -- Partie produktów wybierane w koszyku (KoszykPozycje.PartiaId); partia sprzedana w zamówieniu jest usuwana.
 CREATE TABLE dbo.PartieStany (Id INTEGER PRIMARY KEY, ProduktId BIGINT NOT NULL);
 

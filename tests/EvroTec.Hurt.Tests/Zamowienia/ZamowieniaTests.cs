@@ -74,7 +74,73 @@ namespace EvroTec.Hurt.Tests.Zamowienia
             Assert.Equal(new[] { 2m, 18m, 22.14m, 1m }, Wiersz("SELECT Ilosc FROM ZamowienieProdukt WHERE DokumentId = @id AND ProduktId = 1 UNION ALL SELECT WartoscNetto FROM ZamowienieProdukt WHERE ProduktId = 1 UNION ALL SELECT WartoscBrutto FROM ZamowienieProdukt WHERE ProduktId = 1 UNION ALL SELECT Ilosc FROM ZamowienieProdukt WHERE ProduktId = 2", new { id }));
             Assert.Equal(koszyk.TotalNetValue.Wartosc, Wiersz("SELECT WartoscNetto FROM Zamowienie").Single());
             Assert.Equal(-50m, Wiersz("SELECT Punkty FROM PunktyWpisy WHERE KlientId = 1 AND DokumentId = @id", new { id }).Single());
-            Assert.Empty(Wiersz("SELECT Id FROM KoszykBll"));
+            Assert.Empty(Wiersz("SELECT Id FROM KoszykBll UNION ALL SELECT Id FROM KoszykPozycje"));
+        }
+        [Fact]
+        public void SubAccountBasketOverItsLimitGoesThroughEachAcceptanceLevelAndTheLastAcceptanceMakesTheOrder()
+        {
+            var koszyk = Koszyk(2, (1, 12, TypPozycjiKoszyka.Standardowy));
+            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyk, Klient(2), null, out var id));
+            Assert.Equal(0, id);
+            Assert.Equal(new[] { 3m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 10", new { koszyk.Id }));
+
+            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(2), koszyk.Id), Klient(3), null, out id));
+            Assert.Equal(new[] { 4m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 11", new { koszyk.Id }));
+
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(2), koszyk.Id), Klient(4), null, out id));
+            Assert.Equal(new[] { 2m, 108m }, Wiersz("SELECT KlientId FROM Zamowienie WHERE Id = @id UNION ALL SELECT WartoscNetto FROM Zamowienie WHERE Id = @id", new { id }));
+            Assert.Empty(Wiersz("SELECT Id FROM AkceptacjaKoszykow"));
+        }
+
+        [Fact]
+        public void LimitIsTheTemplateAmountLessTheOrdersOfTheCurrentPeriodAndBasketsWithinItOrOfProductsFreeOfAcceptanceAreOrdered()
+        {
+            var subkonta = baza.Start.Kontener.Resolve<ISubkontaDostep>();
+            baza.Wykonaj("INSERT INTO Zamowienie (Id, KlientId, DataUtworzenia, WartoscNetto) VALUES (1, 2, @teraz, 30), (2, 2, @dawno, 500)",
+                new { teraz = DateTime.Now, dawno = DateTime.Now.AddMonths(-1) });
+            Assert.Equal(70m, subkonta.PobierzLimity(Klient(2)).LimitDoWykorzystania);
+            Assert.Null(subkonta.PobierzLimity(Klient(3)));
+
+            var koszyk = Koszyk(2, (1, 7, TypPozycjiKoszyka.Standardowy));
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyk, Klient(2), null, out _));
+            Assert.Equal(7m, subkonta.PobierzLimity(Klient(2)).LimitDoWykorzystania);
+
+            baza.Wykonaj(@"INSERT INTO HistoriaDokumentu (Id, KlientId, Rodzaj, NazwaDokumentu, DataDodania, DataUtworzenia, WalutaId) VALUES (5, 1, 'Oferta', 'OF/1', @teraz, @teraz, 1);
+                INSERT INTO HistoriaDokumentuProdukt (DokumentId, ProduktIdBazowy, Ilosc, JednostkaMiary) VALUES (5, 1, 100, 1);
+                INSERT INTO LimitNaOferte (SzablonLimitowId, OfertaId, WartoscLimitu, BezAkceptacji) VALUES (1, 5, 100, 1);", new { teraz = DateTime.Now });
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(Koszyk(2, (1, 12, TypPozycjiKoszyka.Standardowy)), Klient(2), null, out _));
+            var wykorzystany = ((SubkontaDostep)subkonta).PobierzLimityNaOferty(Klient(2)).Single();
+            Assert.Equal((100m, 19m, "OF/1"), (wykorzystany.LimitNaOfercie, wykorzystany.WykorzystanyLimit, wykorzystany.NazwaOferty));
+        }
+
+        [Fact]
+        public void SqlServerFunctionsOfSubAccountsRunOverTheTables()
+        {
+            var subkonta = (SubkontaDostep)baza.Start.Kontener.Resolve<ISubkontaDostep>();
+            baza.Wykonaj("INSERT INTO Klient (Id, Nazwa, Aktywny, KlientNadrzednyId) VALUES (5, 'Magazyn', 1, 2), (6, 'Stary', 0, 2)");
+
+            Assert.Equal(1, subkonta.PobierzIdGlownegoKontaNadrzednego(5));
+            Assert.Equal(new long[] { 2, 3, 4, 5 }, subkonta.PobierzIdKontPodrzednych(Klient(1)).OrderBy(x => x));
+            Assert.Equal(new long[] { 5, 6 }, subkonta.PobierzIdKontPodrzednych(Klient(2), false).OrderBy(x => x));
+            Assert.Equal(1, Klient(6).Subkonta_GlowneKontoNadrzedneId);
+        }
+
+        [Fact]
+        public void CouponCodeMustExistBeUnusedAndValidWhenTheBasketIsFinalized()
+        {
+            var kupony = baza.Start.Kontener.Resolve<EvroTec.Hurt.Core.Contracts.Providers.Coupon.ICouponCodeProvider>();
+            baza.Wykonaj(@"INSERT INTO Coupon (Id, EndDate) VALUES (1, @jutro), (2, @wczoraj);
+                INSERT INTO CouponCode (Code, CouponId, EndDate, OneTimeUse, IsUsed) VALUES ('DOBRY', 1, NULL, 1, 0), ('UZYTY', 1, NULL, 1, 1),
+                    ('STARY', 2, NULL, 0, 0), ('PRZEDLUZONY', 2, @jutro, 0, 0);", new { jutro = DateTime.Now.AddDays(1), wczoraj = DateTime.Now.AddDays(-1) });
+            KoszykBll Z(string kod) => new KoszykBll { CouponCode = kod };
+
+            kupony.CheckCouponAvailabilityDuringBasketFinalization(Z(null), Klient(1));
+            kupony.CheckCouponAvailabilityDuringBasketFinalization(Z("DOBRY"), Klient(1));
+            kupony.CheckCouponAvailabilityDuringBasketFinalization(Z("PRZEDLUZONY"), Klient(1));
+            foreach (var kod in new[] { "UZYTY", "STARY", "BRAK" })
+            {
+                Assert.Throws<ImpossibleOperationException>(() => kupony.CheckCouponAvailabilityDuringBasketFinalization(Z(kod), Klient(1)));
+            }
         }
     }
 }
