@@ -106,6 +106,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
             kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
             kontener.RegisterSingleton<IAddress2Provider, Address2Provider>();
+            kontener.RegisterSingleton<IIndividualizationProvider, IndividualizationProvider>();
             kontener.RegisterSingleton<Core.Contracts.Visualizers.IProductStockVisualizer, Core.Visualizers.ProductStockVisualizer>();
 
             return kontener;
