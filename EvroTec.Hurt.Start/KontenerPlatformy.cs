@@ -130,6 +130,9 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
             kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
             kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
+            kontener.RegisterSingleton<IAddress2Provider, Address2Provider>();
+            kontener.RegisterSingleton<IIndividualizationProvider, IndividualizationProvider>();
+            kontener.RegisterSingleton<Core.Contracts.Visualizers.IProductStockVisualizer, Core.Visualizers.ProductStockVisualizer>();
 
             // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
             // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
