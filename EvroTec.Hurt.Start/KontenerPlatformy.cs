@@ -88,7 +88,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IDictionaryHelper, DictionaryHelper>();
             kontener.RegisterSingleton<IClientDocumentProvider, ClientDocumentProvider>();
             kontener.RegisterSingleton<IPunktyDostep, PunktyDostep>();
-            kontener.RegisterFactory<IFileProvider>(c => new FileProvider(ustawienia.KatalogWdrozenia), new ContainerControlledLifetimeManager());
+            kontener.RegisterFactory<IFileProvider>(c => new FileProvider(ustawienia.KatalogWdrozenia, c.Resolve<IDaneDostep>()), new ContainerControlledLifetimeManager());
             kontener.RegisterSingleton<IPointEntryProvider, PointEntryProvider>();
             kontener.RegisterSingleton<ICouponProvider, CouponProvider>();
             kontener.RegisterSingleton<ICouponCodeProvider, CouponCodeProvider>();
@@ -107,6 +107,7 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<Core.Contracts.Providers.Order.IOrderProvider, Core.Providers.Order.OrderProvider>();
             kontener.RegisterSingleton<IAddress2Provider, Address2Provider>();
             kontener.RegisterSingleton<IIndividualizationProvider, IndividualizationProvider>();
+            kontener.RegisterSingleton<IUploadProvider, UploadProvider>();
             kontener.RegisterSingleton<Core.Contracts.Visualizers.IProductStockVisualizer, Core.Visualizers.ProductStockVisualizer>();
 
             return kontener;

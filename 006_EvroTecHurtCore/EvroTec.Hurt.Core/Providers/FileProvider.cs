@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
+using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Model;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
 
@@ -17,9 +18,24 @@ namespace EvroTec.Hurt.Core.Providers
     {
         private readonly string katalogWdrozenia;
 
-        public FileProvider(string katalogWdrozenia)
+        private readonly IDaneDostep daneDostep;
+
+        public FileProvider(string katalogWdrozenia, IDaneDostep daneDostep)
         {
             this.katalogWdrozenia = Path.GetFullPath(katalogWdrozenia);
+            this.daneDostep = daneDostep;
+        }
+
+        /// <summary> Plik zapisany w bazie (tabela Plik); null, gdy go nie ma. </summary>
+        public FileDto GetSingle(int id)
+        {
+            return daneDostep.PobierzWgSql<FileDto>("SELECT * FROM Plik WHERE Id = @id", new { id }).FirstOrDefault();
+        }
+
+        /// <summary> Pliki z bazy leżące w podanych katalogach (Plik.Path). </summary>
+        public FileDto[] GetFilesByPaths(params string[] paths)
+        {
+            return daneDostep.PobierzWgSql<FileDto>("SELECT * FROM Plik").Where(x => paths.Contains(x.Path)).ToArray();
         }
 
         public string GetAbsolutePathOnServer(string filePath, string fileName = "")
@@ -91,7 +107,6 @@ namespace EvroTec.Hurt.Core.Providers
 
         Obrazek IFileProvider.GetSingle2(int id) => throw new NotSupportedException();
         string IFileProvider.GetPictureLink(int pictureId, string versionNumber, bool loadInLowerQuality, bool mobileDevice) => throw new NotSupportedException();
-        FileDto IFileProvider.GetSingle(int id) => throw new NotSupportedException();
         int IFileProvider.AddUploadedFile(FileToUploadDto fileDto) => throw new NotSupportedException();
         void IFileProvider.RemoveFileFromDisk(int fileId) => throw new NotSupportedException();
         int IFileProvider.AddFile(FileDto fileDto, bool fromSync) => throw new NotSupportedException();
@@ -108,7 +123,6 @@ namespace EvroTec.Hurt.Core.Providers
         FileDto IFileProvider.DownloadFileFromLink(string link, string fileName, int elementNumber, string extension, bool saveFileOnDisc) => throw new NotSupportedException();
         bool IFileProvider.RemoveRegistrationFiles(IEnumerable<int> ids) => throw new NotSupportedException();
         int IFileProvider.MoveFile(FileDto file, string newDirectory, string newSubDirectory) => throw new NotSupportedException();
-        FileDto[] IFileProvider.GetFilesByPaths(params string[] paths) => throw new NotSupportedException();
         FileDto[] IFileProvider.GetFilesByPathAndName(params string[] paths) => throw new NotSupportedException();
         void IFileProvider.ThrowIfPathIsNotSafe(string absolutePathOnServer, string parentCatalog) => throw new NotSupportedException();
         bool IFileProvider.DoesFileExistsOnDisk(FileDto file) => throw new NotSupportedException();
