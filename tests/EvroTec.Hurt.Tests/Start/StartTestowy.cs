@@ -5,6 +5,9 @@ using EvroTec.Hurt.Start;
 using ServiceStack.OrmLite;
 using Unity;
 
+// Start kieruje Resolver całego procesu na swój kontener, więc testy budujące start nie mogą biec równolegle.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvroTec.Hurt.Tests.Start
 {
     /// <summary> Start platformy na nowym pliku bazy i nowym katalogu wdrożenia (usuwanych w Dispose). </summary>

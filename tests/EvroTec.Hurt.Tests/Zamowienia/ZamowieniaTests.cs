@@ -41,10 +41,6 @@ namespace EvroTec.Hurt.Tests.Zamowienia
                 INSERT INTO SzablonAkceptacjiPoziomy (Id, SzablonAkceptacjiId, Poziom, Klienci) VALUES (10, 1, 1, '[3]'), (11, 1, 2, '[4]');");
             baza.Start.ZbudujKonfiguracje();
             baza.Start.ZbudujModuly();
-            /*TYMCZASOWE*/ var k = baza.Start.Kontener; if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IAddress2Provider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IAddress2Provider>());
-            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IUploadProvider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IUploadProvider>());
-            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Providers.IIndividualizationProvider>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Providers.IIndividualizationProvider>());
-            if (!k.IsRegistered<EvroTec.Hurt.Core.Contracts.Visualizers.IProductStockVisualizer>()) k.RegisterInstance(FakeItEasy.A.Fake<EvroTec.Hurt.Core.Contracts.Visualizers.IProductStockVisualizer>());
             koszyki = baza.Start.Kontener.Resolve<IKoszykiDostep>();
         }
 
