@@ -18,6 +18,7 @@ namespace EvroTec.Hurt.Example
         private static readonly Dictionary<string, Action<IUnityContainer, string[]>> Czesci = new Dictionary<string, Action<IUnityContainer, string[]>>
         {
             { "koszyk", Koszyk.Uruchom },
+            { "zamowienie", Zamowienie.Uruchom },
         };
 
         public static int Main(string[] args)
