@@ -1,6 +1,6 @@
 -- Newsletter (NewsletterBLL): zgoda klienta zapisywana razem z całym wierszem klienta (DaneDostep zapisuje wszystkie pola
 -- klasy Klient, więc tabela ma kolumnę na każde pole; listy i obiekty w JSV), adresy zapisane bez konta
--- (DataWypisania pusta = zapisany; Jezyk - Id języka) i kampanie (Status - nazwa wartości StatusNewsletter).
+-- (Adresy domyślnie pusta lista jak w klasie; DataWypisania pusta = zapisany; Jezyk - Id języka) i kampanie (Status - nazwa wartości StatusNewsletter).
 ALTER TABLE dbo.Klient ADD COLUMN KlientNadrzedny TEXT;
 ALTER TABLE dbo.Klient ADD COLUMN Limity TEXT;
 ALTER TABLE dbo.Klient ADD COLUMN Aktywny BIT;
@@ -46,7 +46,7 @@ ALTER TABLE dbo.Klient ADD COLUMN PoleLiczbaPrzecinkowa2 DECIMAL;
 ALTER TABLE dbo.Klient ADD COLUMN PoleLiczbaPrzecinkowa3 DECIMAL;
 ALTER TABLE dbo.Klient ADD COLUMN ZgodaNaNewsletter BIT;
 ALTER TABLE dbo.Klient ADD COLUMN AdresGlownyFirmy TEXT;
-ALTER TABLE dbo.Klient ADD COLUMN Adresy TEXT;
+ALTER TABLE dbo.Klient ADD COLUMN Adresy TEXT DEFAULT '[]';
 
 CREATE TABLE dbo.NewsletterZapisani
 (
