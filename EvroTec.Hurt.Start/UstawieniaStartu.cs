@@ -21,7 +21,7 @@ namespace EvroTec.Hurt.Start
         public string KatalogWdrozenia { get; set; }
 
         /// <summary> Plik CSV zakresów kodów pocztowych (PostalCodeFromCsvProvider), w katalogu programu. </summary>
-        public string PlikKodowPocztowych { get; set; } = "kody-pocztowe.csv";
+        public string PlikKodowPocztowych { get; set; }
 
         /// <summary> Co ile uruchamiać moduły platformy raz dzienne. </summary>
         public TimeSpan OdstepUruchomienModulow { get; set; } = TimeSpan.FromDays(1);
@@ -35,7 +35,7 @@ namespace EvroTec.Hurt.Start
             {
                 PlikBazyDanych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikBazyDanych] ?? "EvroTecHurt.db")),
                 KatalogWdrozenia = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczKatalogWdrozenia] ?? ".")),
-                PlikKodowPocztowych = appSettings[KluczPlikKodowPocztowych] ?? "kody-pocztowe.csv"
+                PlikKodowPocztowych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikKodowPocztowych] ?? "kody-pocztowe.csv"))
             };
         }
     }
