@@ -19,6 +19,7 @@ namespace EvroTec.Hurt.Example
         {
             { "koszyk", Koszyk.Uruchom },
             { "zamowienie", Zamowienie.Uruchom },
+            { "uslugi", Uslugi.Uruchom },
         };
 
         public static int Main(string[] args)
