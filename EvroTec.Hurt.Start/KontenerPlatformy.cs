@@ -5,6 +5,9 @@ using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Contracts.Providers.Client;
+using EvroTec.Hurt.Core.Contracts.Providers.Site;
+using EvroTec.Hurt.Core.Contracts.Providers.Translation;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -22,11 +25,15 @@ using EvroTec.Hurt.Core.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.Providers.Client;
+using EvroTec.Hurt.Core.Providers.Site;
+using EvroTec.Hurt.Core.Providers.Translation;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
+using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
@@ -100,6 +107,20 @@ namespace EvroTec.Hurt.Start
 
             // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
             kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+            kontener.RegisterSingleton<ITranslationCSharpScriptProvider, TranslationCSharpScriptProvider>();
+            kontener.RegisterSingleton<IConfigManager, ConfigManager>();
+            kontener.RegisterSingleton<IPageContentProvider, PageContentProvider>();
+            kontener.RegisterSingleton<ITaskProvider, TaskProvider>();
+            kontener.RegisterSingleton<IFormCsharpUpdateScriptsProvider, FormCsharpUpdateScriptsProvider>();
+            kontener.RegisterSingleton<IReportProvider, ReportProvider>();
+            kontener.RegisterSingleton<ISiteProvider, SiteProvider>();
+            kontener.RegisterSingleton<IClientLightProvider, ClientLightProvider>();
+            kontener.RegisterSingleton<IRefleksja, RefleksjaTypow>();
+            // Zapisują na połączeniu skryptów (IQueryWrapper zakresu), w ich transakcji: tworzone przy każdym rozwiązaniu.
+            kontener.RegisterType<IModulyPlatformyProvider, ModulyPlatformyProvider>();
+            kontener.RegisterType<IAkcjeNaProduktachKlientaProvider, AkcjeNaProduktachKlientaProvider>();
+            kontener.RegisterType<IRegulyPuntoweProvider, RegulyPuntoweProvider>();
+            kontener.RegisterType<IRegulyKoszykaProvider, RegulyKoszykaProvider>();
 
             return kontener;
         }

@@ -80,7 +80,16 @@ namespace EvroTec.Hurt.Start
                 {
                     baza.DbParamsHandler.SaveParam(ParametryBazy.WersjaCsharp, Math.Max(wersjaCSharp, WersjaOstatniegoSkryptuHistorycznego));
                 }
-                zakres.Resolve<ICSharpScriptUdater>().WykonajSkryptyCSharp();
+                // Skrypty rozwiązują usługi przez Resolver: na czas ich działania odpowiada zakres, więc usługi piszą na połączeniu skryptów.
+                Model.Dependency.Resolver.SetResolver(new ResolverUnity(zakres));
+                try
+                {
+                    zakres.Resolve<ICSharpScriptUdater>().WykonajSkryptyCSharp();
+                }
+                finally
+                {
+                    Model.Dependency.Resolver.SetResolver(new ResolverUnity(Kontener));
+                }
 
                 Log.Info($"Krok 2: baza {ustawienia.PlikBazyDanych}: wersja schematu {wersja} -> {baza.DbParamsHandler.GetParam<int>(ParametryBazy.Wersja)}, " +
                          $"wersja skryptów C# {wersjaCSharp} -> {baza.DbParamsHandler.GetParam<int>(ParametryBazy.WersjaCsharp)}");

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Model.Interfaces;
 
@@ -14,7 +16,7 @@ namespace EvroTec.Hurt.Core.Managers
         /// </summary>
         public IKlient SztucznyAdministrator()
         {
-            return new Klient { Id = 0, Aktywny = true };
+            return new Klient { Id = 0, Aktywny = true, Role = new HashSet<RoleType>() };
         }
 
         #region Niewołane przez zadania tego wydania

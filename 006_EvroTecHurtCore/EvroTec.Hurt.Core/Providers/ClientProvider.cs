@@ -49,6 +49,12 @@ namespace EvroTec.Hurt.Core.Providers
             };
         }
 
+        /// <summary> Zakłada konto superadministratora (superadmin@evrotec.net.pl, rola SuperAdministrator) z kolejnym Id. </summary>
+        public void GenerateSuperAdminAccount()
+        {
+            daneDostep.DbORM.ExecuteNonQuery("INSERT INTO Klient (Id, Nazwa, Email, Role) SELECT COALESCE(MAX(Id), 0) + 1, 'Superadmin', 'superadmin@evrotec.net.pl', '[SuperAdministrator]' FROM Klient");
+        }
+
         #region Niewołane przez zadania tego wydania
 
         void IClientProvider.CheckIfClientCanLogIn(Klient clientToLogIn, string ipAddress) => throw new NotSupportedException();
@@ -56,7 +62,6 @@ namespace EvroTec.Hurt.Core.Providers
         long? IClientProvider.CheckIfClientExists(string login) => throw new NotSupportedException();
         bool IClientProvider.ChangePassword(IKlient client, string newPassword) => throw new NotSupportedException();
         void IClientProvider.GenerateKeysForAdministrators() => throw new NotSupportedException();
-        void IClientProvider.GenerateSuperAdminAccount() => throw new NotSupportedException();
         void IClientProvider.GenerateMissingLogins() => throw new NotSupportedException();
         List<Klient> IClientProvider.GetClients(Action<IFilterClientDb> filterQuery, ClientProviderIncludeOptions includeOptions) => throw new NotSupportedException();
         Klient IClientProvider.GetClient(Guid sessionId, string ipAddress) => throw new NotSupportedException();
