@@ -44,12 +44,5 @@ namespace EvroTec.Hurt.Core.Providers
             public string TypWlasciwy { get; set; }
             public string ParametryDynamiczne { get; set; }
         }
-
-        #region Niewołane przez zadania tego wydania
-
-        List<PageControlDto> IPageContentProvider.GetControlsWithTypeName(string typeName) => throw new NotSupportedException();
-        void IPageContentProvider.UpdateControlsParameters(List<PageControlDto> pageControlDtoList) => throw new NotSupportedException();
-
-        #endregion
     }
 }

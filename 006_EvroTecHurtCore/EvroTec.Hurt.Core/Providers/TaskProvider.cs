@@ -30,11 +30,5 @@ namespace EvroTec.Hurt.Core.Providers
                     taskDto.ModuleOrder, taskDto.Comment, taskDto.Deleted });
             return taskDto.Id = daneDostep.DbORM.SqlScalar<int>("SELECT last_insert_rowid()");
         }
-
-        #region Niewołane przez zadania tego wydania
-
-        int ITaskProvider.CreateTask(TaskDto taskDto) => throw new NotSupportedException();
-
-        #endregion
     }
 }

@@ -16,14 +16,13 @@ namespace EvroTec.Hurt.Core.Providers.Translation
     public class TranslationCSharpScriptProvider : ITranslationCSharpScriptProvider
     {
         private readonly IDaneDostep daneDostep;
+        private readonly ITranslationProvider tlumaczenia;
 
         public TranslationCSharpScriptProvider(IDaneDostep daneDostep, ITranslationProvider tlumaczenia)
         {
             this.daneDostep = daneDostep;
             this.tlumaczenia = tlumaczenia;
         }
-
-        private readonly ITranslationProvider tlumaczenia;
 
         /// <summary>
         /// Frazom bazowym z podanego miejsca nadaje Id wyliczone z ich miejsca i treści (ITranslationProvider.GetBasePhraseId)
@@ -39,11 +38,5 @@ namespace EvroTec.Hurt.Core.Providers.Translation
                     new { noweId, fraza.Id });
             }
         }
-
-        #region Niewołane przez zadania tego wydania
-
-        void ITranslationCSharpScriptProvider.UpdateTranslatationPhraseByPlaceOfPhrase(MiejsceFrazy placeOfThePhrase) => throw new NotSupportedException();
-
-        #endregion
     }
 }
