@@ -18,6 +18,9 @@ using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Contracts.Providers.SubAccount;
 using EvroTec.Hurt.Core.Contracts.Providers.Basket;
+using EvroTec.Hurt.Core.Contracts.Providers.Client;
+using EvroTec.Hurt.Core.Contracts.Providers.Site;
+using EvroTec.Hurt.Core.Contracts.Providers.Translation;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -42,12 +45,16 @@ using EvroTec.Hurt.Core.Providers;
 using EvroTec.Hurt.Core.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Providers.SubAccount;
 using EvroTec.Hurt.Core.Providers.Basket;
+using EvroTec.Hurt.Core.Providers.Client;
+using EvroTec.Hurt.Core.Providers.Site;
+using EvroTec.Hurt.Core.Providers.Translation;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model.Custom;
+using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
@@ -122,6 +129,20 @@ namespace EvroTec.Hurt.Start
 
             // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
             kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+            kontener.RegisterSingleton<ITranslationCSharpScriptProvider, TranslationCSharpScriptProvider>();
+            kontener.RegisterSingleton<IConfigManager, ConfigManager>();
+            kontener.RegisterSingleton<IPageContentProvider, PageContentProvider>();
+            kontener.RegisterSingleton<ITaskProvider, TaskProvider>();
+            kontener.RegisterSingleton<IFormCsharpUpdateScriptsProvider, FormCsharpUpdateScriptsProvider>();
+            kontener.RegisterSingleton<IReportProvider, ReportProvider>();
+            kontener.RegisterSingleton<ISiteProvider, SiteProvider>();
+            kontener.RegisterSingleton<IClientLightProvider, ClientLightProvider>();
+            kontener.RegisterSingleton<IRefleksja, RefleksjaTypow>();
+            // Zapisują na połączeniu skryptów (IQueryWrapper zakresu), w ich transakcji: tworzone przy każdym rozwiązaniu.
+            kontener.RegisterType<IModulyPlatformyProvider, ModulyPlatformyProvider>();
+            kontener.RegisterType<IAkcjeNaProduktachKlientaProvider, AkcjeNaProduktachKlientaProvider>();
+            kontener.RegisterType<IRegulyPuntoweProvider, RegulyPuntoweProvider>();
+            kontener.RegisterType<IRegulyKoszykaProvider, RegulyKoszykaProvider>();
 
             // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
             kontener.RegisterSingleton<IStatystyki, Statystyki>();
@@ -135,15 +156,13 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IUploadProvider, UploadProvider>();
             kontener.RegisterSingleton<Core.Contracts.Visualizers.IProductStockVisualizer, Core.Visualizers.ProductStockVisualizer>();
 
-            // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi. Finalizacja
-            // (subkonta, stany produktów, zamówienia) należy do części zamówień: dopóki jej usług nie ma w kontenerze, KoszykiDostep dostaje za nie null.
+            // Koszyk: logika koszyków (repozytoria koszyków są w RepoWrapper), broker koszyków API i ich usługi.
             kontener.RegisterSingleton<IBasketBuilder, BasketBuilder>();
             kontener.RegisterSingleton<IBasketValueBuilder, BasketValueBuilder>();
             kontener.RegisterSingleton<IDiscount, Discount>();
             kontener.RegisterSingleton<IBasketProductQuantityCheckService, BasketProductQuantityCheckService>();
             kontener.RegisterSingleton<IPobieraniePozycjiDokumentu, PobieraniePozycjiDokumentu>();
-            kontener.RegisterFactory<IKoszykiDostep>(c => c.Resolve<KoszykiDostep>(new[] { typeof(ISubkontaDostep), typeof(IProduktyStanBll), typeof(IZamowieniaDostep) }
-                .Where(t => !c.IsRegistered(t)).Select(t => (ResolverOverride)new DependencyOverride(t, null)).ToArray()), new ContainerControlledLifetimeManager());
+            kontener.RegisterSingleton<IKoszykiDostep, KoszykiDostep>();
             kontener.RegisterSingleton<IBasketProvider, BasketProvider>();
             kontener.RegisterSingleton<IBasketItemProvider, BasketItemProvider>();
             kontener.RegisterSingleton<IBasketBrokerApi, BasketBrokerApi>();

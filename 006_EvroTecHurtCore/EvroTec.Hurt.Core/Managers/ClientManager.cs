@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using EvroTec.Hurt.Model.Enums;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Model.Interfaces;
@@ -22,7 +24,7 @@ namespace EvroTec.Hurt.Core.Managers
         /// </summary>
         public IKlient SztucznyAdministrator()
         {
-            return new Klient { Id = 0, Aktywny = true };
+            return new Klient { Id = 0, Aktywny = true, Role = new HashSet<RoleType>() };
         }
 
         /// <summary> Klient o podanym Id (wiersz tabeli Klient); null, gdy go nie ma. </summary>
