@@ -5,9 +5,12 @@ using EvroTec.Hurt.Core.Contracts.Factories;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.BLL.WirtualneProduktyProvidery;
+using EvroTec.Hurt.Core.Contracts.Providers.Attribute;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
+using EvroTec.Hurt.Core.Contracts.Providers.Unit;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.DostepDane;
@@ -22,9 +25,12 @@ using EvroTec.Hurt.Core.Managers;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
+using EvroTec.Hurt.Core.ProduktyWirtualne.Helpers;
+using EvroTec.Hurt.Core.Providers.Attribute;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
+using EvroTec.Hurt.Core.Providers.Unit;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model.Interfaces;
@@ -97,6 +103,16 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateProvider, FilledFormTemplateProvider>();
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
+
+            // Produkty wirtualne (część wirtualne): dostawca, którego typ wybiera ustawienie ProviderProduktyWirtualne
+            // (brak, gdy puste), i usługi, których używają ElvorixVirtualProducts z ElvorixCvsProducts oraz CyriZo.
+            kontener.RegisterSingleton<IAttributeProvider, AttributeProvider>();
+            kontener.RegisterSingleton<IFeatureProvider, FeatureProvider>();
+            kontener.RegisterSingleton<ICurrencyProvider, CurrencyProvider>();
+            kontener.RegisterSingleton<IUnitProvider, UnitProvider>();
+            kontener.RegisterFactory<IConvertCvsToVirtualProductService>(c => new ElvorixCvsProducts());
+            kontener.RegisterFactory<ProduktyWirtualneProvider>(c => ((ConfigSync)c.Resolve<IConfigBLL>()).ProviderProduktyWirtualne is System.Type typ
+                ? (ProduktyWirtualneProvider)c.Resolve(typ) : null);
 
             return kontener;
         }

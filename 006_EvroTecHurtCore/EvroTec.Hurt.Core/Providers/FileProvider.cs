@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Model;
@@ -82,6 +83,30 @@ namespace EvroTec.Hurt.Core.Providers
             }
         }
 
+        /// <summary>
+        /// Pobiera plik z linku (http albo file) jako {fileName}_{elementNumber}{extension} w katalogu Zasoby/Obrazki/Pobrane
+        /// wdrożenia; bez zapisu na dysku zawartość pliku jest w FileDataBase64.
+        /// </summary>
+        public FileDto DownloadFileFromLink(string link, string fileName, int elementNumber, string extension = null, bool saveFileOnDisc = true)
+        {
+            byte[] dane;
+            using (var klient = new WebClient())
+            {
+                dane = klient.DownloadData(link);
+            }
+            string rozszerzenie = extension ?? Path.GetExtension(new Uri(link).AbsolutePath);
+            var plik = new FileDto { Path = "Zasoby/Obrazki/Pobrane", FileName = $"{fileName}_{elementNumber}{rozszerzenie}", Extension = rozszerzenie, Size = dane.Length, UploadDate = DateTime.Now };
+            if (!saveFileOnDisc)
+            {
+                plik.FileDataBase64 = Convert.ToBase64String(dane);
+                return plik;
+            }
+            string sciezka = GetAbsolutePathOnServer(plik.Path, plik.FileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(sciezka));
+            File.WriteAllBytes(sciezka, dane);
+            return plik;
+        }
+
         private static string Normalizuj(string sciezka)
         {
             return Path.GetFullPath(sciezka).TrimEnd(Path.DirectorySeparatorChar);
@@ -105,7 +130,6 @@ namespace EvroTec.Hurt.Core.Providers
         void IFileProvider.RemoveFiles(IRepoWrapper repo, params int[] ids) => throw new NotSupportedException();
         void IFileProvider.RemoveFilesAbsentInDb() => throw new NotSupportedException();
         bool IFileProvider.FileIsAPicture(string extension) => throw new NotSupportedException();
-        FileDto IFileProvider.DownloadFileFromLink(string link, string fileName, int elementNumber, string extension, bool saveFileOnDisc) => throw new NotSupportedException();
         bool IFileProvider.RemoveRegistrationFiles(IEnumerable<int> ids) => throw new NotSupportedException();
         int IFileProvider.MoveFile(FileDto file, string newDirectory, string newSubDirectory) => throw new NotSupportedException();
         FileDto[] IFileProvider.GetFilesByPaths(params string[] paths) => throw new NotSupportedException();

@@ -218,7 +218,7 @@ namespace EvroTec.Hurt.Core.ProduktyWirtualne.Helpers
             var filePaths = new List<string>();
             foreach (var filePath in _fileWithData)
             {
-                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, filePath);
+                var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, filePath.Replace('\\', Path.DirectorySeparatorChar));
                 if (File.Exists(path))
                 {
                     filePaths.Add(path);
