@@ -17,6 +17,7 @@ namespace EvroTec.Hurt.Example
     {
         private static readonly Dictionary<string, Action<IUnityContainer, string[]>> Czesci = new Dictionary<string, Action<IUnityContainer, string[]>>
         {
+            ["wirtualne"] = Wirtualne.Uruchom,
         };
 
         public static int Main(string[] args)
