@@ -104,6 +104,9 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IFilledFormTemplateFieldProvider, FilledFormTemplateFieldProvider>();
             kontener.RegisterSingleton<INotificationProvider, NotificationProvider>();
 
+            // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
+            kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+
             // Produkty wirtualne (część wirtualne): dostawca, którego typ wybiera ustawienie ProviderProduktyWirtualne
             // (brak, gdy puste), i usługi, których używają ElvorixVirtualProducts z ElvorixCvsProducts oraz CyriZo.
             kontener.RegisterSingleton<IAttributeProvider, AttributeProvider>();
