@@ -107,6 +107,13 @@ namespace EvroTec.Hurt.Start
             // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
             kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
 
+            // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
+            kontener.RegisterSingleton<IStatystyki, Statystyki>();
+            kontener.RegisterSingleton<IProduktyKlienta, ProduktyKlienta>();
+            kontener.RegisterSingleton<IProduktyBazowe, ProduktyBazowe>();
+            kontener.RegisterSingleton<IKlienciDostep, KlienciDostep>();
+            kontener.RegisterSingleton<IProfilKlientaDostep, ProfilKlientaDostep>();
+
             // Produkty wirtualne (część wirtualne): dostawca, którego typ wybiera ustawienie ProviderProduktyWirtualne
             // (brak, gdy puste), i usługi, których używają ElvorixVirtualProducts z ElvorixCvsProducts oraz CyriZo.
             kontener.RegisterSingleton<IAttributeProvider, AttributeProvider>();
