@@ -86,12 +86,15 @@ namespace EvroTec.Hurt.Tests.Wirtualne
         }
 
         [Fact]
-        public void CyriZoPrzySynchronizacjiOznaczaProduktyWirtualneAIdBazowegoMusiBycLiczba()
+        public void CyriZoOznaczaProduktyWirtualnePrzySynchronizacjiIBudujeJeZJednostkamiBazowego()
         {
             using (var baza = new StartTestowy())
             {
                 var dostawca = Dostawca(baza, "CyriZo");
-                var produkty = new List<Produkt> { new Produkt { Id = 1 }, new Produkt { Id = 2 } };
+                baza.Wykonaj("INSERT INTO Jednostka (Id, Nazwa) VALUES (1, 'szt'), (2, 'karton')");
+                var bazowy = new ProduktBazowy { Id = 1, Kod = "OPONA-A", Nazwa = "Opona A", JednostkaPodstawowa = new JednostkaProduktu { Id = 1, Przelicznik = 1 } };
+                bazowy.Jednostki = new List<JednostkaProduktu> { bazowy.JednostkaPodstawowa, new JednostkaProduktu { Id = 2, Przelicznik = 12 }, new JednostkaProduktu { Id = 9 } };
+                var produkty = new List<Produkt> { bazowy, new ProduktBazowy { Id = 2, Kod = "OPONA-B" } };
                 var cechyProduktow = new List<ProductFeatureApi> { new ProductFeatureApi(2, 70) };
                 var cechy = new List<FeatureApi> { new FeatureApi(70, 7, "1"), new FeatureApi(71, 7, "x") };
                 var atrybuty = new Dictionary<int, AttributeApi> { [7] = new AttributeApi("CECHADOKK B2B - Wirtualny", 7) };
@@ -108,6 +111,11 @@ namespace EvroTec.Hurt.Tests.Wirtualne
 
                 synchronizacja();
                 Assert.Equal(new[] { (false, (decimal?)null), (true, 1m) }, produkty.Select(x => (x.Abstrakcyjny, x.PoleLiczba1)));
+
+                var wirtualny = Assert.Single(dostawca.PobierzProduktyWirtualne(produkty.Cast<ProduktBazowy>().ToList(), baza.Dane.PobierzPojedynczy<Hurt.Core.Klient>(1L)).VirtualProducts);
+                Assert.Equal((-2L, "OPONA-B", 1L, "szt:1 karton:12"), (wirtualny.Id, wirtualny.Kod, wirtualny.Zamienniki.Single(),
+                    string.Join(" ", wirtualny.Jednostki.Select(x => $"{x.Nazwa}:{x.Przelicznik}"))));
+                Assert.Contains("<strong>Opona A</strong> (kod zamiennika: <strong>OPONA-A</strong>)", wirtualny.PopupKomunikat);
 
                 cechyProduktow.Add(new ProductFeatureApi(1, 71));
                 Assert.Contains("nie udało się sparsować cechy: x", Assert.Throws<Exception>(synchronizacja).Message);
