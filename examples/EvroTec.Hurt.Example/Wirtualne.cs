@@ -57,7 +57,8 @@ namespace EvroTec.Hurt.Example
             foreach (var p in wynik.VirtualProducts)
             {
                 Console.WriteLine($"Wirtualny {p.Kod} [{p.Id}] z {p.bazoweID}: {p.Nazwa}; cechy: {string.Join(", ", p.IdCechPRoduktu.Select(x => nazwyCech[x]))}; "
-                    + $"zdjęcie: {p.ZdjecieGlowne?.GetRelativePath()}; {p.OpisKrotki3}{p.PopupKomunikat}");
+                    + $"jednostki: {string.Join(" ", (p.Jednostki ?? new List<JednostkaProduktu>()).Select(x => $"{x.Nazwa}:{x.Przelicznik:0.##}"))}; "
+                    + $"zdjęcie: {p.ZdjecieGlowne?.GetRelativePath()}; {p.PopupKomunikat}");
             }
 
             var pozycje = dane.PobierzWgSql<HistoriaDokumentuProdukt>(
