@@ -7,6 +7,9 @@ using EvroTec.Hurt.Core.Contracts.Modules;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.BLL.WirtualneProduktyProvidery;
 using EvroTec.Hurt.Core.Contracts.Providers.Attribute;
+using EvroTec.Hurt.Core.Contracts.Providers.Client;
+using EvroTec.Hurt.Core.Contracts.Providers.Site;
+using EvroTec.Hurt.Core.Contracts.Providers.Translation;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
@@ -27,12 +30,16 @@ using EvroTec.Hurt.Core.Modules;
 using EvroTec.Hurt.Core.Providers;
 using EvroTec.Hurt.Core.ProduktyWirtualne.Helpers;
 using EvroTec.Hurt.Core.Providers.Attribute;
+using EvroTec.Hurt.Core.Providers.Client;
+using EvroTec.Hurt.Core.Providers.Site;
+using EvroTec.Hurt.Core.Providers.Translation;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
 using EvroTec.Hurt.Core.Providers.Unit;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
+using EvroTec.Hurt.Model.Helpers;
 using EvroTec.Hurt.Model.Interfaces;
 using EvroTec.Hurt.Model.Interfaces.ModulyPlatformy;
 using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
@@ -106,6 +113,20 @@ namespace EvroTec.Hurt.Start
 
             // Skrypty aktualizacyjne: usługi, które rozwiązują skrypty C# (i tłumaczenia dla koszyka), oraz refleksja słowników.
             kontener.RegisterSingleton<ITranslationProvider, TranslationProvider>();
+            kontener.RegisterSingleton<ITranslationCSharpScriptProvider, TranslationCSharpScriptProvider>();
+            kontener.RegisterSingleton<IConfigManager, ConfigManager>();
+            kontener.RegisterSingleton<IPageContentProvider, PageContentProvider>();
+            kontener.RegisterSingleton<ITaskProvider, TaskProvider>();
+            kontener.RegisterSingleton<IFormCsharpUpdateScriptsProvider, FormCsharpUpdateScriptsProvider>();
+            kontener.RegisterSingleton<IReportProvider, ReportProvider>();
+            kontener.RegisterSingleton<ISiteProvider, SiteProvider>();
+            kontener.RegisterSingleton<IClientLightProvider, ClientLightProvider>();
+            kontener.RegisterSingleton<IRefleksja, RefleksjaTypow>();
+            // Zapisują na połączeniu skryptów (IQueryWrapper zakresu), w ich transakcji: tworzone przy każdym rozwiązaniu.
+            kontener.RegisterType<IModulyPlatformyProvider, ModulyPlatformyProvider>();
+            kontener.RegisterType<IAkcjeNaProduktachKlientaProvider, AkcjeNaProduktachKlientaProvider>();
+            kontener.RegisterType<IRegulyPuntoweProvider, RegulyPuntoweProvider>();
+            kontener.RegisterType<IRegulyKoszykaProvider, RegulyKoszykaProvider>();
 
             // Koszyk - usługi wokół koszyka (zdarzenia, produkty klienta, adresy, pliki, profil klienta).
             kontener.RegisterSingleton<IStatystyki, Statystyki>();
