@@ -7,8 +7,11 @@ using EvroTec.Hurt.Api.SdkModel.Client;
 using EvroTec.Hurt.Api.SdkModel.Feature;
 using EvroTec.Hurt.Api.SdkModel.Product;
 using EvroTec.Hurt.Core.BLL.WirtualneProduktyProvidery;
+using EvroTec.Hurt.Core.Contracts.Providers;
+using EvroTec.Hurt.Core.Helper.Slowniki;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Model;
+using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Tests.Start;
 using Unity;
 using Xunit;
@@ -35,12 +38,15 @@ namespace EvroTec.Hurt.Tests.Wirtualne
         }
 
         [Fact]
-        public void BezUstawieniaNieMaDostawcy()
+        public void SlownikUstawieniaPodajeDostawcowABezUstawieniaNieMaDostawcy()
         {
             using (var baza = new StartTestowy())
             {
                 baza.Start.ZbudujKonfiguracje();
                 Assert.Null(baza.Start.Kontener.Resolve<ProduktyWirtualneProvider>());
+                var slownik = baza.Start.Kontener.Resolve<IDictionaryProvider>().GetDictionary(typeof(SlownikKlasProviderowWirtualnychProduktow), SlownikTyp.ZKlasySlownika);
+                Assert.Equal("CyriZo", slownik["EvroTec.Hurt.Core.ProduktyWirtualne.Providers.CyriZo,EvroTec.Hurt.Core"]);
+                Assert.Equal("ElvorixVirtualProducts", slownik["EvroTec.Hurt.Core.ProduktyWirtualne.Providers.ElvorixVirtualProducts,EvroTec.Hurt.Core"]);
             }
         }
 
@@ -74,7 +80,7 @@ namespace EvroTec.Hurt.Tests.Wirtualne
                     Assert.Equal(new long[] { 987, 5001, 5101, 5202, metka }.OrderBy(x => x), wirtualny.IdCechPRoduktu.OrderBy(x => x));
                     Assert.Equal(("JR11-BLK", "Felga czarna", -1L, 100m, "123.00 PLN"),
                         (wirtualny.Kod, wirtualny.Nazwa, wirtualny.Id, wirtualny.CenyPoziomy[7].Netto, wirtualny.OpisKrotki3));
-                    Assert.Equal("PNG", File.ReadAllText(baza.Start.Kontener.Resolve<EvroTec.Hurt.Core.Contracts.Providers.IFileProvider>()
+                    Assert.Equal("PNG", File.ReadAllText(baza.Start.Kontener.Resolve<IFileProvider>()
                         .GetAbsolutePathOnServer(wirtualny.ZdjecieGlowne.Path, wirtualny.ZdjecieGlowne.FileName)));
                     Assert.Equal(new long[] { 1 }, wynik.ProduktyAbstrakcyjne);
                 }
