@@ -1,12 +1,5 @@
--- Produkty wirtualne (ElvorixVirtualProducts, CyriZo): atrybuty cech (nagłówki plików CSV dodawane jako atrybuty,
--- Symbol = nazwa małymi literami z '-' zamiast spacji), widoczność cech i waluta klienta (nazwa waluty w cenie minimalnej).
-CREATE TABLE dbo.Atrybut
-(
-    Id INTEGER PRIMARY KEY,
-    Nazwa TEXT,
-    Symbol TEXT
-);
+-- Produkty wirtualne (ElvorixVirtualProducts, CyriZo): symbol atrybutu (nagłówki plików CSV dodawane jako atrybuty,
+-- Symbol = nazwa małymi literami z '-' zamiast spacji) i widoczność cech; waluta klienta (Klient.WalutaId) jest w 0140.
+ALTER TABLE dbo.Atrybut ADD COLUMN Symbol TEXT;
 
 ALTER TABLE dbo.Cecha ADD COLUMN Widoczna BIT NOT NULL DEFAULT 1;
-
-ALTER TABLE dbo.Klient ADD COLUMN WalutaId BIGINT;
