@@ -1,5 +1,4 @@
 using System.Data.Common;
-using System.Linq;
 using EvroTec.Hurt.Core.BLL;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
 using EvroTec.Hurt.Core.BLL.ZewnetrznePolaczenia;
@@ -18,12 +17,15 @@ using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Contracts.Providers.SubAccount;
 using EvroTec.Hurt.Core.Contracts.Providers.Basket;
+using EvroTec.Hurt.Core.BLL.WirtualneProduktyProvidery;
+using EvroTec.Hurt.Core.Contracts.Providers.Attribute;
 using EvroTec.Hurt.Core.Contracts.Providers.Client;
 using EvroTec.Hurt.Core.Contracts.Providers.Site;
 using EvroTec.Hurt.Core.Contracts.Providers.Translation;
 using EvroTec.Hurt.Core.Contracts.Providers.Coupon;
 using EvroTec.Hurt.Core.Contracts.Providers.Form;
 using EvroTec.Hurt.Core.Contracts.Providers.Point;
+using EvroTec.Hurt.Core.Contracts.Providers.Unit;
 using EvroTec.Hurt.Core.Contracts.Updaters;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.CustomProvider;
@@ -45,12 +47,15 @@ using EvroTec.Hurt.Core.Providers;
 using EvroTec.Hurt.Core.Providers.AcceptanceTemplate;
 using EvroTec.Hurt.Core.Providers.SubAccount;
 using EvroTec.Hurt.Core.Providers.Basket;
+using EvroTec.Hurt.Core.ProduktyWirtualne.Helpers;
+using EvroTec.Hurt.Core.Providers.Attribute;
 using EvroTec.Hurt.Core.Providers.Client;
 using EvroTec.Hurt.Core.Providers.Site;
 using EvroTec.Hurt.Core.Providers.Translation;
 using EvroTec.Hurt.Core.Providers.Coupon;
 using EvroTec.Hurt.Core.Providers.Form;
 using EvroTec.Hurt.Core.Providers.Point;
+using EvroTec.Hurt.Core.Providers.Unit;
 using EvroTec.Hurt.Core.Updaters;
 using EvroTec.Hurt.Core.Wrappers;
 using EvroTec.Hurt.Model.Custom;
@@ -61,7 +66,6 @@ using EvroTec.Hurt.Model.ModulyPlatformy.Harmonogram;
 using log4net;
 using ServiceStack.OrmLite;
 using Unity;
-using Unity.Resolution;
 using Unity.Lifetime;
 
 namespace EvroTec.Hurt.Start
@@ -166,6 +170,16 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IBasketProvider, BasketProvider>();
             kontener.RegisterSingleton<IBasketItemProvider, BasketItemProvider>();
             kontener.RegisterSingleton<IBasketBrokerApi, BasketBrokerApi>();
+
+            // Produkty wirtualne (część wirtualne): dostawca, którego typ wybiera ustawienie ProviderProduktyWirtualne
+            // (brak, gdy puste), i usługi, których używają ElvorixVirtualProducts z ElvorixCvsProducts oraz CyriZo.
+            kontener.RegisterSingleton<IAttributeProvider, AttributeProvider>();
+            kontener.RegisterSingleton<IFeatureProvider, FeatureProvider>();
+            kontener.RegisterSingleton<ICurrencyProvider, CurrencyProvider>();
+            kontener.RegisterSingleton<IUnitProvider, UnitProvider>();
+            kontener.RegisterFactory<IConvertCvsToVirtualProductService>(c => new ElvorixCvsProducts());
+            kontener.RegisterFactory<ProduktyWirtualneProvider>(c => ((ConfigSync)c.Resolve<IConfigBLL>()).ProviderProduktyWirtualne is System.Type typ
+                ? (ProduktyWirtualneProvider)c.Resolve(typ) : null);
 
             // Usługi (newsletter, eksport obiektów, zamienniki, miasta TNT, kody pocztowe z CSV).
             kontener.RegisterSingleton<ICechyAtrybuty, CechyAtrybuty>();

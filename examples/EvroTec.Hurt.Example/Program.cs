@@ -20,6 +20,7 @@ namespace EvroTec.Hurt.Example
             { "koszyk", Koszyk.Uruchom },
             { "zamowienie", Zamowienie.Uruchom },
             { "uslugi", Uslugi.Uruchom },
+            { "wirtualne", Wirtualne.Uruchom },
         };
 
         public static int Main(string[] args)
