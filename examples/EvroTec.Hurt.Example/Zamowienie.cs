@@ -47,6 +47,7 @@ namespace EvroTec.Hurt.Example
                 var akceptujacy = koszyk.KlienciMogacyAkceptowacKoszyk.Select(x => klienci.Pobierz(x, null)).ToList();
                 Console.WriteLine("  Koszyk akceptuje: " + string.Join(", ", akceptujacy.Select(x => $"{x.Id} {x.Nazwa} <{x.Email}>")));
                 finalizujacy = akceptujacy.First();
+                koszyk = koszyki.GetBasket(finalizujacy, koszyk.Id);
             }
         }
 

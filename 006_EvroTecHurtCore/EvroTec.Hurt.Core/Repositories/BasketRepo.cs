@@ -29,9 +29,11 @@ namespace EvroTec.Hurt.Core.Repositories
             this.polaczenie = polaczenie;
         }
 
+        /// <summary> Koszyk klienta albo koszyk, który klient ma zaakceptować (AkceptacjaKoszykow). </summary>
         public KoszykBll GetBasket(long clientId, long basketId)
         {
-            return polaczenie.Select<KoszykBll>(x => x.KlientId == clientId && x.Id == basketId).FirstOrDefault();
+            return polaczenie.Select<KoszykBll>(x => x.Id == basketId).FirstOrDefault(x => x.KlientId == clientId
+                || GetClientsIdsWhichCanAcceptBasket(basketId).Contains(clientId));
         }
 
         /// <summary> Pierwszy (najwcześniej założony) koszyk klienta. </summary>

@@ -80,10 +80,10 @@ namespace EvroTec.Hurt.Tests.Zamowienia
             Assert.Equal(0, id);
             Assert.Equal(new[] { 3m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 10", new { koszyk.Id }));
 
-            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(2), koszyk.Id), Klient(3), null, out id));
+            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(3), koszyk.Id), Klient(3), null, out id));
             Assert.Equal(new[] { 4m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 11", new { koszyk.Id }));
 
-            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(2), koszyk.Id), Klient(4), null, out id));
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(4), koszyk.Id), Klient(4), null, out id));
             Assert.Equal(new[] { 2m, 108m }, Wiersz("SELECT KlientId FROM Zamowienie WHERE Id = @id UNION ALL SELECT WartoscNetto FROM Zamowienie WHERE Id = @id", new { id }));
             Assert.Empty(Wiersz("SELECT Id FROM AkceptacjaKoszykow"));
         }
