@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using EvroTec.Hurt.Core.BLL.Interfejsy;
+using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.Contracts.Wrappers;
 using EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp;
 using EvroTec.Hurt.Core.Updaters;
@@ -108,6 +109,22 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
 
                 Assert.Equal("FV/1|FV/2 poz. 1", Tekst(start, "SELECT group_concat(FallbackValue, '|') FROM (SELECT FallbackValue FROM FormularzWypelnionyPole ORDER BY Id)"));
                 Assert.Equal("ModulPlatformy|{ExpiredDays:30}", Tekst(start, "SELECT TypZadania || '|' || ParametryDynamiczne FROM Zadanie WHERE Komentarz = 'Usuwanie niewaznych kuponów i kodów'"));
+            }
+        }
+
+        [Fact]
+        public void SettingAndTranslationScripts_BracketListSettingsAndMovePhrasesToComputedIds()
+        {
+            using (var start = new StartTestowy())
+            {
+                start.Wykonaj("INSERT INTO Ustawienie (Id, Symbol, Wartosc) VALUES ('a', 'AllowedOrderDeliveries', '1;2'), ('b', 'MaksymalnaIloscPozycjiWKoszyku', '5')");
+                start.Wykonaj("INSERT INTO TranslationBasePhrase (Id, Phrase, PlaceOfThePhrase) VALUES (1, 'Faktury', 'DocumentsListOnlyTemplate'); " +
+                    "INSERT INTO TranslationPhrase (PhraseId, LanguageId, TranslationValue) VALUES (1, 1, 'Invoices')");
+
+                UruchomRodzine(start, typeof(s32_000), typeof(s57_007));
+
+                Assert.Equal("[1,2]|5", Tekst(start, "SELECT group_concat(Wartosc, '|') FROM (SELECT Wartosc FROM Ustawienie WHERE Id IN ('a', 'b') ORDER BY Id)"));
+                Assert.Equal("Invoices", start.Start.Kontener.Resolve<ITranslationProvider>().Get("Faktury", MiejsceFrazy.DocumentsListOnlyTemplate, 1));
             }
         }
 
