@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using EvroTec.Hurt.Core.Contracts.Builders;
 using EvroTec.Hurt.Core.Contracts.Providers;
@@ -5,7 +6,6 @@ using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
-using EvroTec.Hurt.Model.Dependency;
 using EvroTec.Hurt.Model.Interfaces;
 
 namespace EvroTec.Hurt.Core.Builders
@@ -19,9 +19,12 @@ namespace EvroTec.Hurt.Core.Builders
         private readonly IDaneDostep daneDostep;
         private readonly IZadaniaDostep zadaniaDostep;
         private readonly IAddress2Provider address2Provider;
+        private readonly Func<IKoszykiDostep> koszykiDostep;
 
-        public BasketBuilder(IDaneDostep daneDostep, IZadaniaDostep zadaniaDostep, IAddress2Provider address2Provider)
+        /// <param name="koszykiDostep"> Logika koszyków, która sama używa tego budowniczego - pobierana dopiero przy użyciu. </param>
+        public BasketBuilder(IDaneDostep daneDostep, IZadaniaDostep zadaniaDostep, IAddress2Provider address2Provider, Func<IKoszykiDostep> koszykiDostep)
         {
+            this.koszykiDostep = koszykiDostep;
             this.daneDostep = daneDostep;
             this.zadaniaDostep = zadaniaDostep;
             this.address2Provider = address2Provider;
@@ -31,7 +34,7 @@ namespace EvroTec.Hurt.Core.Builders
         public void BasketItems(KoszykBll basket, IKlient basketClient)
         {
             var pozycje = daneDostep.Pobierz<KoszykPozycje>(basketClient, x => x.KoszykId == basket.Id).OrderBy(x => x.Id).ToList();
-            basket.BasketItems = Resolver.Resolve<IKoszykiDostep>().UzupelnijPozycjePoSelect(basketClient.JezykId, basketClient, pozycje, basket).ToList();
+            basket.BasketItems = koszykiDostep().UzupelnijPozycjePoSelect(basketClient.JezykId, basketClient, pozycje, basket).ToList();
         }
 
         public void Address(KoszykBll basket, IKlient basketClient)
