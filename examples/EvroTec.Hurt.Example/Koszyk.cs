@@ -28,8 +28,12 @@ namespace EvroTec.Hurt.Example
             string Arg(int i, string domyslny) => args.Length > i ? args[i] : domyslny;
             var koszyki = kontener.Resolve<IKoszykiDostep>();
             var broker = kontener.Resolve<IBasketBrokerApi>();
-            var klient = kontener.Resolve<IDaneDostep>().PobierzPojedynczy<Klient>(long.Parse(Arg(0, "1")))
-                ?? throw new ArgumentException("Brak klienta o Id " + Arg(0, "1") + " - wstaw wiersze z README.");
+            var klient = kontener.Resolve<IDaneDostep>().PobierzPojedynczy<Klient>(long.Parse(Arg(0, "1")));
+            if (klient == null)
+            {
+                Console.WriteLine("Brak klienta o Id " + Arg(0, "1") + " - wstaw wiersze z README i uruchom ponownie.");
+                return;
+            }
             var klientApi = new ClientDto { Id = klient.Id, LanguageId = klient.JezykId };
 
             var koszyk = koszyki.GetBasket(klient, koszyki.StworzNowyKoszyk(klient, "Przykład"));
@@ -66,13 +70,13 @@ namespace EvroTec.Hurt.Example
             foreach (var p in koszyk.BasketItems)
             {
                 var jednostka = p.Produkt.Jednostki.FirstOrDefault(x => x.Id == p.JednostkaId)?.Nazwa;
-                Console.WriteLine($"  {p.Produkt.Kod,-8} {p.Produkt.Nazwa,-20} {p.Ilosc,6} {jednostka,-4} cena hurtowa {p.Produkt.FlatCeny.CenaHurtowaNetto.Wartosc,8}"
-                    + $" rabat {p.Produkt.FlatCeny.Rabat:0.##}% cena {p.CenaNetto,8:0.00} netto {p.WartoscNetto,8} brutto {p.WartoscBrutto,8} (VAT {p.Produkt.Vat}%)");
+                Console.WriteLine($"  {p.Produkt.Kod,-8} {p.Produkt.Nazwa,-20} {p.Ilosc,6} {jednostka,-4} cena hurtowa {p.Produkt.FlatCeny.CenaHurtowaNetto.Wartosc,6:0.00}"
+                    + $" rabat {p.Produkt.FlatCeny.Rabat:0.##}% cena {p.CenaNetto,6:0.00} netto {p.WartoscNetto,6:0.00} brutto {p.WartoscBrutto,6:0.00} (VAT {p.Produkt.Vat}%)");
             }
             var waluta = koszyk.BasketCurrency?.NameB2B;
-            Console.WriteLine($"  Bez rabatu: netto {koszyk.TotalWholesaleNetValueWithoutDiscount.Wartosc} brutto {koszyk.TotalWholesaleGrossValueWithoutDiscount.Wartosc} {waluta}");
-            Console.WriteLine($"  Z rabatem:  netto {koszyk.TotalWholesaleNetValueWithDiscount.Wartosc} VAT {koszyk.TotalVatValueWithDiscount.Wartosc} brutto {koszyk.TotalWholesaleGrossValueWithDiscount.Wartosc} {waluta}");
-            Console.WriteLine($"  Dostawa netto {koszyk.DeliveryNetValue.Wartosc}; razem netto {koszyk.TotalNetValue.Wartosc} brutto {koszyk.TotalGrossValue.Wartosc} {waluta}; waga {koszyk.TotalWeight} kg");
+            Console.WriteLine($"  Bez rabatu: netto {koszyk.TotalWholesaleNetValueWithoutDiscount.Wartosc:0.00} brutto {koszyk.TotalWholesaleGrossValueWithoutDiscount.Wartosc:0.00} {waluta}");
+            Console.WriteLine($"  Z rabatem:  netto {koszyk.TotalWholesaleNetValueWithDiscount.Wartosc:0.00} VAT {koszyk.TotalVatValueWithDiscount.Wartosc:0.00} brutto {koszyk.TotalWholesaleGrossValueWithDiscount.Wartosc:0.00} {waluta}");
+            Console.WriteLine($"  Dostawa netto {koszyk.DeliveryNetValue.Wartosc:0.00}; razem netto {koszyk.TotalNetValue.Wartosc:0.00} brutto {koszyk.TotalGrossValue.Wartosc:0.00} {waluta}; waga {koszyk.TotalWeight} kg");
         }
     }
 }
