@@ -36,9 +36,6 @@ namespace EvroTec.Hurt.Core
 
         public FlatCeny FlatCeny { get; set; }
 
-        /// <summary> Id cech produktu (także cech klienta: ulubione, oczekiwanie na dostępność). </summary>
-        public HashSet<long> IdCechPRoduktu { get; set; } = new HashSet<long>();
-
         /// <summary> Łączny stan produktu w magazynach widocznych dla klienta. </summary>
         public decimal IloscLaczna { get; set; }
 

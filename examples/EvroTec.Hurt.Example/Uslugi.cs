@@ -64,8 +64,6 @@ namespace EvroTec.Hurt.Example
                 var eksport = EksportObiektow.PobierzInstancje;
                 eksport.WygenerujDelegatyEksportu();
                 var produkty = dane.Pobierz<ProduktBazowy>().ToList();
-                var cechy = dane.PobierzWgSql<ProduktCecha>("SELECT ProduktId, CechaId FROM ProduktCecha");
-                produkty.ForEach(p => p.IdCechPRoduktu = new HashSet<long>(cechy.Where(x => x.ProduktId == p.Id).Select(x => x.CechaId)));
                 Eksportuj(eksport, typeof(ProduktBazowy), typeof(ProduktKlienta), produkty, "eksport-produkty.csv", "Id", "Kod", "Nazwa", "Jednostki", "IdCechPRoduktu", "IloscLaczna", "CenyPoziomy");
                 Eksportuj(eksport, typeof(Klient), typeof(Klient), dane.Pobierz<Klient>().ToList(), "eksport-klienci.csv", "Id", "Nazwa", "Email", "Kategorie", "Adresy");
             }
@@ -108,13 +106,6 @@ namespace EvroTec.Hurt.Example
             File.WriteAllText(plik, eksport.StworzZawartoscPliku(typ, obiekty.Cast<object>().ToList(), kolumny));
             Console.WriteLine($"{plik}:");
             Console.Write(File.ReadAllText(plik));
-        }
-
-        private class ProduktCecha
-        {
-            public long ProduktId { get; set; }
-
-            public long CechaId { get; set; }
         }
 
         /// <summary> Kontekst żądania strony: język, klient (niezalogowany) i adres IP. </summary>

@@ -32,10 +32,9 @@ namespace EvroTec.Hurt.Example
             var dane = kontener.Resolve<IDaneDostep>();
             var klient = dane.PobierzPojedynczy<Core.Klient>(args.Length > 0 ? long.Parse(args[0]) : 1);
             var produkty = dane.Pobierz<ProduktBazowy>().ToList();
-            var cechyProduktow = dane.PobierzWgSql<ProductFeatureApi>("SELECT ProduktId, CechaId FROM ProduktCecha");
-            produkty.ForEach(p => p.IdCechPRoduktu = new HashSet<long>(cechyProduktow.Where(x => x.ProduktId == p.Id).Select(x => x.CechaId)));
             Console.WriteLine($"Dostawca: {provider.GetType().Name}; produkty w bazie: {produkty.Count}; klient: {klient.Nazwa} [{klient.Id}]");
 
+            var cechyProduktow = dane.PobierzWgSql<ProductFeatureApi>("SELECT ProduktId, CechaId FROM ProduktCecha");
             var produktySync = produkty.Cast<Produkt>().ToList();
             var tlumaczenia = new List<Tlumaczenie>();
             var kategorieProduktow = new List<ProductCategoryConnectorApi>();

@@ -66,8 +66,8 @@ namespace EvroTec.Hurt.Core.DostepDane
         }
 
         /// <summary>
-        /// Produkt z tabeli Produkt dostaje jednostki (ProduktJednostka, nazwy z Jednostka; podstawowa ma Podstawowa = 1),
-        /// a produkt klienta także Id swoich cech (ProduktCecha), łączny stan w magazynach klienta (ProduktStan; magazyny
+        /// Produkt z tabeli Produkt dostaje jednostki (ProduktJednostka, nazwy z Jednostka; podstawowa ma Podstawowa = 1)
+        /// i Id swoich cech (ProduktCecha), a produkt klienta także łączny stan w magazynach klienta (ProduktStan; magazyny
         /// o symbolach z Klient.DostepneMagazyny, gdy klient je ma) i swoją cenę płaską (wiersz FlatCeny klienta i produktu).
         /// </summary>
         private void UzupelnijProdukt(ProduktBazowy produkt, IKlient klient)
@@ -78,9 +78,9 @@ namespace EvroTec.Hurt.Core.DostepDane
                   FROM ProduktJednostka pj LEFT JOIN Jednostka j ON j.Id = pj.JednostkaId WHERE pj.ProduktId = @Id", new { produkt.Id });
             produkt.Jednostki = jednostki.Cast<JednostkaProduktu>().ToList();
             produkt.JednostkaPodstawowa = jednostki.FirstOrDefault(x => x.Podstawowa);
+            produkt.IdCechPRoduktu = new HashSet<long>(DbORM.SqlList<long>("SELECT CechaId FROM ProduktCecha WHERE ProduktId = @Id", new { produkt.Id }));
             if (produkt is ProduktKlienta produktKlienta)
             {
-                produktKlienta.IdCechPRoduktu = new HashSet<long>(DbORM.SqlList<long>("SELECT CechaId FROM ProduktCecha WHERE ProduktId = @Id", new { produkt.Id }));
                 produktKlienta.Klient = klient ?? produktKlienta.Klient;
                 var magazyny = klient?.DostepneMagazyny ?? new string[0];
                 produktKlienta.IloscLaczna = DbORM.SqlScalar<decimal>(
