@@ -13,7 +13,8 @@ namespace EvroTec.Hurt.Example
 {
     /// <summary>
     /// Część "zamowienie": koszyk klienta napełniony jak w części "koszyk", z produktem kupionym za punkty, złożony jako zamówienie;
-    /// koszyk subkonta ponad jego limit wysłany do akceptacji i akceptowany po kolei przez klientów poziomów szablonu akceptacji.
+    /// koszyk subkonta ponad limit jego szablonu: z licencjami KoszykiAkceptacja i SzablonyLimitow wysłany do akceptacji i akceptowany
+    /// po kolei przez klientów poziomów szablonu akceptacji, bez nich złożony od razu jako zamówienie.
     /// Wypisuje zamówienia, ich pozycje i wartości tak, jak je zapisano, oraz wpis punktów.
     /// Użycie: zamowienie [Id klienta] [Id subkonta] [Id produktu za punkty] (domyślnie: 1 2 2)
     /// </summary>
@@ -39,7 +40,7 @@ namespace EvroTec.Hurt.Example
 
             var subkonto = klienci.Pobierz(long.Parse(Arg(1, "2")), null);
             koszyk = Napelnij(kontener, subkonto);
-            Console.WriteLine($"Limit subkonta {subkonto.Id} do wykorzystania: {subkonto.Limity?.LimitDoWykorzystania}, koszyk netto {koszyk.TotalNetValue.Wartosc}");
+            Console.WriteLine($"Limit subkonta {subkonto.Id} do wykorzystania: {subkonto.Limity?.LimitDoWykorzystania.ToString() ?? "brak (bez licencji SzablonyLimitow)"}, koszyk netto {koszyk.TotalNetValue.Wartosc}");
             IKlient finalizujacy = subkonto;
             while (Finalizuj(koszyki, dane, koszyk, finalizujacy) == 0)
             {

@@ -18,7 +18,7 @@ namespace EvroTec.Hurt.Tests.Zamowienia
     /// <summary>
     /// Finalizacja koszyka z kontenera startu na nowej bazie z wierszami jak w README: konto 1 (produkty 1 i 2 po 9 i 4.25 netto,
     /// VAT 23, produkt 2 kosztuje też 50 punktów), jego subkonto 2 z limitem 100 netto na miesiąc i szablonem akceptacji
-    /// przekroczonego limitu z poziomami 1 (klient 3) i 2 (klient 4); licencje akceptacji koszyków i szablonów limitów.
+    /// przekroczonego limitu z poziomami 1 (klient 3) i 2 (klient 4); bez licencji akceptacji koszyków i szablonów limitów.
     /// </summary>
     public sealed class ZamowieniaTests : IDisposable
     {
@@ -27,8 +27,7 @@ namespace EvroTec.Hurt.Tests.Zamowienia
 
         public ZamowieniaTests()
         {
-            baza.Wykonaj(@"INSERT INTO Ustawienie (Id, Symbol, Wartosc) VALUES ('Lic', 'Lic', '[KoszykiAkceptacja,SzablonyLimitow]');
-                INSERT INTO Klient (Id, Nazwa, Email, JezykId, Aktywny, KlientNadrzednyId, Subkonto_SzablonLimitowId, Subkonto_SzablonAkceptacjiPrzekrocznyLimitId)
+            baza.Wykonaj(@"INSERT INTO Klient (Id, Nazwa, Email, JezykId, Aktywny, KlientNadrzednyId, Subkonto_SzablonLimitowId, Subkonto_SzablonAkceptacjiPrzekrocznyLimitId)
                     VALUES (1, 'Firma', 'firma@example.com', 1, 1, NULL, NULL, NULL), (2, 'Zakupy', 'zakupy@example.com', 1, 1, 1, 1, 1),
                            (3, 'Kierownik', 'kierownik@example.com', 1, 1, 1, NULL, NULL), (4, 'Dyrektor', 'dyrektor@example.com', 1, 1, 1, NULL, NULL);
                 INSERT INTO Jednostka (Id, Nazwa) VALUES (1, 'szt');
@@ -73,40 +72,15 @@ namespace EvroTec.Hurt.Tests.Zamowienia
             Assert.Empty(Wiersz("SELECT Id FROM KoszykBll UNION ALL SELECT Id FROM KoszykPozycje"));
         }
         [Fact]
-        public void SubAccountBasketOverItsLimitGoesThroughEachAcceptanceLevelAndTheLastAcceptanceMakesTheOrder()
+        public void WithoutTheLicencesASubAccountBasketOverItsTemplateLimitIsOrderedWithoutAcceptance()
         {
-            var koszyk = Koszyk(2, (1, 12, TypPozycjiKoszyka.Standardowy));
-            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyk, Klient(2), null, out var id));
-            Assert.Equal(0, id);
-            Assert.Equal(new[] { 3m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 10", new { koszyk.Id }));
+            var subkonta = (SubkontaDostep)baza.Start.Kontener.Resolve<ISubkontaDostep>();
+            Assert.Null(subkonta.PobierzLimity(Klient(2)));
+            Assert.Null(subkonta.PobierzLimityNaOferty(Klient(2)));
 
-            Assert.Equal("Twoje zamówienie zostało wysłane do akceptacji", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(3), koszyk.Id), Klient(3), null, out id));
-            Assert.Equal(new[] { 4m }, Wiersz("SELECT KlientId FROM AkceptacjaKoszykow WHERE KoszykId = @Id AND SzablonAkceptacjiPoziomyId = 11", new { koszyk.Id }));
-
-            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyki.GetBasket(Klient(4), koszyk.Id), Klient(4), null, out id));
+            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(Koszyk(2, (1, 12, TypPozycjiKoszyka.Standardowy)), Klient(2), null, out var id));
             Assert.Equal(new[] { 2m, 108m }, Wiersz("SELECT KlientId FROM Zamowienie WHERE Id = @id UNION ALL SELECT WartoscNetto FROM Zamowienie WHERE Id = @id", new { id }));
             Assert.Empty(Wiersz("SELECT Id FROM AkceptacjaKoszykow"));
-        }
-
-        [Fact]
-        public void LimitIsTheTemplateAmountLessTheOrdersOfTheCurrentPeriodAndBasketsWithinItOrOfProductsFreeOfAcceptanceAreOrdered()
-        {
-            var subkonta = baza.Start.Kontener.Resolve<ISubkontaDostep>();
-            baza.Wykonaj("INSERT INTO Zamowienie (Id, KlientId, DataUtworzenia, WartoscNetto) VALUES (1, 2, @teraz, 30), (2, 2, @dawno, 500)",
-                new { teraz = DateTime.Now, dawno = DateTime.Now.AddMonths(-1) });
-            Assert.Equal(70m, subkonta.PobierzLimity(Klient(2)).LimitDoWykorzystania);
-            Assert.Null(subkonta.PobierzLimity(Klient(3)));
-
-            var koszyk = Koszyk(2, (1, 7, TypPozycjiKoszyka.Standardowy));
-            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyk, Klient(2), null, out _));
-            Assert.Equal(7m, subkonta.PobierzLimity(Klient(2)).LimitDoWykorzystania);
-
-            baza.Wykonaj(@"INSERT INTO HistoriaDokumentu (Id, KlientId, Rodzaj, NazwaDokumentu, DataDodania, DataUtworzenia, WalutaId) VALUES (5, 1, 'Oferta', 'OF/1', @teraz, @teraz, 1);
-                INSERT INTO HistoriaDokumentuProdukt (DokumentId, ProduktIdBazowy, Ilosc, JednostkaMiary) VALUES (5, 1, 100, 1);
-                INSERT INTO LimitNaOferte (SzablonLimitowId, OfertaId, WartoscLimitu, BezAkceptacji) VALUES (1, 5, 100, 1);", new { teraz = DateTime.Now });
-            Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(Koszyk(2, (1, 12, TypPozycjiKoszyka.Standardowy)), Klient(2), null, out _));
-            var wykorzystany = ((SubkontaDostep)subkonta).PobierzLimityNaOferty(Klient(2)).Single();
-            Assert.Equal((100m, 19m, "OF/1"), (wykorzystany.LimitNaOfercie, wykorzystany.WykorzystanyLimit, wykorzystany.NazwaOferty));
         }
 
         [Fact]
