@@ -170,6 +170,8 @@ namespace EvroTec.Hurt.Start
             kontener.RegisterSingleton<IBasketProvider, BasketProvider>();
             kontener.RegisterSingleton<IBasketItemProvider, BasketItemProvider>();
             kontener.RegisterSingleton<IBasketBrokerApi, BasketBrokerApi>();
+            // Walidator adresu FedEx reguły koszyka ZewnetrznyWalidatorAdresuKoszyka: dane logowania z ustawień startu (TNT - z konfiguracji).
+            kontener.RegisterInstance(ustawienia.FedEx);
 
             // Produkty wirtualne (część wirtualne): dostawca, którego typ wybiera ustawienie ProviderProduktyWirtualne
             // (brak, gdy puste), i usługi, których używają ElvorixVirtualProducts z ElvorixCvsProducts oraz CyriZo.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using EvroTec.Hurt.Core.BLL.WalidatoryAdresow.FedEx.Models;
 
 namespace EvroTec.Hurt.Start
 {
@@ -13,6 +14,8 @@ namespace EvroTec.Hurt.Start
         public const string KluczPlikBazyDanych = "PlikBazyDanych";
         public const string KluczKatalogWdrozenia = "KatalogWdrozenia";
         public const string KluczPlikKodowPocztowych = "PlikKodowPocztowych";
+        public const string KluczFedExClientId = "FedExClientId";
+        public const string KluczFedexSecretKey = "FedexSecretKey";
 
         /// <summary> Plik bazy SQLite (podłączany jako dbo); tworzony przy pierwszym starcie. </summary>
         public string PlikBazyDanych { get; set; }
@@ -22,6 +25,9 @@ namespace EvroTec.Hurt.Start
 
         /// <summary> Plik CSV zakresów kodów pocztowych (PostalCodeFromCsvProvider), w katalogu programu. </summary>
         public string PlikKodowPocztowych { get; set; }
+
+        /// <summary> Dane logowania do FedEx (FedExExternalAddressValidator), obok adresu FedExUrl. </summary>
+        public FedExConfig FedEx { get; set; } = new FedExConfig();
 
         /// <summary> Co ile uruchamiać moduły platformy raz dzienne. </summary>
         public TimeSpan OdstepUruchomienModulow { get; set; } = TimeSpan.FromDays(1);
@@ -35,7 +41,8 @@ namespace EvroTec.Hurt.Start
             {
                 PlikBazyDanych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikBazyDanych] ?? "EvroTecHurt.db")),
                 KatalogWdrozenia = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczKatalogWdrozenia] ?? ".")),
-                PlikKodowPocztowych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikKodowPocztowych] ?? "kody-pocztowe.csv"))
+                PlikKodowPocztowych = Path.GetFullPath(Path.Combine(katalogProgramu, appSettings[KluczPlikKodowPocztowych] ?? "kody-pocztowe.csv")),
+                FedEx = new FedExConfig { FedExClientId = appSettings[KluczFedExClientId], FedexSecretKey = appSettings[KluczFedexSecretKey] }
             };
         }
     }

@@ -21,6 +21,7 @@ namespace EvroTec.Hurt.Example
             { "zamowienie", Zamowienie.Uruchom },
             { "uslugi", Uslugi.Uruchom },
             { "wirtualne", Wirtualne.Uruchom },
+            { "adres", Adres.Uruchom },
         };
 
         public static int Main(string[] args)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using EvroTec.Hurt.Core.Contracts.Builders;
 using EvroTec.Hurt.Core.Contracts.Providers;
@@ -6,7 +7,9 @@ using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
 using EvroTec.Hurt.Core.ModelBLL.ZadaniaBazoweKlasy;
+using EvroTec.Hurt.Model.Extensions;
 using EvroTec.Hurt.Model.Interfaces;
+using EvroTec.Hurt.Model.Web;
 
 namespace EvroTec.Hurt.Core.Builders
 {
@@ -42,9 +45,27 @@ namespace EvroTec.Hurt.Core.Builders
             basket.Adres = basket.AdresId.HasValue ? address2Provider.GetSingle(basket.AdresId.Value, basketClient.JezykId) : null;
         }
 
-        /// <summary> Adres sprawdza reguła koszyka z zewnętrznym walidatorem (IZewnetrznyWalidatorAdresuKoszyka) razem z regułami koszyka; tu nie ma czego ustawić. </summary>
+        /// <summary>
+        /// Sprawdza adres regułą koszyka z zewnętrznym walidatorem (IZewnetrznyWalidatorAdresuKoszyka), gdy taka pasuje do koszyka:
+        /// jej komunikat trafia do komunikatów koszyka, a niepoprawny adres wyłącza możliwość finalizowania koszyka.
+        /// </summary>
         public void AddressValidator(KoszykBll basket, IKlient basketClient)
         {
+            var regula = zadaniaDostep.PobierzZewnetrznyWalidatorAdresuDlaKoszyka(basket, basketClient);
+            if (regula == null)
+            {
+                return;
+            }
+
+            var komunikaty = basket.Komunikaty?.ToList() ?? new List<Komunikat>();
+            DodanieKomunikatuEventHandler dodaj = (sender, args) => komunikaty.AddIfUniqueMessage(args.Komunikat);
+            regula.DodajWiadomosc += dodaj;
+            if (!regula.Wykonaj(basket, basketClient))
+            {
+                basket.MoznaFinalizowacKoszyk = false;
+            }
+            regula.DodajWiadomosc -= dodaj;
+            basket.Komunikaty = komunikaty.ToArray();
         }
 
         public void Deliveries(KoszykBll basket, IKlient basketClient)

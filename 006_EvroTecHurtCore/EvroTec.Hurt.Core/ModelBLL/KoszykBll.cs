@@ -41,7 +41,7 @@ namespace EvroTec.Hurt.Core.ModelBLL
         public HashSet<long> IdRegulKtoreZostalyUruchomione { get; set; } = new HashSet<long>();
 
         [Ignore]
-        public bool MoznaFinalizowacKoszyk { get; set; }
+        public bool MoznaFinalizowacKoszyk { get; set; } = true;
 
         [Ignore]
         public AddressDto Adres { get; set; }

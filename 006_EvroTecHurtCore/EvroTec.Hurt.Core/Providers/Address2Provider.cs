@@ -7,6 +7,7 @@ using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Core.Filters;
 using EvroTec.Hurt.Core.ModelBLL;
+using EvroTec.Hurt.Core.Repositories;
 using EvroTec.Hurt.Model.Interfaces;
 using ServiceStack.OrmLite;
 
@@ -24,13 +25,18 @@ namespace EvroTec.Hurt.Core.Providers
             this.daneDostep = daneDostep;
         }
 
-        /// <summary> Adres o podanym Id; jednorazowy, gdy tak jest przypisany któremuś klientowi; null, gdy go nie ma. </summary>
+        /// <summary> Adres o podanym Id z krajem; jednorazowy, gdy tak jest przypisany któremuś klientowi; null, gdy go nie ma. </summary>
         public AddressDto GetSingle(long addressId, int languageId)
         {
-            return daneDostep.PobierzWgSql<AddressDto>(
+            var adres = daneDostep.PobierzWgSql<AddressDto>(
                 @"SELECT a.*, a.DataDodania AS CreatedDate,
                          EXISTS (SELECT 1 FROM KlientAdres k WHERE k.AdresId = a.Id AND k.OneTimeAddress = 1) AS OneTimeAddress
                   FROM Adres a WHERE a.Id = @addressId", new { addressId }).FirstOrDefault();
+            if (adres?.CountryId != null)
+            {
+                adres.Country = new CountryRepo(daneDostep.DbORM).GetSingleWithoutTranslation(adres.CountryId.Value);
+            }
+            return adres;
         }
 
         /// <summary> Odpina adres od klienta (tylko przypisanie jednorazowe albo tylko stałe). </summary>

@@ -29,6 +29,8 @@ namespace EvroTec.Hurt.Core.ModelBLL.Interfejsy
 
         List<RegulaCalegoKoszyka> PobierzZadaniaKoszykaKtorePasuja<T>(IKoszykiBLL koszyk, IKlient zadajacy) where T : IGrupaZadania;
 
+        RegulaCalegoKoszyka PobierzZewnetrznyWalidatorAdresuDlaKoszyka(IKoszykiBLL koszyk, IKlient klient);
+
         bool UruchomRegulyDlaPozycjiKoszyka<T>(IKoszykiBLL koszykKlienta, IKlient zadajacy, List<Komunikat> komunikaty, out Dictionary<long, HashSet<long>> regulyBlokujace, out List<IKoszykPozycja> pozycjeZRegulami) where T : IGrupaZadania;
 
         (TypUploadu, RodzajPliku) GetUploadAndFileType(RegulaCalegoKoszyka cartField);
