@@ -66,7 +66,12 @@ namespace EvroTec.Hurt.Tests.Przesylki
         public void UbezpieczenieIPobraniePodniesioneONarzuty()
         {
             // 5 kg: 15; insured 1000 * 1.20 = 1200 -> 12; COD 1000 * 1.10 = 1100 -> 22
-            Assert.Equal(49m, Przesylka(5m, 0m, ubezpieczenie: true, pobranie: true).PobierzKosztDostawy());
+            var ups = Przesylka(5m, 0m, ubezpieczenie: true, pobranie: true);
+            Assert.Equal(49m, ups.PobierzKosztDostawy());
+
+            // the same shipment asked again without COD
+            ups.UstawParametryPaczki(1000m, "PLN", 5m, 20m, 10m, 0m, "11", true, false);
+            Assert.Equal(27m, ups.PobierzKosztDostawy());
         }
 
         [Fact]

@@ -221,6 +221,10 @@ namespace EvroTec.Przesylki
                 }
                 Shipment.ShipmentServiceOptions.COD = cod;
             }
+            else if (Shipment.ShipmentServiceOptions != null)
+            {
+                Shipment.ShipmentServiceOptions.COD = null;
+            }
 
             var packages = listaPaczek.ToArray();
             Shipment.Package = packages;
