@@ -20,7 +20,6 @@ namespace EvroTec.Hurt.Api.Admin.Services
         {
             if (_productFeatures == null)
             {
-                _productFeatures = new List<ProductFeatureApi>();
                 var getResponse = _evrotecExecutor
                     .Get<ProductFeatureApi>("api3/productFeature")
                     .Items;
