@@ -64,5 +64,21 @@ namespace EvroTec.Hurt.Api.SdkModel
 
             return false;
         }
+
+        /// <summary>
+        /// Kod skrótu zgodny z porównaniem listów przewozowych
+        /// </summary>
+        /// <returns>Kod skrótu</returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.DokumentId.GetHashCode();
+                hash = hash * 31 + this.KurierId.GetHashCode();
+                hash = hash * 31 + (this.NumerListu != null ? this.NumerListu.GetHashCode() : 0);
+                return hash;
+            }
+        }
     }   
 }
