@@ -30,5 +30,13 @@ namespace EvroTec.Hurt.Api.SdkModel.Product
             if (!CechaId.Equals(other.CechaId)) return false;
             return ProduktId.Equals(other.ProduktId);
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (CechaId.GetHashCode() * 397) ^ ProduktId.GetHashCode();
+            }
+        }
     }
 }
