@@ -17,5 +17,16 @@ namespace EvroTec.Hurt.Api.SdkModel.Product
             if (!Main.Equals(other.Main)) return false;
             return FileId.Equals(other.FileId);
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = ProductId.GetHashCode();
+                hash = (hash * 397) ^ FileId.GetHashCode();
+                hash = (hash * 397) ^ Main.GetHashCode();
+                return hash;
+            }
+        }
     }
 }
