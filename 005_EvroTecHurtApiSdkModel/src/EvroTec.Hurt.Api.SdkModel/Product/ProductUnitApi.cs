@@ -38,5 +38,18 @@ namespace EvroTec.Hurt.Api.SdkModel.Product
             if (!Przelicznik.Equals(other.Przelicznik)) return false;
             return KrokDodawania.Equals(other.KrokDodawania);
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = ProduktId.GetHashCode();
+                hash = (hash * 397) ^ JednostkaId.GetHashCode();
+                hash = (hash * 397) ^ Podstawowa.GetHashCode();
+                hash = (hash * 397) ^ Przelicznik.GetHashCode();
+                hash = (hash * 397) ^ KrokDodawania.GetHashCode();
+                return hash;
+            }
+        }
     }
 }
