@@ -59,7 +59,7 @@ namespace EvroTec.Hurt.Core.Builders
 
         public void TotalWholesaleNetValueWithoutDiscount(KoszykBll basket)
         {
-            basket.TotalWholesaleNetValueWithoutDiscount = Kwota(basket, basket.BasketItems.Sum(x => Zaokraglij(CenaHurtowa(x) * x.Ilosc)));
+            basket.TotalWholesaleNetValueWithoutDiscount = Kwota(basket, basket.BasketItems.Sum(x => Zaokraglij(CenaHurtowa(x) * x.IloscWJednostcePodstawowej)));
         }
 
         public void TotalWholesaleGrossValueWithDiscount(KoszykBll basket)
@@ -70,7 +70,7 @@ namespace EvroTec.Hurt.Core.Builders
         public void TotalWholesaleGrossValueWithoutDiscount(KoszykBll basket)
         {
             basket.TotalWholesaleGrossValueWithoutDiscount = Kwota(basket,
-                basket.BasketItems.Sum(x => Zaokraglij(CenaHurtowa(x) * x.Ilosc * (100 + (x.Produkt?.Vat ?? 0)) / 100)));
+                basket.BasketItems.Sum(x => Zaokraglij(CenaHurtowa(x) * x.IloscWJednostcePodstawowej * (100 + (x.Produkt?.Vat ?? 0)) / 100)));
         }
 
         public void DeliveryNetValue(KoszykBll basket, IKlient basketClient)
