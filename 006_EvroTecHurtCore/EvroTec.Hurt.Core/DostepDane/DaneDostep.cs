@@ -124,7 +124,12 @@ namespace EvroTec.Hurt.Core.DostepDane
 
         public T PobierzPojedynczy<T>(Expression<Func<T, bool>> warunek, IKlient zadajacy = null, IEvrotecHelper helper = null)
         {
-            return DbORM.FirstOrDefault(warunek);
+            var obiekt = DbORM.FirstOrDefault(warunek);
+            if (obiekt is ProduktBazowy produkt)
+            {
+                UzupelnijProdukt(produkt, zadajacy);
+            }
+            return obiekt;
         }
 
         public List<T> PobierzWgSql<T>(string sql, object parametry = null)
