@@ -50,6 +50,11 @@ namespace EvroTec.Hurt.Core.Helper
                         return typeof(T) == typeof(string) ? (T)(object)tresc : JsonConvert.DeserializeObject<T>(tresc);
                     }
                 }
+                catch (OperationCanceledException)
+                {
+                    wystapilyNieobslugiwaneBledy = true;
+                    return default;
+                }
                 catch (HttpRequestException)
                 {
                     wystapilyNieobslugiwaneBledy = true;
