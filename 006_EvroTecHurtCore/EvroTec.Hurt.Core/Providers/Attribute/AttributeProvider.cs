@@ -25,15 +25,22 @@ namespace EvroTec.Hurt.Core.Providers.Attribute
         /// <summary> Atrybuty o podanych symbolach (symbol - nazwa); brakujące są dodawane. </summary>
         public AttributeDto[] GetAttributesOrAdd(Dictionary<string, string> symbolVsName, int languageId)
         {
-            var istniejace = daneDostep.DbORM.SqlList<Atrybut>("SELECT Id, Nazwa, Symbol FROM Atrybut")
-                .GroupBy(x => x.Symbol).ToDictionary(x => x.Key, x => x.First());
+            var wszystkie = daneDostep.DbORM.SqlList<Atrybut>("SELECT Id, Nazwa, Symbol FROM Atrybut");
+            var istniejace = wszystkie.GroupBy(x => x.Symbol).ToDictionary(x => x.Key, x => x.First());
+            var poId = wszystkie.GroupBy(x => x.Id).ToDictionary(x => x.Key, x => x.First());
             var wynik = new List<AttributeDto>();
             foreach (var symbolNazwa in symbolVsName)
             {
                 if (!istniejace.TryGetValue(symbolNazwa.Key, out var atrybut))
                 {
                     atrybut = new Atrybut(symbolNazwa.Value, Atrybut.WyliczId(symbolNazwa.Value)) { Symbol = symbolNazwa.Key };
-                    daneDostep.DbORM.ExecuteSql("INSERT INTO Atrybut (Id, Nazwa, Symbol) VALUES (@Id, @Nazwa, @Symbol)", new { atrybut.Id, atrybut.Nazwa, atrybut.Symbol });
+                    if (poId.TryGetValue(atrybut.Id, out var zajety))
+                        atrybut = zajety;
+                    else
+                    {
+                        daneDostep.DbORM.ExecuteSql("INSERT INTO Atrybut (Id, Nazwa, Symbol) VALUES (@Id, @Nazwa, @Symbol)", new { atrybut.Id, atrybut.Nazwa, atrybut.Symbol });
+                        poId[atrybut.Id] = atrybut;
+                    }
                 }
                 wynik.Add(new AttributeDto { Id = atrybut.Id, Name = atrybut.Nazwa });
             }
