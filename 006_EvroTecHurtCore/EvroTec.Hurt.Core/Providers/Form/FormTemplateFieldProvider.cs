@@ -42,13 +42,13 @@ namespace EvroTec.Hurt.Core.Providers.Form
                 FormularzId = formTemplateId ?? formTemplateFieldPutModel.FormTemplateId,
                 Opis = formTemplateFieldPutModel.LabelHTML,
                 Typ = fieldType ?? formTemplateFieldPutModel.FieldType,
-                DlaPracownika = forEmployee ?? false,
+                DlaPracownika = formTemplateFieldId == null ? forEmployee ?? false : forEmployee,
                 WidoczneDlaKlienta = formTemplateFieldPutModel.VisibleForClient,
                 Aktywne = formTemplateFieldPutModel.Active
             };
             daneDostep.DbORM.ExecuteSql(formTemplateFieldId == null
                 ? "INSERT INTO FormularzPole (FormularzId, Opis, Typ, DlaPracownika, WidoczneDlaKlienta, Aktywne) VALUES (@FormularzId, @Opis, @Typ, @DlaPracownika, @WidoczneDlaKlienta, @Aktywne)"
-                : "UPDATE FormularzPole SET FormularzId = @FormularzId, Opis = @Opis, Typ = @Typ, DlaPracownika = @DlaPracownika, WidoczneDlaKlienta = @WidoczneDlaKlienta, Aktywne = @Aktywne WHERE Id = @Id",
+                : "UPDATE FormularzPole SET FormularzId = @FormularzId, Opis = @Opis, Typ = @Typ, DlaPracownika = COALESCE(@DlaPracownika, DlaPracownika), WidoczneDlaKlienta = @WidoczneDlaKlienta, Aktywne = @Aktywne WHERE Id = @Id",
                 wartosci);
         }
 
