@@ -154,7 +154,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     noweRabat.KategoriaKlientowId = noweId;
                     // ponowne wyliczenie identyfikatora
 
-                    noweRabat.Id = rabat.WyliczId(out string opisRabatu, 0);
+                    noweRabat.Id = noweRabat.WyliczId(out string opisRabatu, 0);
                     rabatyDoWprowadzenia.Add(noweRabat);
                 }
             }
@@ -176,7 +176,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                     nowaKonfekcja.KategoriaKlientowId = noweId;
                     // ponowne wyliczenie identyfikatora
-                    nowaKonfekcja.Id = konfekcja.WyliczId(out string opisKonfekcji, 0);
+                    nowaKonfekcja.Id = nowaKonfekcja.WyliczId(out string opisKonfekcji, 0);
 
                     konfekcjeDoWprowadzenia.Add(nowaKonfekcja);
                 }
