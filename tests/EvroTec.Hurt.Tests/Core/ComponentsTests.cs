@@ -29,6 +29,8 @@ namespace EvroTec.Hurt.Tests.Core
         [InlineData("insert into Klient values (1)", false)]
         [InlineData("select 1 truncate table Klient", false)]
         [InlineData("exec sp_who", false)]
+        [InlineData("exec GetProductsBoughtByClient 5; exec sp_who", false)]
+        [InlineData("update Klient set Nazwa = 'x'", false)]
         public void SqlCheckerAllowsOnlyReadingQueriesAndTheListedProcedure(string sql, bool bezpieczne)
         {
             Assert.Equal(bezpieczne, new SqlChecker().IsSafe(sql));

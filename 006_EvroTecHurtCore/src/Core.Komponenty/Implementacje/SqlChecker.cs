@@ -17,9 +17,9 @@ namespace EvroTec.Hurt.Core.Komponenty.Implementacje
 
             if (!ValidateRegex(@"delete", sql))
             {
-                if (!ValidateRegex(@"exec", sql) || CheckAllowedProcedures(sql))
+                if (!ValidateRegex(@"exec", sql) || (CheckAllowedProcedures(sql) && !ValidateRegex(@"exec", sql.Substring(4))))
                 {
-                    if (!ValidateRegex(@"insert", sql) && !ValidateRegex(@"alter", sql)
+                    if (!ValidateRegex(@"insert", sql) && !ValidateRegex(@"alter", sql) && !ValidateRegex(@"update", sql)
                         && !ValidateRegex(@"create", sql) && !ValidateRegex(@"drop", sql) && !ValidateRegex(@"truncate", sql))
                     {
                         isSafe = true;
