@@ -88,12 +88,14 @@ namespace EvroTec.Hurt.Core.Komponenty.Implementacje
             int iloscWczytanychOfert = 0;
             productXpaths.ForEach(x => ValidateXpath(x));
 
+            if (Count == 0)
+            {
+                return iloscWczytanychOfert;
+            }
+
             do
             {
-                foreach (var productXpath in productXpaths)
-                {
-                    iloscWczytanychOfert++;
-                }
+                iloscWczytanychOfert++;
             }
             while (MoveNext());
 
