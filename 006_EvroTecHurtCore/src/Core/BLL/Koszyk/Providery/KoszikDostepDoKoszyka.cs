@@ -179,12 +179,6 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
            out HashSet<string> providerBezPliku,
            string[] filtrProviderow)
         {
-            if (_dostepneSposobyWczytywaniaPozycjiKoszyka.mapowanieProwiderowNaOpisy != null)
-            {
-                providerBezPliku = _dostepneSposobyWczytywaniaPozycjiKoszyka.providerBezPliku;
-                return PobierzPrzefiltrowaneMetodyWczytywaniaPozycji(filtrProviderow);
-            }
-
             var metodaWczytywania = BllBaza<EvrotecBllCalosc>.PobierzInstancje.ProfilKlienta.PobierzWartosc<string>(aktualnyKlient,
                         TypUstawieniaKlienta.TypWczytywaniaZliczarkiDoKoszyka,
                         null,
@@ -192,19 +186,19 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             var providery = _dynamicModules.DostepneProvidery;
 
-            _dostepneSposobyWczytywaniaPozycjiKoszyka = ZbudujKolekcjeDostepnychProviderow(metodaWczytywania, providery);
+            var dostepneSposobyWczytywania = ZbudujKolekcjeDostepnychProviderow(metodaWczytywania, providery);
 
-            providerBezPliku = _dostepneSposobyWczytywaniaPozycjiKoszyka.providerBezPliku;
-            return PobierzPrzefiltrowaneMetodyWczytywaniaPozycji(filtrProviderow);
+            providerBezPliku = dostepneSposobyWczytywania.providerBezPliku;
+            return PobierzPrzefiltrowaneMetodyWczytywaniaPozycji(dostepneSposobyWczytywania.mapowanieProwiderowNaOpisy, filtrProviderow);
         }
 
-        private Dictionary<string, WczytywaniePozycjiKoszykaOpis> PobierzPrzefiltrowaneMetodyWczytywaniaPozycji(string[] filtrProviderow)
+        private Dictionary<string, WczytywaniePozycjiKoszykaOpis> PobierzPrzefiltrowaneMetodyWczytywaniaPozycji(Dictionary<string, WczytywaniePozycjiKoszykaOpis> mapowanieProwiderowNaOpisy, string[] filtrProviderow)
         {
-            var metodyWczytywania = _dostepneSposobyWczytywaniaPozycjiKoszyka.mapowanieProwiderowNaOpisy;
+            var metodyWczytywania = mapowanieProwiderowNaOpisy;
 
             if (filtrProviderow != null && filtrProviderow.Any())
             {
-                metodyWczytywania = _dostepneSposobyWczytywaniaPozycjiKoszyka.mapowanieProwiderowNaOpisy
+                metodyWczytywania = mapowanieProwiderowNaOpisy
                     .Where(x => filtrProviderow.Contains(x.Value.WczytywanyTyp))
                     .ToDictionary(x => x.Key, x => x.Value);
             }

@@ -127,8 +127,6 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
         private readonly IClientProvider _clientProvider;
 
 
-        private (Dictionary<string, WczytywaniePozycjiKoszykaOpis> mapowanieProwiderowNaOpisy, HashSet<string> providerBezPliku) _dostepneSposobyWczytywaniaPozycjiKoszyka;
-
 
         private void WyczyscDodatkoweParametryDlaPozycjiKoszyka(IKoszykPozycja pozycja)
         {
