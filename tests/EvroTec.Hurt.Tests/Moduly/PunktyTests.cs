@@ -95,6 +95,12 @@ namespace EvroTec.Hurt.Tests.Moduly
             punkty.PrzeliczPunkty(0, new[] { OdCzegoLiczycPunkty.FakturyZaplacone, OdCzegoLiczycPunkty.FakturyNiezaplacone }, DateTime.Now.AddYears(-1), out komunikaty);
             Assert.Equal(new[] { "1 1", "2 2.5" }, platforma.Pobierz<string>("SELECT DokumentId || ' ' || Punkty FROM PunktyWpisy ORDER BY DokumentId"));
 
+            // Odwrócony warunek reguły całego dokumentu: zaokrąglenie tylko dokumentu niezapłaconego.
+            ((WarunekRegulyPunktowej)platforma.Baza.Start.Kontener.Resolve<IZadaniaDostep>().PobierzAktywneModuly<RegulaPunktowa>()
+                .Single(x => x.Id == zaokraglenie).Warunki.Single()).OdwrocenieWarunku = true;
+            punkty.PrzeliczPunkty(0, new[] { OdCzegoLiczycPunkty.FakturyZaplacone, OdCzegoLiczycPunkty.FakturyNiezaplacone }, DateTime.Now.AddYears(-1), out komunikaty);
+            Assert.Equal(new[] { "1 1.5", "2 2" }, platforma.Pobierz<string>("SELECT DokumentId || ' ' || Punkty FROM PunktyWpisy ORDER BY DokumentId"));
+
             punkty.PrzeliczPunkty(0, new OdCzegoLiczycPunkty[0], DateTime.Now.AddYears(-1), out komunikaty);
             Assert.Equal(KomunikatRodzaj.warning, komunikaty.Single().Rodzaj);
         }

@@ -33,7 +33,7 @@ namespace EvroTec.Hurt.Core.BLL.RegulyPunktowe
                 if (typyRegulDoPomieniac != null && typyRegulDoPomieniac.Contains(warunek.GetType()))
                     continue;
 
-                if (!warunek.SpelniaWarunek(dokument) && !warunek.OdwrocenieWarunku)
+                if (warunek.SpelniaWarunek(dokument) == warunek.OdwrocenieWarunku)
                 {
                     czySp = false;
                     break;
