@@ -48,7 +48,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 				var idsReguly = PobierzNoweIds(_regulaKoszykaNazwaTypZadania, dbContext, transakcja);
 				var idsWarunkow = PobierzNoweIds(_warunkiRegulyKoszykaNazwaTypZadania, dbContext, transakcja);
 
-				if (!idsReguly.IsNullOrEmpty() && zadaniaDoPrzeniesienia.IsNullOrEmpty())
+				if (!idsReguly.IsNullOrEmpty() && !zadaniaDoPrzeniesienia.IsNullOrEmpty())
 				{
 					_regulyKoszykaProvider.UsunRegulyKoszyka(idsReguly);
 				}
