@@ -918,9 +918,11 @@ namespace EvroTec.Hurt.Core.BLL
                 if (!koszyk.IdRegulKtoreZostalyUruchomione.Contains(regulaPozycjiKoszyka.Id))
                     koszyk.IdRegulKtoreZostalyUruchomione.Add(regulaPozycjiKoszyka.Id);
 
+                void DodajKomunikat(object sender, DodanieKomunikatuEventArgs args) { komunikaty.AddIfUniqueMessage(args.Komunikat); }
+
                 try
                 {
-                    regulaPozycjiKoszyka.DodajWiadomosc += (object sender, DodanieKomunikatuEventArgs args) => { komunikaty.AddIfUniqueMessage(args.Komunikat); }; 
+                    regulaPozycjiKoszyka.DodajWiadomosc += DodajKomunikat;
                     spelniaRegulePunkt1 = regulaPozycjiKoszyka.Wykonaj(koszykPozycja, koszyk, klient);
                 }
                 catch (Exception ex)
@@ -930,6 +932,10 @@ namespace EvroTec.Hurt.Core.BLL
                     log.Error(msg, ex);
 
                     spelniaRegulePunkt1 = false;
+                }
+                finally
+                {
+                    regulaPozycjiKoszyka.DodajWiadomosc -= DodajKomunikat;
                 }
 
                 if (!spelniaRegulePunkt1)
@@ -1017,7 +1023,7 @@ namespace EvroTec.Hurt.Core.BLL
         {
             var moduly = _synchronizationModuleProvider.GetSynchronizationModulesFromTask(x => x.OnlyActive());
 
-            return moduly.IsNullOrEmpty() ? null : moduly;
+            return moduly.IsNullOrEmpty() ? new List<ModulSynchronizacji_KlasaBazowa>() : moduly;
         }
 
         protected List<T> PrzetworzReguly<T, TT>(List<T> zadania, Dictionary<long, List<TT>> warunki, ref Dictionary<long, ModulStworzonyNaPodstawieZadania> modulyDoDezaktywacji)
