@@ -93,7 +93,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 						kolumna.SzerokoscBs = Tools.PobierzInstancje.ParsujKlasyCssDoKontrolkiSzerokoscBootstrapWidok(klasyKolumn);
 						listaKlas = listaKlas.Where(x => !Tools.RegexKolumnBootstrap.IsMatch(x)).ToHashSet();
 
-						if (szerokosc < kolumna.SzerokoscBs.ExtraSmall)
+						if (int.TryParse(kolumna.Szerokosc, out szerokosc) && szerokosc < kolumna.SzerokoscBs.ExtraSmall)
 						{
 							kolumna.SzerokoscBs.ExtraSmall = szerokosc;
 						}
