@@ -55,6 +55,7 @@ namespace EvroTec.Hurt.Tests.Uslugi
                 Assert.Equal("Zapisanie nie powiodło się", newsletter.ZapiszDoNewslettera("bez-malpy.example.pl", "10.0.0.7", zadanie));
                 Assert.Equal(new[] { "a@example.pl 10.0.0.7", "b@example.pl 10.0.0.8" },
                     baza.Dane.PobierzWgSql<string>("SELECT Email || ' ' || AdersIp FROM NewsletterZapisani ORDER BY Id"));
+                Assert.StartsWith("<h6>Dziękujemy</h6>", newsletter.ZapiszDoNewslettera("c@sklep.info", "10.0.0.9", zadanie));
 
                 Assert.Equal(KomunikatRodzaj.Danger, newsletter.Wypisz("nowak@example.pl", "zly-klucz").Item2.Rodzaj);
                 Assert.True(Zgoda());

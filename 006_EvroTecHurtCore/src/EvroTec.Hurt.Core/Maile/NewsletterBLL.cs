@@ -82,7 +82,7 @@ namespace EvroTec.Hurt.Core.Maile
         {
             string wynik = "Zapisanie nie powiodło się";
 
-            if (!string.IsNullOrEmpty(adresEmail) && (new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$")).Match(adresEmail).Success)
+            if (!string.IsNullOrEmpty(adresEmail) && (new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$")).Match(adresEmail).Success)
             {
 
                 NewsletterZapisani newsletterZapisani = evrotecCalosc.DostepDane.PobierzPojedynczy<NewsletterZapisani>(x => x.Email == adresEmail, evrotecHelper.AktualnyKlient, evrotecHelper);
