@@ -68,7 +68,8 @@ namespace EvroTec.Hurt.Tests.Wirtualne
                     {
                         Naglowek,
                         $"JR11;JR11-BLK;Felga czarna;;5x120;;;;100;black;;{new Uri(zdjecie)};;;;;;Nowość",
-                        "JR11;JR11-GLD;;;;;;;;gold;;;;;;;;Nowość"
+                        "JR11;JR11-GLD;;;;;;;;gold;;;;;;;;Nowość",
+                        "NAK;NAK-2;Nakrętka;;;;;;;;;;;;;;;"
                     });
                     var produkt = new ProduktBazowy { Id = 1, Kod = "JR11", Widoczny = true, IdCechPRoduktu = new HashSet<long> { 987, 5001, 5101, 5201 },
                         CenyPoziomy = new Dictionary<int, CenaPoziomu> { [7] = new CenaPoziomu() } };
@@ -83,6 +84,10 @@ namespace EvroTec.Hurt.Tests.Wirtualne
                     Assert.Equal("PNG", File.ReadAllText(baza.Start.Kontener.Resolve<IFileProvider>()
                         .GetAbsolutePathOnServer(wirtualny.ZdjecieGlowne.Path, wirtualny.ZdjecieGlowne.FileName)));
                     Assert.Equal(new long[] { 1 }, wynik.ProduktyAbstrakcyjne);
+
+                    // Produkt bez cechy JR ani CVR i bez własnego koloru.
+                    var nakretka = new ProduktBazowy { Id = 3, Kod = "NAK", Widoczny = true, IdCechPRoduktu = new HashSet<long>() };
+                    Assert.Equal("NAK-2", Assert.Single(dostawca.PobierzProduktyWirtualne(new List<ProduktBazowy> { nakretka }, baza.Dane.PobierzPojedynczy<Hurt.Core.Klient>(1L)).VirtualProducts).Kod);
                 }
                 finally
                 {

@@ -173,7 +173,8 @@ public class ElvorixVirtualProducts : ProduktyWirtualneProvider
                                         cbFeaturesData);
 
             var customfinisherIdToAdd = baseProduct.IdCechPRoduktu.Contains(_jrFeature) ? CustomFinishJRIndividualizationId : baseProduct.IdCechPRoduktu.Contains(_cvrFeature)
-                ? CustomFinishCVRIndividualizationId : throw new Exception("Wspieramy tylko produkty jr lub cvr podczas ustawiania customowego wykończenia.");
+                ? CustomFinishCVRIndividualizationId : string.IsNullOrEmpty(productDto.NewColor)
+                ? 0 : throw new Exception("Wspieramy tylko produkty jr lub cvr podczas ustawiania customowego wykończenia.");
             SetCustomFinishCharacteristicAndIndividualization(productDto.NewColor,
                                                               virtualProduct,
                                                               customFinishFeaturesData,
@@ -338,7 +339,7 @@ public class ElvorixVirtualProducts : ProduktyWirtualneProvider
                                                                          int attributeId,
                                                                          out long[] allCbFeatureIds)
     {
-        allCbFeatureIds = null;
+        allCbFeatureIds = Array.Empty<long>();
         if (!features.TryGetValue(attributeId, out var cbFeatures))
             return null;
 
