@@ -66,12 +66,15 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                 var juzNaLiscie = doAktualizacji.Values.FirstOrDefault(x => x.Id == kategoriaPoAktualizacji.Id);
                 if (juzNaLiscie != null)
+                {
+                    doAktualizacji.Add(stareId, juzNaLiscie);
                     continue;
+                }
                 doAktualizacji.Add(stareId, kategoriaPoAktualizacji);
             }
             if (doAktualizacji.Any())
             {
-                Calosc.DostepDane.DbORM.SaveAll(doAktualizacji.Values.ToList());
+                Calosc.DostepDane.DbORM.SaveAll(doAktualizacji.Values.Distinct().ToList());
 
                 ZaktualizujWidocznosciDlaKategorii(doAktualizacji);
                 ZaktualizujRabatyDodaneWAdminie(doAktualizacji);
