@@ -85,7 +85,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp {
 
             var dictionary = new Dictionary<long, string>();
             foreach (var keyValuePair in oldParameters) {
-                var jsonParams = keyValuePair.Value.Value.Deserialize<Dictionary<string, object>>();
+                var jsonParams = keyValuePair.Value.Value.Deserialize<Dictionary<string, object>>() ??
+                                 new Dictionary<string, object>();
                 var newFormTemplateFieldParams = new FormTemplateDocumentSelectListFieldParams();
                 newFormTemplateFieldParams.DocumentDownloadDaysOffset = 60;
                 newFormTemplateFieldParams.MultipleDocumentsAllowed =
@@ -136,8 +137,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp {
                     }
 
                     if (jsonParams.TryGetValue("jedenProdukt", out tmp)) {
-                        var hasParsed = bool.TryParse(tmp.ToString(), out var allowMultiple);
-                        newFormTemplateFieldParams.MultipleDocumentItemsAllowed = hasParsed && allowMultiple;
+                        var hasParsed = bool.TryParse(tmp.ToString(), out var singleProduct);
+                        newFormTemplateFieldParams.MultipleDocumentItemsAllowed = hasParsed && !singleProduct;
                     }
                     else {
                         newFormTemplateFieldParams.MultipleDocumentItemsAllowed = false;
@@ -168,8 +169,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp {
                                                                          !jsonParams.TryGetValue("jedenProdukt",
                                                                              out var tmp) ||
                                                                          (bool.TryParse(tmp.ToString(),
-                                                                             out var allowMultiple) &&
-                                                                          allowMultiple);
+                                                                             out var singleProduct) &&
+                                                                          !singleProduct);
                 }
 
                 dictionary.Add(keyValuePair.Key, newFormTemplateFieldParams.Serialize());
