@@ -325,12 +325,12 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     continue;
                 }
 
-                if (!countryIds.Any(x => x >= 0))
+                if (countryIds.Any(x => oldIdVsNewId.ContainsKey(x)))
                 {
-                    if (!countryIds.Union(oldIdVsNewId.Keys).Any())
+                    if (countryIds.Intersect(oldIdVsNewId.Keys).Any())
                     {
-                        var newCountryIds = countryIds.Where(x=> x>= 0).ToList(); // odfiltrów te dodatnie (ktore z definicji nie zmieniły się
-                        var negativeIds = countryIds.Where(x => x < 0);
+                        var newCountryIds = countryIds.Where(x => !oldIdVsNewId.ContainsKey(x)).ToList(); // odfiltruj te, ktore nie zmieniły id
+                        var negativeIds = countryIds.Where(x => oldIdVsNewId.ContainsKey(x));
                         foreach (var id in negativeIds)
                         {
                             newCountryIds.Add(oldIdVsNewId[id]); // dodaj je pod zmienione id
