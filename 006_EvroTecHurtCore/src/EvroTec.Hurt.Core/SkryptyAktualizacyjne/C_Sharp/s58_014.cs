@@ -105,10 +105,10 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     continue;
                 }
 
-                if (!fieldsToSync.Any(x => x >= 0) && !oldIdVsNewId.Keys.Union(fieldsToSync).Any())
+                if (oldIdVsNewId.Keys.Intersect(fieldsToSync).Any())
                 { 
-                    var newEntitiesIds = fieldsToSync.Where(x => x >= 0).ToList();
-                    foreach (var prepEntityId in fieldsToSync.Where(x => x < 0))
+                    var newEntitiesIds = fieldsToSync.Where(x => !oldIdVsNewId.ContainsKey(x)).ToList();
+                    foreach (var prepEntityId in fieldsToSync.Where(x => oldIdVsNewId.ContainsKey(x)))
                     {
                         newEntitiesIds.Add(oldIdVsNewId[prepEntityId]);
                     }
