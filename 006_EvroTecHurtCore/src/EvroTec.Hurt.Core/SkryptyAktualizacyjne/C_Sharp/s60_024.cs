@@ -392,7 +392,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                 if (valueWasChanged)
                 {
-                    var newDynDetailsJson = new JsvSerializer<Dictionary<string, object>>().SerializeToString(dynamicParams).Replace("'", "");
+                    var newDynDetailsJson = new JsvSerializer<Dictionary<string, object>>().SerializeToString(dynamicParams);
                     ExecuteUpdateCommand(dbContext, transaction, result.Key, newDynDetailsJson, UpdateControlCommand);
                 }
             }
