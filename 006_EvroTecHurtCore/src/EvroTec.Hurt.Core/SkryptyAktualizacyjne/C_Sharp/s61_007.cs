@@ -149,6 +149,10 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
         private void UpdateProfile(IQueryWrapper dbContext, ClientProfileRecord clientProfile, ITransactionManager transaction, string commandTemplate, bool isDefault)
         {
+            if (clientProfile.Additional == null)
+            {
+                commandTemplate = commandTemplate.Replace("= '{2}'", "IS NULL");
+            }
             var updateCommand = isDefault
                 ? string.Format(commandTemplate, clientProfile.ValueJSON?.Replace("'", "''"), clientProfile.ProfileType, clientProfile.Additional?.Replace("'", "''"), clientProfile.ForLoggedIn ? "'1'" : "'0'")
                 : string.Format(commandTemplate, clientProfile.ValueJSON?.Replace("'", "''"), clientProfile.ProfileType, clientProfile.Additional?.Replace("'", "''"), clientProfile.ClientId);
