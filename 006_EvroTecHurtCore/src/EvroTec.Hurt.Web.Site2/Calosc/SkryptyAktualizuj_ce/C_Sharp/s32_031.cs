@@ -17,7 +17,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             string sql = @"
  insert into CechaWartoscGrupa(w, Nazwa, GrupaCechId, GrupaId)
 select
-	-NEWID() As w,
+	-cg.Id As w,
 	Nazwa Nazwa,
 	Id GrupaCechId,
 	(select top(1) Id from CechaWartoscGrupa where MetodaGenerowaniaId = -1 and GrupaCechId = -2 order by Id asc) As GrupaId from CechaGrupa cg
