@@ -26,7 +26,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             Dictionary<string, int> poprawneNazwyIIdStatusow = new Dictionary<string, int> (StringComparer.InvariantCultureIgnoreCase);
 
             //wszystkie statusy we wszystkich parametrach ustawień
-            HashSet<string> statusyZUstawien = new HashSet<string>();
+            HashSet<string> statusyZUstawien = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase);
 
             Dictionary<int, string> parametryPol = Calosc.DostepDane.DbORM.Dictionary<int, string>("select Id, ParametryDodatkowe from FormularzPole where Typ = 'ProduktyFaktury' and ParametryDodatkowe is not null");
 
@@ -44,6 +44,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 {
                     continue;
                 }
+
+                if (param?.StatusyPozycji == null) continue;
 
                 statusyZUstawien.UnionWith(param.StatusyPozycji.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select (x => x.Trim()));
             }
@@ -93,6 +95,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     continue;
                 }
 
+                if (param?.StatusyPozycji == null) continue;
+
                 HashSet<int> poprawneIdStatusow = new HashSet<int>();
 
                 foreach(string str in param.StatusyPozycji.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()))
@@ -126,13 +130,17 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             {
                 List<ProduktyFakturyDokument> dokumentyFaktur = new List<ProduktyFakturyDokument>();
 
+                if (string.IsNullOrEmpty(parametrWypelnionePole.Value)) continue;
+
                 List<ParametryPola> parametry = JSonHelper.Deserialize<List<ParametryPola>>(parametrWypelnionePole.Value);
+
+                if (parametry == null) continue;
 
                 foreach(ParametryPola parametr in parametry)
                 {
                     List<ProduktyFakturyDokumentPozycja> ppDp = new List<ProduktyFakturyDokumentPozycja>();
 
-                    foreach (PArametryPolaWypelnionego pz in parametr.Pozycje)
+                    foreach (PArametryPolaWypelnionego pz in parametr.Pozycje ?? Enumerable.Empty<PArametryPolaWypelnionego>())
                     {
                         int? idStatusu = null;
 
