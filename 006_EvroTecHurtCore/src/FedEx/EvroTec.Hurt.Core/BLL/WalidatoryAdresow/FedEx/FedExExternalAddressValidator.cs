@@ -60,7 +60,7 @@ public class FedExExternalAddressValidator : IZewnetrznyWalidatorAdresow
         {
             CarrierCode = "FDXE",
             CountryCode = country,
-            StateOrProvinceCode = country,
+            StateOrProvinceCode = null,
             PostalCode = address.PostalCode,
             ShipDate = DateTime.Now.AddDays(2).ToString("yyyy-MM-dd"),
             CheckForMismatch = true
