@@ -225,7 +225,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 var hasOnly1000IdsArr = ids != null && !ids.Any(x => x >= 0);
 
                 if (!hasOnly1000IdsArr ||
-                    oldIdVsNewId.Keys.Union(ids).Any())
+                    !oldIdVsNewId.Keys.Intersect(ids).Any())
                 {
                     //Nothing to do
                     continue;
