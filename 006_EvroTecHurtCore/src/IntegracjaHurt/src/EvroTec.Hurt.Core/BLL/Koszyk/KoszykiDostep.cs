@@ -47,7 +47,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             var produkt = daneDostep.PobierzPojedynczy<ProduktKlienta>(parametryDodawaniaProduktuDoKoszyka.IdProduktu,
                 jezykId, klient);
-            if (produkt == null && parametryDodawaniaProduktuDoKoszyka.TypPozycji == TypPozycjiKoszyka.Standardowy)
+            if (produkt == null)
             {
                 komunikaty.Add(new OdpowiedzKoszykaDlaPozycji
                 {
