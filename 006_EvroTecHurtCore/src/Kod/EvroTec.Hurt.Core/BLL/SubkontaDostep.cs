@@ -218,7 +218,7 @@ namespace EvroTec.Hurt.Core.BLL
             if (idPoziomuAkceptacji_Aktualnie.HasValue)
             {
                 var poziomyAkceptacji = acceptanceTemplateLevelProvider.GetAllAcceptanceTemplateLevelsByAcceptanceTemplateId(szablon.Id, zadajacy.Subkonta_GlowneKontoNadrzedneId).ToDictionary(x => x.Id,x => x);
-                if (poziomyAkceptacji.Any())
+                if (poziomyAkceptacji.ContainsKey(idPoziomuAkceptacji_Aktualnie.Value))
                 {
                     return PobierzKolejnyPoziomAkceptacji(idPoziomuAkceptacji_Aktualnie.Value, ref poziom, poziomyAkceptacji);
                 }
