@@ -154,11 +154,11 @@ namespace EvroTec.Hurt.Core.ModulyPlatformy
             var productStatesStrings = productStateDtos.Select(x => $@"<StockTransmitB2BLine>
                     <SellersItemIdentification
                         xmlns=""urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-1.0"">
-                    <ID>{x.Ean}</ID>
+                    <ID>{System.Security.SecurityElement.Escape(x.Ean)}</ID>
                     </SellersItemIdentification>
                     <BuyersItemIdentification
                         xmlns=""urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-1.0"">
-                        <ID>{x.ProducerProductCode}</ID>
+                        <ID>{System.Security.SecurityElement.Escape(x.ProducerProductCode)}</ID>
                     </BuyersItemIdentification>
                     <Quantity 
                         quantityUnitCode=""EA""
@@ -172,8 +172,8 @@ namespace EvroTec.Hurt.Core.ModulyPlatformy
                 stringBuilder.AppendLine(productWhStateString);
             }
             var xmlString = ProtuctStateXmlTemplateString
-                .Replace("#IdDealer", Login)
-                .Replace("#PasswordDealer", Password)
+                .Replace("#IdDealer", System.Security.SecurityElement.Escape(Login))
+                .Replace("#PasswordDealer", System.Security.SecurityElement.Escape(Password))
                 .Replace("#ProductStateXmlData", stringBuilder.ToString());
             return xmlString;
         }
