@@ -247,6 +247,7 @@ namespace EvroTec.Hurt.Core.Importy
             Type typ, AkcjaMigracjiDanych akcja)
         {
             var wynik = new Dictionary<bool, HashSet<string>>();
+            var kolejnoscPol = new Dictionary<string, int>();
             var polaZCustomowymiMetodami = PobierzPolaZCustomowymiAkcjami(akcja, typ);
             if (!polaZCustomowymiMetodami.Any())
             {
@@ -271,11 +272,15 @@ namespace EvroTec.Hurt.Core.Importy
                 }
 
                 polaHash.Add(pole.NazwaPola);
+                if (slownikKlucz)
+                {
+                    kolejnoscPol[pole.NazwaPola] = czyPole.Value;
+                }
             }
 
             if (wynik.TryGetValue(true, out var hash))
             {
-                wynik[true] = hash.OrderBy(x => polaZCustomowymiMetodami[x]).ToHashSet();
+                wynik[true] = hash.OrderBy(x => kolejnoscPol[x]).ToHashSet();
             }
 
             return wynik;
