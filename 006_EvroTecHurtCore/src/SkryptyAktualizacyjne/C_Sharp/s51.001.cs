@@ -143,7 +143,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     MaxRowsCount = 10000,
                     Name = "Report with information about downloaded documents",
                 };
-                report.SqlQuery = "select hd.Id as DokumentId, hd.NazwaDokumentu as DokumentName, k.Id as ClientId, k.Symbol as ClientCode, k.Email as ClientEmail, du.Data, du.IpKlienta as IPAddress, dupFormat.Wartosc as Format from DzialaniaUzytkownikow du join DzialaniaUzytkwonikowParametry dup on du.Id = dup.IdDzialania\r\n\t\t                join DzialaniaUzytkwonikowParametry dupFormat on dupFormat.IdDzialania = dup.IdDzialania and dupFormat.NazwaParametru = 'Format' join HistoriaDokumentu hd on hd.Id =  Cast(dup.Wartosc as bigint)\r\n\t\t                join Klient k on k.Email = du.EmailKlienta\r\n\t\t\t\t                where ZdarzenieGlowne = 'PobieranieDokumentu' and dup.NazwaParametru = 'Dokument id' order by ";
+                report.SqlQuery = "select hd.Id as DokumentId, hd.NazwaDokumentu as DokumentName, k.Id as ClientId, k.Symbol as ClientCode, k.Email as ClientEmail, du.Data, du.IpKlienta as IPAddress, dupFormat.Wartosc as Format from DzialaniaUzytkownikow du join DzialaniaUzytkwonikowParametry dup on du.Id = dup.IdDzialania\r\n\t\t                join DzialaniaUzytkwonikowParametry dupFormat on dupFormat.IdDzialania = dup.IdDzialania and dupFormat.NazwaParametru = 'Format' join HistoriaDokumentu hd on hd.Id =  Cast(dup.Wartosc as bigint)\r\n\t\t                join Klient k on k.Email = du.EmailKlienta\r\n\t\t\t\t                where ZdarzenieGlowne = 'PobieranieDokumentu' and dup.NazwaParametru = 'Dokument id' order by du.Data desc";
                 reportList.Add(report);
             }
 
