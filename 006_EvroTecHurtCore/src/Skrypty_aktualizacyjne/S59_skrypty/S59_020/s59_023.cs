@@ -157,10 +157,10 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 if (ids is null)
                     continue;
                 
-                if(ids.Any(x=> x >= 0))
+                if(ids.All(x=> x >= 0))
                     continue;
 
-                if (oldIdVsNewId.Keys.Union(ids).Any())
+                if (!oldIdVsNewId.Keys.Intersect(ids).Any())
                     continue;
 
                 var newIds = ids.Where(x => x >= 0).ToList();
