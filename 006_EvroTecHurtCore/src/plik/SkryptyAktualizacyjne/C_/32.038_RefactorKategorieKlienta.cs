@@ -198,7 +198,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 
                     var nowaKonfekcja = new Konfekcje(konfekcjaWKat);
                     nowaKonfekcja.KategoriaKlientowId = nowyId;
-                    nowaKonfekcja.Id = konfekcjaWKat.WyliczId(out _);
+                    nowaKonfekcja.Id = nowaKonfekcja.WyliczId(out _);
 
                     if (!konfekcje.ContainsKey(nowaKonfekcja.Id))
                     {
