@@ -39,7 +39,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
             var propertyInfoPoleKlientaZNumeremKonta = typeof(ConfigBLL).GetProperty("PoleKlientaZNumeremKonta");
             var propertyInfoPoleKlientaZNumeremKontaName = Helper.PropertyHelper.PobierzFriendlyName(propertyInfoPoleKlientaZNumeremKonta);
 
-            var numerT = Calosc.DostepDane.DbORM.SqlScalar<Ustawienie>("SELECT TOP 1 * FROM Ustawienie where Symbol like @symbol ", new { symbol = propertyInfoPoleKlientaZNumeremKontaName });
+            var numerT = Calosc.DostepDane.DbORM.SqlList<Ustawienie>("SELECT TOP 1 * FROM Ustawienie where Symbol like @symbol ", new { symbol = propertyInfoPoleKlientaZNumeremKontaName }).FirstOrDefault();
 
             if (numerT == null)
             {
