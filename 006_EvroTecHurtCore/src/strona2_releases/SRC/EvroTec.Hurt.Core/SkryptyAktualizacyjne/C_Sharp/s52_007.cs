@@ -40,6 +40,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                 switch (filledFormTemplateFieldToUpdate.FormTemplateField.FieldType)
                 {
                     case Model.Enums.TypPolaFormularza.GridSelect:
+                        filledFormTemplateFieldsToCreate.Add(filledFormTemplateFieldToUpdate);
                         continue;
                     case Model.Enums.TypPolaFormularza.Files:
                         var createdFilledFormTemplateFilesFieldDtos = GenerateNewFallbackValueForFilesField(filledFormTemplateFieldToUpdate);
@@ -58,6 +59,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                         filledFormTemplateFieldsToCreate.AddRange(createdFilledFormTemplateDocumentItemsFromDocumentsFieldDtos);
                         continue;
                     default:
+                        filledFormTemplateFieldsToCreate.Add(filledFormTemplateFieldToUpdate);
                         continue;
                 }
             }
