@@ -23,8 +23,14 @@ namespace EvroTec.Hurt.Helpers
 
 			try
 			{
-				temp = _lockDict.GetOrAdd(name, s => new object());
-				Monitor.TryEnter(temp, _timeoutMiliSecound, ref lockWasTaken);
+				while (true)
+				{
+					temp = _lockDict.GetOrAdd(name, s => new object());
+					Monitor.TryEnter(temp, _timeoutMiliSecound, ref lockWasTaken);
+					if (!lockWasTaken || (_lockDict.TryGetValue(name, out var current) && ReferenceEquals(current, temp))) break;
+					Monitor.Exit(temp);
+					lockWasTaken = false;
+				}
 
 				if (lockWasTaken)
 				{
@@ -35,8 +41,7 @@ namespace EvroTec.Hurt.Helpers
 			}
 			finally
 			{
-				RemoveLock(name);
-				if (lockWasTaken) { Monitor.Exit(temp); }
+				if (lockWasTaken) { RemoveLock(name); Monitor.Exit(temp); }
 			}
 		}
         public void RunWithLock(T lockID, Action body)
@@ -46,8 +51,14 @@ namespace EvroTec.Hurt.Helpers
 
 			try
 			{
-				temp = _lockDict.GetOrAdd(lockID, s => new object());
-				Monitor.TryEnter(temp, _timeoutMiliSecound, ref lockWasTaken);
+				while (true)
+				{
+					temp = _lockDict.GetOrAdd(lockID, s => new object());
+					Monitor.TryEnter(temp, _timeoutMiliSecound, ref lockWasTaken);
+					if (!lockWasTaken || (_lockDict.TryGetValue(lockID, out var current) && ReferenceEquals(current, temp))) break;
+					Monitor.Exit(temp);
+					lockWasTaken = false;
+				}
 
 				if (lockWasTaken)
 				{
@@ -59,8 +70,7 @@ namespace EvroTec.Hurt.Helpers
             }
 			finally
 			{
-				RemoveLock(lockID);
-				if (lockWasTaken) { Monitor.Exit(temp); }
+				if (lockWasTaken) { RemoveLock(lockID); Monitor.Exit(temp); }
 			}
 		}
 
