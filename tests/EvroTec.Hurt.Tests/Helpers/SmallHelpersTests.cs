@@ -57,7 +57,7 @@ namespace EvroTec.Hurt.Tests.Helpers
             Assert.Equal("2024-03-05T07:08", new DateTimeToStandardDateTimeStringConverter().Convert(data, null));
             Assert.Null(new DateTimeToStandardDateTimeStringConverter().Convert(null, null));
             Assert.Equal(new DateTime(2024, 3, 5, 7, 8, 0), new StandardDateTimeStringToDateTimeConverter().Convert("2024-03-05T07:08", null));
-            Assert.Equal("7:8", new TimeStringConverter().Convert(data, null));
+            Assert.Equal("7:08", new TimeStringConverter().Convert(data, null));
 
             var roznica = new TimeSpanDiffrenceToTimeStringConverter();
             Assert.Equal(" 26h 2m 3s", roznica.Convert(new TimeSpan(1, 2, 2, 3), null));

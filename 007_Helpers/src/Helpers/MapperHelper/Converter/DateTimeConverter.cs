@@ -21,6 +21,11 @@ namespace EvroTec.Hurt.Helpers.MapperHelper.Converter
 	{
 		public DateTime? Convert(string sourceMember, ResolutionContext context)
 		{
+			if (string.IsNullOrEmpty(sourceMember))
+			{
+				return null;
+			}
+
 			return DateTime.ParseExact(sourceMember, "yyyy-MM-ddTHH:mm", CultureInfo.InvariantCulture);
 		}
 	}
@@ -82,7 +87,7 @@ namespace EvroTec.Hurt.Helpers.MapperHelper.Converter
 
 			var timeSpan  = sourceMember.Value.TimeOfDay;
 
-			var timeString = $"{timeSpan.Hours}:{timeSpan.Minutes}";
+			var timeString = $"{timeSpan.Hours}:{timeSpan.Minutes:D2}";
 
 			return timeString;
 		}
