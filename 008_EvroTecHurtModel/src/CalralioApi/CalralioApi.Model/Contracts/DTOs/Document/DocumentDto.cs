@@ -20,11 +20,11 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs.Document
             ClientId = doc.KlientId;
             CreationDate = doc.DataUtworzenia;
             CurrencyId = doc.WalutaId;
-            Currency = new CurrencyDto
+            Currency = doc.WalutaId.HasValue ? new CurrencyDto
             {
                 Id = doc.WalutaId.Value,
                 NameB2B = doc.walutaB2b
-            };
+            } : null;
             CustomOrderName = doc.NumerWlasnyZamowieniaKlienta;
             DocumentPdf = doc.DokumentPdf;
             DocumentSendDate = doc.DataWyslaniaDokumentu;
