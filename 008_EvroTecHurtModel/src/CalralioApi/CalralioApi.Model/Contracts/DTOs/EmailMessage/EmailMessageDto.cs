@@ -30,6 +30,8 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs.EmailMessage
             Sandbox = baseObject.Sandbox;
             IsOpened = baseObject.IsOpened;
             SentDate = baseObject.SentDate;
+            PlannedSendDate = baseObject.PlannedSendDate;
+            ZalacznikiPliki = baseObject.ZalacznikiPliki;
         }
 
         public long Id { get; set; }
