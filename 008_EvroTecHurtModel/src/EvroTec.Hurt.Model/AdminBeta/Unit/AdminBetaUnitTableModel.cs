@@ -36,7 +36,7 @@ namespace EvroTec.Hurt.Model.AdminBeta.Unit
         /// Status ilości całkowitych
         /// </summary>
         [FriendlyName("Całkowitoliczbowa")]
-        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(IsActive), CellDisplayEditorType = AdminBetaObjectTableCellDisplayEditor.Bool)]
+        [AdminObjectTableColumn(CanOrder = true, FilterPropertyName = nameof(IsInteger), CellDisplayEditorType = AdminBetaObjectTableCellDisplayEditor.Bool)]
         public bool IsInteger { get; set; }
 
         /// <summary>
