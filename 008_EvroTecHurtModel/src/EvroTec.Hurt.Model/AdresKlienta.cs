@@ -51,6 +51,7 @@ namespace EvroTec.Hurt.Model
             DataDodania = addressDto.CreatedDate;
             NrDomu = addressDto.HomeNumber;
             NrLokalu = addressDto.LocalNumber;
+            Nip = addressDto.Nip;
             TypAdresu = addressDto.OneTimeAddress ? TypAdresu.Jednorazowy : TypAdresu.Zamiennik;
             ParentTyp = Type.GetType("EvroTec.Hurt.Core.Klient, EvroTec.Hurt.Core");
         }
