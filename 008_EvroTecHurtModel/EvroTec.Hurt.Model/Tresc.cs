@@ -33,5 +33,7 @@ namespace EvroTec.Hurt.Model
         public int JezykId { get; set; }
 
         public SzerokoscBootstrapWidok Szerokosc { get; set; }
+
+        public SposobOtwieraniaModal SposobOtwierania { get; set; }
     }
 }

@@ -82,7 +82,7 @@ namespace EvroTec.Hurt.Model
             WidocznoscId = tresc.WidocznoscId;
             JezykId = tresc.JezykId;
             Szerokosc = tresc.Szerokosc;
-            SposobOtwierania = SposobOtwierania;
+            SposobOtwierania = tresc.SposobOtwierania;
         }
 
         public override string ToString()
