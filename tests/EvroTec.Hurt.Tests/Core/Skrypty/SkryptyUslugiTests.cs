@@ -73,10 +73,12 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
             {
                 start.Wykonaj("INSERT INTO Zadanie (TypZadania, TypWlasciwy, ParametryDynamiczne, ModulKolejnosc, Komentarz) VALUES ('RegulaPunktowa', @typ, '{Aktywne:True,Punkty:7}', 3, 'Siedem')",
                     new { typ = typeof(RegulaTestowa).AssemblyQualifiedName });
+                start.Wykonaj("INSERT INTO RegulaPunktowa (Id, Komentarz) VALUES (9, 'Z przerwanego uruchomienia')");
 
                 UruchomRodzine(start, typeof(s61_010));
 
                 Assert.Equal(0, start.Dane.DbORM.SqlScalar<int>("SELECT COUNT(*) FROM Zadanie WHERE TypZadania = 'RegulaPunktowa'"));
+                Assert.Equal(1, start.Dane.DbORM.SqlScalar<int>("SELECT COUNT(*) FROM RegulaPunktowa"));
                 Assert.Equal("Siedem|3|1", Tekst(start, "SELECT Komentarz || '|' || Kolejnosc || '|' || Aktywny FROM RegulaPunktowa"));
                 Assert.Contains("Punkty:7", Tekst(start, "SELECT Parametry FROM RegulaPunktowa"));
             }

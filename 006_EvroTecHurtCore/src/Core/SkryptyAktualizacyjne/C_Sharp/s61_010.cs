@@ -38,7 +38,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
 				var idsReguly = PobierzNoweIds(_regulaPunktowaNazwaTypZadania, dbContext, transakcja);
 				var idsWarunkows = PobierzNoweIds(_warunkiRegulyPunktowejTypZadania, dbContext, transakcja);
 
-				if (!idsReguly.IsNullOrEmpty() && zadaniaRegulPunktDoPrzeniesienia.IsNullOrEmpty())
+				if (!idsReguly.IsNullOrEmpty() && !zadaniaRegulPunktDoPrzeniesienia.IsNullOrEmpty())
 				{
 					_regulyPuntoweProvider.UsunRegulyPunktowe(idsReguly);
 				}
