@@ -177,12 +177,14 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             foreach (var zadanieKoszyka in zadanieKoszykaKtorePasuja)
             {
-                zadanieKoszyka.DodajWiadomosc += (sender, args) =>
+                DodanieKomunikatuEventHandler dodajKomunikat = (sender, args) =>
                 {
                     komunikaty.Add(args.Komunikat);
                 };
+                zadanieKoszyka.DodajWiadomosc += dodajKomunikat;
 
                 WykonajReguleKoszyka(koszyk, () => zadanieKoszyka.Wykonaj(koszyk, zadajacy), zadanieKoszyka.Id, komunikaty, zadajacy.JezykId);
+                zadanieKoszyka.DodajWiadomosc -= dodajKomunikat;
             }
         }
 
@@ -200,12 +202,14 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
                 {
                     continue;
                 }
-                zadanieKoszyka.DodajWiadomosc += (sender, args) =>
+                DodanieKomunikatuEventHandler dodajKomunikat = (sender, args) =>
                 {
                     komunikaty.Add(args.Komunikat);
                 };
+                zadanieKoszyka.DodajWiadomosc += dodajKomunikat;
 
                 WykonajReguleKoszyka(koszyk, () => zadanieKoszyka.Wykonaj(koszyk, zadajacy), zadanieKoszyka.Id, komunikaty, zadajacy.JezykId);
+                zadanieKoszyka.DodajWiadomosc -= dodajKomunikat;
             }
         }
 

@@ -96,12 +96,14 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             foreach (var zadanieKoszyka in zadaniaKoszyka)
             {
-                zadanieKoszyka.DodajWiadomosc += (sender, args) =>
+                DodanieKomunikatuEventHandler dodajKomunikat = (sender, args) =>
                 {
                     komunikaty.Add(args.Komunikat);
                 };
+                zadanieKoszyka.DodajWiadomosc += dodajKomunikat;
 
                 WykonajReguleKoszyka(contractBasket, () => zadanieKoszyka.Wykonaj(contractBasket, client), zadanieKoszyka.Id, komunikaty, client.JezykId);
+                zadanieKoszyka.DodajWiadomosc -= dodajKomunikat;
             }
 
             contractBasket.Komunikaty = komunikaty.ToArray();
