@@ -71,6 +71,18 @@ namespace EvroTec.Hurt.Api.SdkModel.Address
             return false;
         }
 
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = CountryId.GetHashCode();
+                hash = (hash * 397) ^ RegionId.GetHashCode();
+                hash = (hash * 397) ^ (City?.Trim().GetHashCode() ?? 0);
+                hash = (hash * 397) ^ (PostalCode?.Trim().GetHashCode() ?? 0);
+                return hash;
+            }
+        }
+
         /// <summary>
         /// Zwraca dokładny adres w formacie "Name, FullStreet, City PostalCode, Country, Region, Phone, Email"
         /// </summary>

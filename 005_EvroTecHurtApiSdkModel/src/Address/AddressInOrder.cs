@@ -61,5 +61,16 @@ namespace EvroTec.Hurt.Api.SdkModel.Address
 
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = CountrySymbol?.Trim().GetHashCode() ?? 0;
+                hash = (hash * 397) ^ (City?.Trim().GetHashCode() ?? 0);
+                hash = (hash * 397) ^ (PostalCode?.Trim().GetHashCode() ?? 0);
+                return hash;
+            }
+        }
     }
 }

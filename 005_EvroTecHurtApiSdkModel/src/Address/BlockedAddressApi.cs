@@ -16,5 +16,13 @@ namespace EvroTec.Hurt.Api.SdkModel.Address
 
             return ClientId == other.ClientId && AddressId == other.AddressId;
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (ClientId.GetHashCode() * 397) ^ AddressId.GetHashCode();
+            }
+        }
     }
 }

@@ -33,6 +33,11 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs.Parsy
 
             return ErpFieldNames.Length == other.ErpFieldNames.Length && ErpFieldNames.Except(other.ErpFieldNames).Any() == false;
         }
+
+        public override int GetHashCode()
+        {
+            return ErpFieldNames?.Length ?? 0;
+        }
     }
 
     public class ParsyOptionsDto

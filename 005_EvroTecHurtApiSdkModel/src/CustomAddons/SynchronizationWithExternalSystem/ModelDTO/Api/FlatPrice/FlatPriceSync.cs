@@ -82,5 +82,16 @@ namespace EvroTec.Hurt.Api.SdkModel.Sync.FlatPrice
 
             return false;
         }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = KlientId.GetHashCode();
+                hash = (hash * 397) ^ ProduktId.GetHashCode();
+                hash = (hash * 397) ^ WalutaId.GetHashCode();
+                return hash;
+            }
+        }
     }
 }
