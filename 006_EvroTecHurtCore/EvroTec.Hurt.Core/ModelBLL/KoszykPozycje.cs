@@ -125,8 +125,8 @@ namespace EvroTec.Hurt.Core.ModelBLL
         public decimal CenaNetto => WymuszonaCenaNettoPrzedstawiciel ?? WymuszonaCenaNettoModul
             ?? (Produkt?.FlatCeny?.CenaNettoDokladna ?? 0) * (100 - RabatDodatkowy) / 100;
 
-        public decimal WartoscNetto => Math.Round(CenaNetto * Ilosc, 2, MidpointRounding.AwayFromZero);
+        public decimal WartoscNetto => Math.Round(CenaNetto * IloscWJednostcePodstawowej, 2, MidpointRounding.AwayFromZero);
 
-        public decimal WartoscBrutto => Math.Round(CenaNetto * Ilosc * (100 + (Produkt?.Vat ?? 0)) / 100, 2, MidpointRounding.AwayFromZero);
+        public decimal WartoscBrutto => Math.Round(CenaNetto * IloscWJednostcePodstawowej * (100 + (Produkt?.Vat ?? 0)) / 100, 2, MidpointRounding.AwayFromZero);
     }
 }

@@ -110,6 +110,15 @@ namespace EvroTec.Hurt.Tests.Koszyk
 
             Assert.Equal(8m, Math.Round(pozycja.CenaNetto, 4));
             Assert.Equal(32.5m, koszyk.TotalNetValue.Wartosc);
+
+            // Pozycja w opakowaniach (2 op = 20 szt.): ceny za sztukę razy ilość w sztukach.
+            var wOpakowaniach = NowyKoszyk();
+            broker.AddBasketItems(wOpakowaniach, ApiProductKeyType.Id, new List<BasketItemAddition> { new BasketItemAddition { Key = "1", Quantity = 2, UnitId = "op" } },
+                klientApi, 1, new CreateBasketConfigApi());
+            wOpakowaniach = koszyki.GetBasket(klient, wOpakowaniach.Id);
+            Assert.Equal(180m, wOpakowaniach.TotalWholesaleNetValueWithDiscount.Wartosc);
+            Assert.Equal(200m, wOpakowaniach.TotalWholesaleNetValueWithoutDiscount.Wartosc);
+            Assert.Equal(246m, wOpakowaniach.TotalWholesaleGrossValueWithoutDiscount.Wartosc);
         }
 
         [Fact]
