@@ -127,8 +127,6 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
         private readonly IClientProvider _clientProvider;
 
 
-        private (Dictionary<string, WczytywaniePozycjiKoszykaOpis> mapowanieProwiderowNaOpisy, HashSet<string> providerBezPliku) _dostepneSposobyWczytywaniaPozycjiKoszyka;
-
 
         private void WyczyscDodatkoweParametryDlaPozycjiKoszyka(IKoszykPozycja pozycja)
         {
@@ -179,12 +177,14 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             foreach (var zadanieKoszyka in zadanieKoszykaKtorePasuja)
             {
-                zadanieKoszyka.DodajWiadomosc += (sender, args) =>
+                DodanieKomunikatuEventHandler dodajKomunikat = (sender, args) =>
                 {
                     komunikaty.Add(args.Komunikat);
                 };
+                zadanieKoszyka.DodajWiadomosc += dodajKomunikat;
 
                 WykonajReguleKoszyka(koszyk, () => zadanieKoszyka.Wykonaj(koszyk, zadajacy), zadanieKoszyka.Id, komunikaty, zadajacy.JezykId);
+                zadanieKoszyka.DodajWiadomosc -= dodajKomunikat;
             }
         }
 
@@ -202,12 +202,14 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
                 {
                     continue;
                 }
-                zadanieKoszyka.DodajWiadomosc += (sender, args) =>
+                DodanieKomunikatuEventHandler dodajKomunikat = (sender, args) =>
                 {
                     komunikaty.Add(args.Komunikat);
                 };
+                zadanieKoszyka.DodajWiadomosc += dodajKomunikat;
 
                 WykonajReguleKoszyka(koszyk, () => zadanieKoszyka.Wykonaj(koszyk, zadajacy), zadanieKoszyka.Id, komunikaty, zadajacy.JezykId);
+                zadanieKoszyka.DodajWiadomosc -= dodajKomunikat;
             }
         }
 
