@@ -27,7 +27,6 @@ namespace EvroTec.Hurt.Model.Contracts.DTOs.Newsletter
         public string LiquidTemplate { get; set; }
         /// <summary>
         /// Czy jest to szablon newslettera o produktach.
-        /// Issue: #7257
         /// </summary>
         public bool IsProductNewsletterTemplate { get; set; }
         /// <summary>
