@@ -90,7 +90,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp {
                 var newFormTemplateFieldParams = new FormTemplateDocumentSelectListFieldParams();
                 newFormTemplateFieldParams.DocumentDownloadDaysOffset = 60;
                 newFormTemplateFieldParams.MultipleDocumentsAllowed =
-                    bool.TryParse(keyValuePair.Value.Key, out var dupa) && dupa;
+                    bool.TryParse(keyValuePair.Value.Key, out var multipleDocumentsAllowed) && multipleDocumentsAllowed;
 
                 if (jsonParams.TryGetValue("TypDokumentu", out var tmp)) {
                     newFormTemplateFieldParams.DocumentTypesToDownload =
@@ -121,7 +121,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp {
                     var newFormTemplateFieldParams = new FormTemplateDocumentItemsFromDocumentsFieldParams();
                     newFormTemplateFieldParams.DocumentDownloadDaysOffset = 60;
                     newFormTemplateFieldParams.MultipleDocumentsAllowed =
-                        bool.TryParse(keyValuePair.Value.Key, out var dupa) && dupa;
+                        bool.TryParse(keyValuePair.Value.Key, out var multipleDocumentsAllowed) && multipleDocumentsAllowed;
 
                     if (jsonParams.TryGetValue("TypDokumentu", out var tmp)) {
                         newFormTemplateFieldParams.DocumentTypesToDownload =
