@@ -330,8 +330,8 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     if (countryIds.Intersect(oldIdVsNewId.Keys).Any())
                     {
                         var newCountryIds = countryIds.Where(x => !oldIdVsNewId.ContainsKey(x)).ToList(); // odfiltruj te, ktore nie zmieniły id
-                        var negativeIds = countryIds.Where(x => oldIdVsNewId.ContainsKey(x));
-                        foreach (var id in negativeIds)
+                        var changedIds = countryIds.Where(x => oldIdVsNewId.ContainsKey(x));
+                        foreach (var id in changedIds)
                         {
                             newCountryIds.Add(oldIdVsNewId[id]); // dodaj je pod zmienione id
                         }
