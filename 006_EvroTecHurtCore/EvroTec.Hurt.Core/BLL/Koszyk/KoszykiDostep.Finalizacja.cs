@@ -74,7 +74,7 @@ namespace EvroTec.Hurt.Core.BLL.Koszyk
 
             AktualizujStany(zamowienie, produktyWSpisieZamowienia);
 
-            this.daneDostep.UsunPojedynczy<EvroTec.Hurt.Core.ModelBLL.KoszykBll>((object)koszyk.Id);
+            this.daneDostep.UsunPojedynczy<EvroTec.Hurt.Core.ModelBLL.KoszykBll>(koszyk.Id);
 
             this.WykonajCzynnosciDlaAdresuJednorazowego(koszyk, aktualnyKlient);
 

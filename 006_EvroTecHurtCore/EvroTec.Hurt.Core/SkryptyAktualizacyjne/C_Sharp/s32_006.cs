@@ -35,7 +35,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflachNaDole result;
           if (Enum.TryParse<MiejscaNaKaflachNaDole>(o1.ToString(), out result))
           {
-            dictionary["KRabat"] = (object) (result != MiejscaNaKaflachNaDole.Ukryty);
+            dictionary["KRabat"] = result != MiejscaNaKaflachNaDole.Ukryty;
             flag = true;
           }
         }
@@ -45,7 +45,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflach result;
           if (Enum.TryParse<MiejscaNaKaflach>(o2.ToString(), out result))
           {
-            dictionary["KSymbol"] = (object) (result != MiejscaNaKaflach.Ukryty);
+            dictionary["KSymbol"] = result != MiejscaNaKaflach.Ukryty;
             flag = true;
           }
         }
@@ -55,14 +55,14 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflach result;
           if (Enum.TryParse<MiejscaNaKaflach>(o3.ToString(), out result))
           {
-            dictionary["KKodKreskowy"] = (object) (result != MiejscaNaKaflach.Ukryty);
+            dictionary["KKodKreskowy"] = result != MiejscaNaKaflach.Ukryty;
             flag = true;
           }
         }
         object o4;
         if (dictionary.TryGetValue("Szablon", out o4) && o4.ToString() == "Kafle2")
         {
-          dictionary["Szablon"] = (object) "Kafle";
+          dictionary["Szablon"] = "Kafle";
           flag = true;
         }
         if (flag)

@@ -34,7 +34,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflachNaDole result;
           if (Enum.TryParse<MiejscaNaKaflachNaDole>(o1.ToString(), out result))
           {
-            dictionary["KRabat"] = (object) (result != MiejscaNaKaflachNaDole.Ukryty);
+            dictionary["KRabat"] = result != MiejscaNaKaflachNaDole.Ukryty;
             flag = true;
           }
         }
@@ -44,7 +44,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflach result;
           if (Enum.TryParse<MiejscaNaKaflach>(o2.ToString(), out result))
           {
-            dictionary["KSymbol"] = (object) (result != MiejscaNaKaflach.Ukryty);
+            dictionary["KSymbol"] = result != MiejscaNaKaflach.Ukryty;
             flag = true;
           }
         }
@@ -54,7 +54,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
           MiejscaNaKaflach result;
           if (Enum.TryParse<MiejscaNaKaflach>(o3.ToString(), out result))
           {
-            dictionary["KKodKreskowy"] = (object) (result != MiejscaNaKaflach.Ukryty);
+            dictionary["KKodKreskowy"] = result != MiejscaNaKaflach.Ukryty;
             flag = true;
           }
         }
