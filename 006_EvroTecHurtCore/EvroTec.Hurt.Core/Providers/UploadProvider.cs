@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using EvroTec.Hurt.Core.Contracts.Providers;
 using EvroTec.Hurt.Core.DostepDane;
 using EvroTec.Hurt.Model.AtrybutyKlas.Admin;
 using EvroTec.Hurt.Model.Contracts.DTOs.File;
 using EvroTec.Hurt.Model.Enums;
+using EvroTec.Hurt.Model.Extensions;
 
 namespace EvroTec.Hurt.Core.Providers
 {
@@ -26,12 +28,16 @@ namespace EvroTec.Hurt.Core.Providers
 
         public string UploadUrlBasePath => "Upload";
 
-        /// <summary> Plik do zapisu (nazwa z rozszerzeniem pliku klienta); pusty plik nie jest przyjmowany. </summary>
+        /// <summary> Plik do zapisu (nazwa z rozszerzeniem pliku klienta); pusty plik i plik o rozszerzeniu spoza AllowedFiles typu uploadu nie są przyjmowane. </summary>
         public FileToUploadDto ReturnValidFileToUpload(TypUploadu uploadType, Stream inputStream, int contentLength, string fileName)
         {
             if (inputStream == null || contentLength <= 0)
             {
                 throw new ArgumentException($"Plik {fileName} jest pusty.");
+            }
+            if (!GetAllowedFilesAttribute(uploadType).Extensions.Contains(Path.GetExtension(fileName), StringComparer.OrdinalIgnoreCase))
+            {
+                throw new ArgumentException($"Nie można przesłać pliku {fileName}: niedozwolony typ pliku.");
             }
             return new FileToUploadDto(uploadType, inputStream, contentLength, Path.GetExtension(fileName));
         }
@@ -52,6 +58,6 @@ namespace EvroTec.Hurt.Core.Providers
                 new { katalog, file.FileName, file.Extension, file.Size, data = DateTime.Now, typ = file.FileType?.ToString() });
         }
 
-        AllowedFilesAttribute IUploadProvider.GetAllowedFilesAttribute(TypUploadu uploadType) => throw new NotSupportedException();
+        public AllowedFilesAttribute GetAllowedFilesAttribute(TypUploadu uploadType) => uploadType.GetAttribute<AllowedFilesAttribute>();
     }
 }

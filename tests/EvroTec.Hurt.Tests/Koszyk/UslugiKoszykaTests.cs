@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using EvroTec.Hurt.Core;
 using EvroTec.Hurt.Core.Contracts.Managers;
@@ -96,6 +98,19 @@ namespace EvroTec.Hurt.Tests.Koszyk
                 Assert.Empty(adresy.GetClientAddresses(x => x.ByAddressId(-4)));
                 adresy.Delete(klient, -4);
                 Assert.Null(adresy.GetSingle(-4, 1));
+            }
+        }
+
+        [Fact]
+        public void PlikKoszykaPrzyjmowanyTylkoZRozszerzeniemDozwolonymDlaTypuUploadu()
+        {
+            using (var baza = new StartTestowy())
+            using (var strumien = new MemoryStream(new byte[] { 1 }))
+            {
+                var upload = baza.Start.Kontener.Resolve<IUploadProvider>();
+                Assert.Equal(".PDF", upload.ReturnValidFileToUpload(TypUploadu.UPLOAD_Z_KOSZYKA, strumien, 1, "zamowienie.PDF").Extension);
+                Assert.Throws<ArgumentException>(() => upload.ReturnValidFileToUpload(TypUploadu.UPLOAD_Z_KOSZYKA, strumien, 1, "skrypt.exe"));
+                Assert.Throws<ArgumentException>(() => upload.ReturnValidFileToUpload(TypUploadu.UPLOAD_Z_KOSZYKA_DO_ZAMOWIENIA, strumien, 1, "etykieta.docx"));
             }
         }
     }
