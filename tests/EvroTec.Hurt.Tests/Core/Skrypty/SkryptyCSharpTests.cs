@@ -53,20 +53,24 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
             EvroTec.Hurt.Model.Dependency.Resolver.SetResolver(new ResolverZLogiem());
             using (var baza = new BazaTestowa())
             {
-                var zamowienia = s60_019.ControlFieldValues[Kontrolki + "DocumentsList.OrderListControl"]["DocumentsSummaryLiquidPattern"].Single().Key;
+                var zamowienia = s60_019.ControlFieldValues[Kontrolki + "DocumentsList.OrderListControl"]["DocumentsSummaryLiquidPattern"].Single();
+                var zamowieniaPierwotne = s60_024.ControlFieldValues[Kontrolki + "DocumentsList.OrderListControl"]["DocumentsSummaryLiquidPattern"].Keys.First();
                 var podglad = s60_024.ControlFieldValues[Kontrolki + "Dokumenty.DocumentPreviewControl"]["LiquidPattern"].First();
                 var strona = s60_024.PageNames["produkt"].Single();
-                baza.Kontrolka(1, Kontrolki + "DocumentsList.OrderListControl", new Dictionary<string, object> { { "DocumentsSummaryLiquidPattern", zamowienia } });
+                baza.Kontrolka(1, Kontrolki + "DocumentsList.OrderListControl", new Dictionary<string, object> { { "DocumentsSummaryLiquidPattern", zamowienia.Key } });
                 baza.Kontrolka(2, Kontrolki + "Dokumenty.DocumentPreviewControl", new Dictionary<string, object> { { "LiquidPattern", podglad.Key } });
                 baza.Kontrolka(3, Kontrolki + "Koszyk.AfterFinalization.CartFinalizationOrderInformationControl", new Dictionary<string, object> { { "TextToShow", "Zobacz //{{DocumentDetailsUrl}}" } });
                 baza.Kontrolka(4, Kontrolki + "DocumentsList.InvoiceListControl", new Dictionary<string, object> { { "DocumentsSummaryLiquidPattern", "<div>własny</div>" } });
+                baza.Kontrolka(5, Kontrolki + "DocumentsList.OrderListControl", new Dictionary<string, object> { { "DocumentsSummaryLiquidPattern", zamowieniaPierwotne } });
                 baza.Wykonaj($"INSERT INTO dbo.Tresc (Id, Symbol, Nazwa) VALUES (7, 'produkt', '{strona.Key}')");
 
                 baza.UruchomSkrypty(typeof(s58_013), typeof(s58_024), typeof(s59_022), typeof(s60_019), typeof(s60_024));
 
-                // s58_013 (faktury) i s60_019 (zamówienia) zmieniają wzór podsumowania, a s60_024 zamienia ich wynik na wzór z warunkami unless.
+                // s58_013 (faktury) i s60_019 (zamówienia) zmieniają wzór podsumowania; s60_024 zamienia wzór faktur na wzór z warunkami unless,
+                // a pierwotny wzór zamówień na wzór zamówień z warunkami unless (ten, który daje s60_019).
                 var podsumowanie = s60_024.ControlFieldValues[Kontrolki + "DocumentsList.InvoiceListControl"]["DocumentsSummaryLiquidPattern"].Values.Last();
-                Assert.Equal(podsumowanie, baza.ParametryKontrolki(1)["DocumentsSummaryLiquidPattern"]);
+                Assert.Equal(zamowienia.Value, baza.ParametryKontrolki(1)["DocumentsSummaryLiquidPattern"]);
+                Assert.Equal(zamowienia.Value, baza.ParametryKontrolki(5)["DocumentsSummaryLiquidPattern"]);
                 Assert.Equal(podsumowanie, baza.ParametryKontrolki(4)["DocumentsSummaryLiquidPattern"]);
                 Assert.Equal(podglad.Value, baza.ParametryKontrolki(2)["LiquidPattern"]);
                 Assert.Equal("Zobacz {{DocumentDetailsUrl}}", baza.ParametryKontrolki(3)["TextToShow"]);
