@@ -117,10 +117,10 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     else
                     {
                         controlParameters[controlTypeVsProperty.Value] = newValue;
-                        var jsonString = new JsvSerializer<Dictionary<string, object>>().SerializeToString(controlParameters);
-                        var updateCommand = string.Format(UpdateControlCommand, jsonString.Replace("'", "''"), controlDynamicPrameter.Key);
-                        ExecuteUpdateCommand(dbContext, transaction, updateCommand);
                     }
+                    var jsonString = new JsvSerializer<Dictionary<string, object>>().SerializeToString(controlParameters);
+                    var updateCommand = string.Format(UpdateControlCommand, jsonString.Replace("'", "''"), controlDynamicPrameter.Key);
+                    ExecuteUpdateCommand(dbContext, transaction, updateCommand);
                 }
             }
         }
@@ -141,10 +141,10 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                     else
                     {
                         taskParameters[taskVsProperty.Value] = newValue;
-                        var jsonString = new JsvSerializer<Dictionary<string, object>>().SerializeToString(taskParameters);
-                        var updateCommand = string.Format(UpdateTaskCommand, jsonString.Replace("'", "''"), taskDynamicPrameter.Key);
-                        ExecuteUpdateCommand(dbContext, transaction, updateCommand);
                     }
+                    var jsonString = new JsvSerializer<Dictionary<string, object>>().SerializeToString(taskParameters);
+                    var updateCommand = string.Format(UpdateTaskCommand, jsonString.Replace("'", "''"), taskDynamicPrameter.Key);
+                    ExecuteUpdateCommand(dbContext, transaction, updateCommand);
                 }
             }
         }

@@ -86,7 +86,9 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
                 baza.Wykonaj("INSERT INTO dbo.Klient (Id, DostepneMagazyny, Koncesja) VALUES (1, '[MG,Sklep]', '[5,7]'), (2, NULL, NULL)");
                 baza.Kontrolka(1, Kontrolki + "Pracownik", new Dictionary<string, object> { { "PolaDodatkowe", "[Nazwa,Nip,Nieznane]" } });
                 baza.Kontrolka(2, Kontrolki + "PoleKlienta", new Dictionary<string, object> { { "WartoscDoPokazania", "Telefon" } });
-                baza.Wykonaj("INSERT INTO dbo.Zadanie (Id, TypWlasciwy, ParametryDynamiczne) VALUES (3, 'EvroTec.Hurt.AkcjeKoszyka.BlokadaFinalizacjiKoszykaNaPodstawieAdresu', '{NazwaPolaKlientaZDozwolonymiSymbolamiKrajow:PoleTekst1}')");
+                baza.Kontrolka(3, Kontrolki + "PoleKlienta", new Dictionary<string, object> { { "WartoscDoPokazania", "Nieznane" }, { "Klasa", "x" } });
+                baza.Wykonaj("INSERT INTO dbo.Zadanie (Id, TypWlasciwy, ParametryDynamiczne) VALUES (3, 'EvroTec.Hurt.AkcjeKoszyka.BlokadaFinalizacjiKoszykaNaPodstawieAdresu', '{NazwaPolaKlientaZDozwolonymiSymbolamiKrajow:PoleTekst1}'), " +
+                    "(4, 'EvroTec.Hurt.AkcjeKoszyka.BlokadaFinalizacjiKoszykaNaPodstawieAdresu', '{NazwaPolaKlientaZDozwolonymiSymbolamiKrajow:Nieznane}')");
                 baza.Wykonaj("INSERT INTO dbo.Ustawienie (Id, Wartosc) VALUES ('platnosci_nrkonta_pole', 'PoleTekst2'), ('PolaDziedziczonePrzezSubkonto', 'Nieznane')");
 
                 baza.UruchomSkrypty(typeof(s59_001), typeof(s59_003), typeof(s60_005));
@@ -97,6 +99,9 @@ namespace EvroTec.Hurt.Tests.Core.Skrypty
                 Assert.Equal("[Name,TaxNumber]", baza.ParametryKontrolki(1)["PolaDodatkowe"]);
                 Assert.Equal("Phone", baza.ParametryKontrolki(2)["WartoscDoPokazania"]);
                 Assert.Equal("{NazwaPolaKlientaZDozwolonymiSymbolamiKrajow:TextField1}", baza.Tekst("SELECT ParametryDynamiczne FROM dbo.Zadanie WHERE Id = 3"));
+                // pole klienta bez odpowiednika w ClientDto jest usuwane z parametrów zapisanych w bazie
+                Assert.Equal(new[] { "Klasa" }, baza.ParametryKontrolki(3).Keys);
+                Assert.Equal("{}", baza.Tekst("SELECT ParametryDynamiczne FROM dbo.Zadanie WHERE Id = 4"));
                 Assert.Equal("TextField2", baza.Tekst("SELECT Wartosc FROM dbo.Ustawienie WHERE Id = 'platnosci_nrkonta_pole'"));
                 Assert.Null(baza.Tekst("SELECT Wartosc FROM dbo.Ustawienie WHERE Id = 'PolaDziedziczonePrzezSubkonto'"));
             }
