@@ -185,7 +185,7 @@ namespace EvroTec.Hurt.Core.SkryptyAktualizacyjne.C_Sharp
                         DocumentId = filledFormTemplateFieldDocument.Id,
                         DocumentItemId = filledFormTemplateFieldDocumentItem.Id,
                         FallbackValue = JsonConvert.SerializeObject(documentWithOnlySingleDocumentItem),
-                        DocumentItemQuantity = decimal.Parse(filledFormTemplateFieldDocumentItem.ClientComplaintValue),
+                        DocumentItemQuantity = filledFormTemplateFieldDocumentItem.ClientComplaintValue.ToDecimal(),
                         DocumentItemFormStatusId = filledFormTemplateFieldDocumentItem.DocumentItemStatusId,
                         DocumentItemAuthorComment = filledFormTemplateFieldDocumentItem.ClientComplaintComment,
                         DocumentItemEmployeeComment = filledFormTemplateFieldDocumentItem.EmployeeComplaintComment
