@@ -56,6 +56,9 @@ alter table CechaGrupa alter column CechaWartoscGrupaId bigint not null;
                     var modyfikator = Calosc.ModelFabryka.Provider.Dzieduszyna.Tlumaczenie_DajModyfikatorBrakujacePola<ModelDane.CechaWartosc>();
                     var generator = new MetodyTablicy.GeneratorId<long>(Calosc.ModelFabryka.Provider.Pobierz<CechaWartosc>().Zmien().Max(x => x.Id));
                     Metody.Cecha.ProcesyCechowania.Cechowanie.Warianty(cechaWartoscGrupaDoSprawdzenia, cechaWartoscGrupaDoSprawdzenia.Pobierz(x => x.CechaWartosc), cechyWariant[cechaWartoscGrupaDoSprawdzenia.PobierzGrupaCech()].Select(x => new EvroTec.Hurt.Model.Warianty.Cecha() { Id = x.Id.Max(), Nazwa = x.Nazwa.Max() }), null, out cechyNowe, out cechyUsuniecie, x => modyfikator.DodajStanIbezStanu(x, 0), () => generator.Pobierz(), out cechyZapis, out cechyWartosciGrupDoZapisu);
+                    Calosc.DostepDane.AktualizujListe(cechyNowe.Concat(cechyZapis));
+                    Calosc.DostepDane.Usun<CechaWartosc, long>(cechyUsuniecie.Select(x => x.Id));
+                    Calosc.DostepDane.AktualizujListe(cechyWartosciGrupDoZapisu);
                 }
             }
         }
