@@ -25,6 +25,10 @@ namespace EvroTec.Hurt.Core
             JednostkaMiary = pozycja.JednostkaId;
             Opis = pozycja.Opis;
             DataDodaniaProduktu = pozycja.DataDodania;
+            Ilosc = pozycja.Ilosc;
+            CenaNetto = pozycja.CenaNetto;
+            Vat = pozycja.Produkt?.Vat ?? 0;
+            CenaBrutto = CenaNetto * (100 + Vat) / 100;
 
             var waluta = pozycja.Produkt?.FlatCeny?.CenaNetto?.Waluta;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EvroTec.Hurt.Core.BLL;
+using EvroTec.Hurt.Core.BLL.Koszyk;
 using EvroTec.Hurt.Core.Contracts.Managers;
 using EvroTec.Hurt.Core.ModelBLL;
 using EvroTec.Hurt.Core.ModelBLL.Interfejsy;
@@ -62,6 +63,9 @@ namespace EvroTec.Hurt.Tests.Zamowienia
         public void BasketIsFinalizedIntoAnOrderWithItsLinesValuesAndPointsEntryThroughTheStartsContainer()
         {
             var koszyk = Koszyk(1, (1, 2, TypPozycjiKoszyka.Standardowy), (2, 1, TypPozycjiKoszyka.Punkty));
+            ((KoszykiDostep)koszyki).StworzJakoZamowienie(koszyk, null, Klient(1), out var linie);
+            var kabel = linie.Single(x => x.ProduktId == 1);
+            Assert.Equal((2m, 9m, 23m, 11.07m), (kabel.Ilosc, kabel.CenaNetto, kabel.Vat, kabel.CenaBrutto));
 
             Assert.Equal("Twoje zamówienie zostało wysłane", koszyki.FinalizacjaKoszyka(koszyk, Klient(1), null, out var id));
 
