@@ -19,11 +19,11 @@ namespace EvroTec.Hurt.Core.BLL
     public class ConfigSync
     {
         #region Adres
+        [DefaultValue(50)]
         [UstawienieGrupa(GrupaUstawien.Adres)]
         [FriendlyName("Adres_Nazwa_MaksymalnaIloscZnakow", "Maksymalna ilość znaków dla nazwy adresu")]
         public int Nazwa_MaksymalnaIloscZnakow { get; set; }
 
-        [DefaultValue(50)]
         [UstawienieGrupa(GrupaUstawien.Adres)]
         [FriendlyName("Adres_Nazwa_Regex", "Wyrażenie regularne dla nazwy adresu")]
         public string Nazwa_Regex { get; set; }
@@ -33,7 +33,6 @@ namespace EvroTec.Hurt.Core.BLL
         [FriendlyName("Adres_Ulica_MaksymalnaIloscZnakow", "Maksymalna ilość znaków dla ulicy")]
         public int Ulica_MaksymalnaIloscZnakow { get; set; }
 
-        [DefaultValue(40)]
         [UstawienieGrupa(GrupaUstawien.Adres)]
         [FriendlyName("Adres_Ulica_Regex", "Wyrażenie regularne dla ulicy")]
         public string Ulica_Regex { get; set; }
