@@ -16,7 +16,8 @@ namespace EvroTec.Hurt.Model.AdminBeta.Parsy
         public int? Id { get; set; }
 
         [FriendlyName("Obiekt")]
-        [WymuszonyTypEdytora(EvroTec.Hurt.Model.Enums.TypEdytora.PoleTekstowe)]
+        [WymuszonyTypEdytora(EvroTec.Hurt.Model.Enums.TypEdytora.PoleZeSlownikiem)]
+        [SlownikZEnuma(typeof(ParsyType))]
         public ParsyType[] ParsyTypes { get; set; }
 
         [FriendlyName("Pole B2B")]
