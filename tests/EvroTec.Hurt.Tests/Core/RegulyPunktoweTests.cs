@@ -28,6 +28,8 @@ namespace EvroTec.Hurt.Tests.Core
             Assert.False(warunek.SpelniaWarunek(new DocumentProductDto { ProductId = 5, Quantity = 1 }, null, null));
             warunek.Relacja = RelacjaJestNieJest.NIE_JEST;
             Assert.True(warunek.SpelniaWarunek(new DocumentProductDto { ProductId = 6, Quantity = 3 }, null, null));
+            warunek.ConsideredProducts.Clear(); // bez wybranych typów pozycji żaden produkt nie spełnia warunku
+            Assert.False(warunek.SpelniaWarunek(new DocumentProductDto { ProductId = 6, Quantity = 3 }, null, null));
 
             warunek.WymaganaIlosc = -1;
             Assert.Single(warunek.TestPoprawnosci());

@@ -67,6 +67,10 @@ namespace EvroTec.Hurt.Core.BLL.WarunkiRegulPunktow
 
         public bool SpelniaWarunek(Model.Contracts.DTOs.Document.DocumentProductDto pozycja, Model.Contracts.DTOs.Document.DocumentDto dokument, IKlient zadajacy)
         {
+            if (ConsideredProducts == null || !ConsideredProducts.Any())
+            {
+                return false;
+            }
             bool czyIlosc = pozycja.ProductId.HasValue && IdProduktow.Contains(pozycja.ProductId.Value);
             if (WymaganaIlosc != 0)
             {
